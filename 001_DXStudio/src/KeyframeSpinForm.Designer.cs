@@ -1,0 +1,186 @@
+namespace DXStudio
+{
+    using System;
+    using System.Drawing;
+    using System.Resources;
+    using System.Windows.Forms;
+    using DevComponents.DotNetBar;
+    using DXStudio.Gadgets;
+    
+    public partial class KeyframeSpinForm : Form
+    {
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (this.components != null))
+            {
+                this.components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.buttonCancel = new ButtonX();
+            this.buttonOK = new ButtonX();
+            this.label1 = new Label();
+            this.valueSpinnerStartTime = new ValueSpinnerControl();
+            this.label2 = new Label();
+            this.valueSpinnerDuration = new ValueSpinnerControl();
+            this.comboBoxAxis = new ComboBox();
+            this.labelAxis = new Label();
+            this.label4 = new Label();
+            this.valueSpinnerAxisRotations = new ValueSpinnerControl();
+            this.checkBoxRelative = new CheckBox();
+            this.checkBoxReverse = new CheckBox();
+            this.panelEx1 = new PanelEx();
+            this.panelEx1.SuspendLayout();
+            base.SuspendLayout();
+            this.buttonCancel.AccessibleRole = AccessibleRole.PushButton;
+            this.buttonCancel.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+            this.buttonCancel.ColorScheme.DockSiteBackColorGradientAngle = 0;
+            this.buttonCancel.ColorTable = DevComponents.DotNetBar.eButtonColor.OrangeWithBackground;
+            this.buttonCancel.DialogResult = DialogResult.Cancel;
+            this.buttonCancel.Location = new Point(0x6c, 0xae);
+            this.buttonCancel.Name = "buttonCancel";
+            this.buttonCancel.Size = new Size(0x4b, 0x17);
+            this.buttonCancel.TabIndex = 11;
+            this.buttonCancel.Text = "Cancel";
+            this.buttonOK.AccessibleRole = AccessibleRole.PushButton;
+            this.buttonOK.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+            this.buttonOK.ColorScheme.DockSiteBackColorGradientAngle = 0;
+            this.buttonOK.ColorTable = DevComponents.DotNetBar.eButtonColor.OrangeWithBackground;
+            this.buttonOK.DialogResult = DialogResult.OK;
+            this.buttonOK.Location = new Point(20, 0xae);
+            this.buttonOK.Name = "buttonOK";
+            this.buttonOK.Size = new Size(0x4b, 0x17);
+            this.buttonOK.TabIndex = 10;
+            this.buttonOK.Text = "OK";
+            this.label1.AutoSize = true;
+            this.label1.Location = new Point(13, 0x10);
+            this.label1.Name = "label1";
+            this.label1.Size = new Size(0x3a, 13);
+            this.label1.TabIndex = 0;
+            this.label1.Text = "Start Time:";
+            this.valueSpinnerStartTime.DecimalPlaces = 3;
+            this.valueSpinnerStartTime.IgnoreDecimalPlaces = 3;
+            this.valueSpinnerStartTime.Location = new Point(0x10, 0x20);
+            this.valueSpinnerStartTime.Max = 100f;
+            this.valueSpinnerStartTime.MaximumSize = new Size(0x500, 20);
+            this.valueSpinnerStartTime.Min = 0f;
+            this.valueSpinnerStartTime.MinimumSize = new Size(0x20, 20);
+            this.valueSpinnerStartTime.Name = "valueSpinnerStartTime";
+            this.valueSpinnerStartTime.Size = new Size(0x48, 20);
+            this.valueSpinnerStartTime.TabIndex = 1;
+            this.valueSpinnerStartTime.UseChanging = false;
+            this.valueSpinnerStartTime.Value = 0f;
+            this.valueSpinnerStartTime.ValueChanged += new EventHandler(this.valueSpinnerStartTime_ValueChanged);
+            this.label2.AutoSize = true;
+            this.label2.Location = new Point(0x6d, 0x10);
+            this.label2.Name = "label2";
+            this.label2.Size = new Size(50, 13);
+            this.label2.TabIndex = 2;
+            this.label2.Text = "Duration:";
+            this.valueSpinnerDuration.DecimalPlaces = 3;
+            this.valueSpinnerDuration.IgnoreDecimalPlaces = 3;
+            this.valueSpinnerDuration.Location = new Point(0x70, 0x20);
+            this.valueSpinnerDuration.Max = 100f;
+            this.valueSpinnerDuration.MaximumSize = new Size(0x500, 20);
+            this.valueSpinnerDuration.Min = 0f;
+            this.valueSpinnerDuration.MinimumSize = new Size(0x20, 20);
+            this.valueSpinnerDuration.Name = "valueSpinnerDuration";
+            this.valueSpinnerDuration.Size = new Size(0x48, 20);
+            this.valueSpinnerDuration.TabIndex = 3;
+            this.valueSpinnerDuration.UseChanging = false;
+            this.valueSpinnerDuration.Value = 0f;
+            this.comboBoxAxis.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.comboBoxAxis.Items.AddRange(new object[] { "X", "Y", "Z" });
+            this.comboBoxAxis.Location = new Point(0x10, 0x58);
+            this.comboBoxAxis.Name = "comboBoxAxis";
+            this.comboBoxAxis.Size = new Size(0x48, 0x15);
+            this.comboBoxAxis.TabIndex = 5;
+            this.labelAxis.AutoSize = true;
+            this.labelAxis.Location = new Point(13, 0x48);
+            this.labelAxis.Name = "labelAxis";
+            this.labelAxis.Size = new Size(0x35, 13);
+            this.labelAxis.TabIndex = 4;
+            this.labelAxis.Text = "Spin Axis:";
+            this.label4.AutoSize = true;
+            this.label4.Location = new Point(0x6d, 0x48);
+            this.label4.Name = "label4";
+            this.label4.Size = new Size(0x4d, 13);
+            this.label4.TabIndex = 6;
+            this.label4.Text = "Axis Rotations:";
+            this.valueSpinnerAxisRotations.DecimalPlaces = 2;
+            this.valueSpinnerAxisRotations.IgnoreDecimalPlaces = 2;
+            this.valueSpinnerAxisRotations.Location = new Point(0x70, 0x58);
+            this.valueSpinnerAxisRotations.Max = 1000f;
+            this.valueSpinnerAxisRotations.MaximumSize = new Size(0x500, 20);
+            this.valueSpinnerAxisRotations.Min = 0f;
+            this.valueSpinnerAxisRotations.MinimumSize = new Size(0x20, 20);
+            this.valueSpinnerAxisRotations.Name = "valueSpinnerAxisRotations";
+            this.valueSpinnerAxisRotations.Size = new Size(0x48, 20);
+            this.valueSpinnerAxisRotations.TabIndex = 7;
+            this.valueSpinnerAxisRotations.UseChanging = false;
+            this.valueSpinnerAxisRotations.Value = 1f;
+            this.checkBoxRelative.AutoSize = true;
+            this.checkBoxRelative.Enabled = false;
+            this.checkBoxRelative.Location = new Point(0x10, 0x88);
+            this.checkBoxRelative.Name = "checkBoxRelative";
+            this.checkBoxRelative.Size = new Size(151, 0x11);
+            this.checkBoxRelative.TabIndex = 9;
+            this.checkBoxRelative.Text = "Relative to current rotation";
+            this.checkBoxReverse.AutoSize = true;
+            this.checkBoxReverse.Location = new Point(0x10, 120);
+            this.checkBoxReverse.Name = "checkBoxReverse";
+            this.checkBoxReverse.Size = new Size(147, 0x11);
+            this.checkBoxReverse.TabIndex = 8;
+            this.checkBoxReverse.Text = "Rotate counter clockwise";
+            this.panelEx1.CanvasColor = SystemColors.Control;
+            this.panelEx1.ColorScheme.DockSiteBackColorGradientAngle = 0;
+            this.panelEx1.ColorScheme.ItemDesignTimeBorder = Color.Black;
+            this.panelEx1.ColorSchemeStyle = eDotNetBarStyle.Office2007;
+            this.panelEx1.Controls.Add(this.label1);
+            this.panelEx1.Controls.Add(this.valueSpinnerStartTime);
+            this.panelEx1.Controls.Add(this.label2);
+            this.panelEx1.Controls.Add(this.valueSpinnerDuration);
+            this.panelEx1.Controls.Add(this.labelAxis);
+            this.panelEx1.Controls.Add(this.comboBoxAxis);
+            this.panelEx1.Controls.Add(this.label4);
+            this.panelEx1.Controls.Add(this.valueSpinnerAxisRotations);
+            this.panelEx1.Controls.Add(this.checkBoxReverse);
+            this.panelEx1.Controls.Add(this.checkBoxRelative);
+            this.panelEx1.Controls.Add(this.buttonOK);
+            this.panelEx1.Controls.Add(this.buttonCancel);
+            this.panelEx1.Dock = DockStyle.Fill;
+            this.panelEx1.Location = new Point(0, 0);
+            this.panelEx1.Name = "panelEx1";
+            this.panelEx1.Size = new Size(0xca, 0xd0);
+            this.panelEx1.Style.Alignment = StringAlignment.Center;
+            this.panelEx1.Style.BackColor1.ColorSchemePart = eColorSchemePart.PanelBackground;
+            this.panelEx1.Style.BackColor2.ColorSchemePart = eColorSchemePart.PanelBackground2;
+            this.panelEx1.Style.Border = eBorderType.SingleLine;
+            this.panelEx1.Style.BorderColor.ColorSchemePart = eColorSchemePart.PanelBorder;
+            this.panelEx1.Style.ForeColor.ColorSchemePart = eColorSchemePart.PanelText;
+            this.panelEx1.Style.GradientAngle = 90;
+            this.panelEx1.TabIndex = 0;
+            base.AcceptButton = this.buttonOK;
+            this.AutoScaleDimensions = new SizeF(6f, 13f);
+            this.AutoScaleMode = AutoScaleMode.Font;
+            base.CancelButton = this.buttonCancel;
+            base.ClientSize = new Size(0xca, 0xd0);
+            base.ControlBox = false;
+            base.Controls.Add(this.panelEx1);
+            base.FormBorderStyle = FormBorderStyle.Sizable;
+            base.MaximizeBox = false;
+            base.MinimizeBox = false;
+            base.Name = "KeyframeSpinForm";
+            base.ShowInTaskbar = false;
+            base.StartPosition = FormStartPosition.CenterParent;
+            this.Text = "Create Spin";
+            base.Load += new EventHandler(this.KeyframeSpin_Load);
+            this.panelEx1.ResumeLayout(false);
+            this.panelEx1.PerformLayout();
+            base.ResumeLayout(false);
+        }
+    }
+}
