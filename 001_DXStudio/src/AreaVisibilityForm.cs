@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing.Imaging;
 using System.Xml;
-using WWSDK;
 using DevComponents.DotNetBar;
 
 namespace DXStudio

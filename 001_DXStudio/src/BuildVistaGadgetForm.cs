@@ -11,7 +11,7 @@ using System.Xml.XPath;
 using System.Xml.Xsl;
 using System.Resources;
 using System.Reflection;
-using ICSharpCode.SharpZipLib.Checksums;
+using ICSharpCode.SharpZipLib.Checksum;
 using ICSharpCode.SharpZipLib.Zip;
 using Microsoft.Win32;
 using System.Management;

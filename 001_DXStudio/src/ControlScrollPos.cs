@@ -106,8 +106,17 @@ namespace DXStudio
 
 				// Redraw stays off until Restore runs, so every instance must be restored or the
 				// control stops painting.
-				hpos = GetScrollPos(handle, SB_HORZ);
-				vpos = GetScrollPos(handle, SB_VERT);
+				try
+				{
+					hpos = GetScrollPos(handle, SB_HORZ);
+					vpos = GetScrollPos(handle, SB_VERT);
+				}
+				catch (EntryPointNotFoundException)
+				{
+					// Mono answers no user32 GetScrollPos: the position is not kept there, and
+					// Restore does nothing.
+					handle = IntPtr.Zero;
+				}
 			}
 			else
 			{

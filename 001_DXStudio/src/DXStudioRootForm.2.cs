@@ -7,22 +7,14 @@ using System.Data.Common;
 using System.Resources;
 using System.Diagnostics.SymbolStore;
 using System.Windows.Forms;
-using WWControls;
 using ICSharpCode.SharpZipLib.Zip;
-using DXStudio.Debugging;
-using DXStudio.Scripting;
-using DXStudio.Forms;
 using DXStudio.Instruments;
 using DXStudio.Instruments.Scene;
 using DXStudio.Instruments.Director;
-using DXStudio.Instruments.Options;
 using DXStudio.Instruments.Properties;
-using DXStudio.Instruments.Research;
 using DXStudio.Instruments.CodePad;
 using DXStudio.Instruments.ObjectProperties3D;
-using WebWise;
 using DotNetBarRefEng = DevComponents.DotNetBar;
-using LayoutKing.Controls;
 
 namespace DXStudio
 {
@@ -210,7 +202,7 @@ namespace DXStudio
 				addEntry( typeof(AreaVisibilityForm), "3dea9e14-d7e6-4ab0-87d2-41077ad9b532" );
 
 				//dialogs
-				addEntry( typeof(BitmapFilePropertiesForm), "a9f3dfe2-b12e-43ce-a52d-99e311f57c69" );
+				// not in the project: addEntry( typeof(BitmapFilePropertiesForm), "a9f3dfe2-b12e-43ce-a52d-99e311f57c69" );
 				// BuildEXEForm already appears under output, so this entry is shadowed while that
 				// one stays above it. The same applies to the later entries for other types
 				// registered in the earlier sections.
@@ -221,7 +213,7 @@ namespace DXStudio
 				addEntry( typeof(BuildVistaGadgetForm), "8e2e7f40-2a58-437a-94aa-e4e058dbcec7" );
 				addEntry( typeof(BurnPRSForm), "cd54f359-969a-4f11-a49e-f6263199e84a" );
 				addEntry( typeof(CheckForUpdatesForm), "f51db454-cb85-48b3-a84f-f205e5b5e646" );
-				addEntry( typeof(CollisionAdvancedForm), "56607232-aba2-47d5-a301-4745a75f4d56" );
+				// not in the project: addEntry( typeof(CollisionAdvancedForm), "56607232-aba2-47d5-a301-4745a75f4d56" );
 				addEntry( typeof(ColumnListForm), "fc7446e2-0774-4712-93c0-00fe471b54ca" );
 				addEntry( typeof(DataColumnMappingEditForm), "fab7c2bf-22d5-40b2-a0e6-bc2501356059" );
 				addEntry( typeof(DataMappingEditForm), "6f24d186-0b8a-45c8-86f9-cf881d4e65f5" );
@@ -229,9 +221,9 @@ namespace DXStudio
 				addEntry( typeof(DataSourceForm), "05817232-c9da-4bb4-853c-449156291627" );
 				addEntry( typeof(DataValueEditorForm), "80c0daaf-94da-4445-a5ab-c3ea67e35d2b" );
 				addEntry( typeof(DebuggerForm), "7e47ca82-d2ac-4174-afa1-8c0f579a79a4" );
-				addEntry( typeof(DebuggerWatchForm), "367449da-b4e9-49c4-9fcd-b68dfeecd2f7" );
+				// not in the project: addEntry( typeof(DebuggerWatchForm), "367449da-b4e9-49c4-9fcd-b68dfeecd2f7" );
 				addEntry( typeof(DirectorForm), "377f2dcc-c51d-4bed-91bc-11dc92014d07" );
-				addEntry( typeof(DirectorPropertiesCustomMenuEditForm), "238af5b1-0f2e-4de7-8e7d-26bb4444545f" );
+				// not in the project: addEntry( typeof(DirectorPropertiesCustomMenuEditForm), "238af5b1-0f2e-4de7-8e7d-26bb4444545f" );
 				addEntry( typeof(DirectorPropertiesCustomMenuForm), "b65c469a-ab54-44e5-8f73-c8fbe2c519c7" );
 				addEntry( typeof(DownloadProgressForm), "5d3c2416-1a2c-4483-a3c7-763e7cae81cb" );
 				addEntry( typeof(DXBatchEditForm), "0a2aa6af-7fd7-46da-a1ef-a943b9acfbed" );
@@ -254,11 +246,11 @@ namespace DXStudio
 				addEntry( typeof(EnvironmentPropertiesForm), "bc6d21dc-0697-407c-b1e4-c28fdd30f82d" );
 				addEntry( typeof(ExecuteSQLForm), "f27a6f1b-bf40-495e-a3e8-3c6c89b9c1b8" );
 				addEntry( typeof(FindReplaceForm), "70f82896-940d-45d3-bdc7-52abb01ad2e0" );
-				addEntry( typeof(FontAddForm), "4801295d-9220-4ff1-a6e4-6a6183f7d20a" );
+				// not in the project: addEntry( typeof(FontAddForm), "4801295d-9220-4ff1-a6e4-6a6183f7d20a" );
 				addEntry( typeof(FontSelectionForm), "d2f39226-a998-45cd-bfe3-a4196ceee629" );
 				addEntry( typeof(FXPropertiesForm), "b7c1235b-4747-4d57-9c37-c76137d0a5a1" );
 				addEntry( typeof(GenericAddForm), "d4cbceeb-7089-4297-82d5-0fab0b0e72bf" );
-				addEntry( typeof(GenericNewForm), "f26e3aa8-c0c1-41a3-a75f-07743dc2466f" );
+				// not in the project: addEntry( typeof(GenericNewForm), "f26e3aa8-c0c1-41a3-a75f-07743dc2466f" );
 				addEntry( typeof(GroupListForm), "a6bcf2d7-dc4c-40ce-96dc-b4985aec5a4c" );
 				addEntry( typeof(KeyframeAddForm), "f0dd05ed-b0ca-4cba-9096-976748f249de2" );
 				addEntry( typeof(KeyframeInsertTimeForm), "d24e9828-2ab8-4fd6-8ec2-44a563c234f9" );
@@ -267,18 +259,18 @@ namespace DXStudio
 				addEntry( typeof(KeyframeSpinForm), "17aed2b9-6889-4760-831d-36b864ffba1a" );
 				addEntry( typeof(LicenseForm), "043853a2-e1a0-401f-8fa0-f40a111a9c5e" );
 				addEntry( typeof(LoginForm), "5e264dcc-64fc-4492-93d0-fc7d35f0fbaf" );
-				addEntry( typeof(LookAtManualForm), "9f26aeb3-a7cc-4c60-87da-f2e2f86c4ebe" );
+				// not in the project: addEntry( typeof(LookAtManualForm), "9f26aeb3-a7cc-4c60-87da-f2e2f86c4ebe" );
 				addEntry( typeof(LookAtForm), "7ac5caa7-efdc-497f-996f-d4f8f93922bf" );
 				addEntry( typeof(MailingListForm), "2b12112e-bb52-43d9-8da8-3881ff845df5" );
 				addEntry( typeof(MailingListPrivacyForm), "b593e15b-f8d4-4b23-86f6-accd937b4a1a" );
-				addEntry( typeof(MeshFilePropertiesForm), "6d686a1c-d2af-45ed-9161-3c6c089df344" );
-				addEntry( typeof(MeshImportForm), "bc4bec2b-4c52-4d7d-925c-77bc278c439f" );
-				addEntry( typeof(MeshMoveToFolderForm), "d9beeacd-89e3-4306-a602-65d86363820b" );
+				// not in the project: addEntry( typeof(MeshFilePropertiesForm), "6d686a1c-d2af-45ed-9161-3c6c089df344" );
+				// not in the project: addEntry( typeof(MeshImportForm), "bc4bec2b-4c52-4d7d-925c-77bc278c439f" );
+				// not in the project: addEntry( typeof(MeshMoveToFolderForm), "d9beeacd-89e3-4306-a602-65d86363820b" );
 				addEntry( typeof(NewBitmapForm), "7fd2820d-04cc-4909-8138-1166ee83bcae" );
 				addEntry( typeof(NewSceneForm), "00a5af65-f567-46ee-a1e0-381378e282fc" );
-				addEntry( typeof(NewSoundForm), "bd8082b6-3f8f-4f0a-9b25-9b3961e0e976" );
+				// not in the project: addEntry( typeof(NewSoundForm), "bd8082b6-3f8f-4f0a-9b25-9b3961e0e976" );
 				addEntry( typeof(OnlineLibraryForm), "88c71eba-18cb-4a47-824d-c40c6377cff7" );
-				addEntry( typeof(ParticlePropertiesAddBitmapForm), "e5666108-0f5a-43ab-b532-27ad9eb1b245" );
+				// not in the project: addEntry( typeof(ParticlePropertiesAddBitmapForm), "e5666108-0f5a-43ab-b532-27ad9eb1b245" );
 				addEntry( typeof(ParticlePropertiesForm), "394b8868-3725-4807-831c-b0c50af3d8af" );
 				addEntry( typeof(PasswordForm), "807176c5-aa36-4491-b55a-46af81253428" );
 				addEntry( typeof(PhysicsShapeBoxControl), "7ebee3e2-343b-404f-8e1d-9901178a5276" );
@@ -286,14 +278,14 @@ namespace DXStudio
 				addEntry( typeof(PhysicsShapeSphereControl), "c543230c-9501-40eb-a41d-1cab43cf8204" );
 				addEntry( typeof(PhysicsShapeWheelControl), "a4f1cf7f-7257-4f6f-9619-2c465797bd6d" );
 				addEntry( typeof(PlayerPluginInfoForm), "466a3725-f09f-4c0f-8a2b-58eb9cf16c85" );
-				addEntry( typeof(PlayerPluginLicenseForm), "c6459cb5-fda5-4b95-b334-91a0a14805e0" );
+				// not in the project: addEntry( typeof(PlayerPluginLicenseForm), "c6459cb5-fda5-4b95-b334-91a0a14805e0" );
 				addEntry( typeof(PropEditForm), "c62fcb03-6630-41da-8c66-8941de65927e" );
 				addEntry( typeof(PropertyEditForm), "fda0a552-d5bf-4c43-ba15-a2f3a4362f7d" );
-				addEntry( typeof(ReferenceGuideTool), "73901b54-db08-4d91-aa80-0af1e5088fa5" );
+				// not in the project: addEntry( typeof(ReferenceGuideTool), "73901b54-db08-4d91-aa80-0af1e5088fa5" );
 				addEntry( typeof(RenameForm), "7ab75036-71ac-4903-add1-4dbbaadbd6b4" );
 				addEntry( typeof(ResourceManagerForm), "c24fa6be-f81a-43b8-8ba8-f7338776cca8" );
 				addEntry( typeof(ResourceUpdateForm), "ff10d009-d424-4dc6-8b8c-cba1ebf0b476" );
-				addEntry( typeof(RotationDegreesForm), "86aa564c-bdaf-4141-b0fb-dc6ad11087b7" );
+				// not in the project: addEntry( typeof(RotationDegreesForm), "86aa564c-bdaf-4141-b0fb-dc6ad11087b7" );
 				addEntry( typeof(SaveProgressForm), "4bc93be4-9175-4829-8551-25d508f8532b" );
 				addEntry( typeof(SceneDataColumnForm), "df75f3f0-3904-4988-85b4-3c9fdb4a061e" );
 				addEntry( typeof(SceneDataEditForm), "0358016b-efae-4ecd-bfe5-c672ae68e226" );
@@ -303,7 +295,7 @@ namespace DXStudio
 				addEntry( typeof(SceneMediaPlaylistForm), "079604b0-8561-4829-9704-c69e7bdb9635" );
 				addEntry( typeof(SceneObjectsForm), "b6116fe6-525c-4c12-b407-747eb2266720" );
 				addEntry( typeof(SoundProperties), "ba63d8b0-f17c-4a6d-8617-08ab34c6bfcb" );
-				addEntry( typeof(SoundVolumeForm), "6cfce52a-80ad-41a9-adb1-6b01e241c897" );
+				// not in the project: addEntry( typeof(SoundVolumeForm), "6cfce52a-80ad-41a9-adb1-6b01e241c897" );
 				addEntry( typeof(SourceEditForm), "45df2f72-ae46-4272-83c1-335d7a3f59fc" );
 				addEntry( typeof(SourceEditPopupForm), "093a4db9-770f-4c80-bc79-069947beda9d" );
 				addEntry( typeof(SourceEditPopupHelpForm), "dd55d501-bb89-4fbb-857d-e4fac21f8745" );
@@ -315,9 +307,9 @@ namespace DXStudio
 				addEntry( typeof(ThumbCaptureTool), "15a5bbd6-0f13-46a5-a695-598377c63e12" );
 				addEntry( typeof(TroubleshooterForm), "561f6331-3f85-4bed-9f13-c5e7b313d9a5" );
 				addEntry( typeof(UndoManager), "0dbf3a9e-7662-4862-8f30-6dcb9711e448" );
-				addEntry( typeof(UploadPropertiesForm), "5b0aaa2c-f427-4283-b128-71ce5ccb7a78" );
+				// not in the project: addEntry( typeof(UploadPropertiesForm), "5b0aaa2c-f427-4283-b128-71ce5ccb7a78" );
 				addEntry( typeof(URLEntryForm), "c58bf1d6-a69c-4c8b-a6a6-44d21b273ddc" );
-				addEntry( typeof(WebTableSelectForm), "1ac19251-e5a5-41b7-a3cc-7335106c2" );
+				// not in the project: addEntry( typeof(WebTableSelectForm), "1ac19251-e5a5-41b7-a3cc-7335106c2" );
 				addEntry( typeof(WelcomeForm), "36961ff0-24c6-465b-9929-ab7d9c4f5472" );
 				addEntry( typeof(WikiEditForm), "57ef1de5-9587-4073-aea4-093d2c21671d" );
 
@@ -333,12 +325,12 @@ namespace DXStudio
 				addEntry( typeof(EmitterPropertiesControl), "70dae99c-7130-4a83-a8e4-326d990c5bb3" );
 				addEntry( typeof(EffectsControl), "224f7e91-912f-4f4c-8497-2537dd32ad50" );
 				addEntry( typeof(CollisionControl), "a0892184-0009-490e-b3f1-155a44476fa7" );
-				addEntry( typeof(AttachSoundControl), "65063fdc-b1ec-455d-9054-7de3d62a10dc" );
+				// not in the project: addEntry( typeof(AttachSoundControl), "65063fdc-b1ec-455d-9054-7de3d62a10dc" );
 				addEntry( typeof(BitmapButtonControl), "f3265f9f-0239-4d24-9610-ee469b134cb0" );
 				addEntry( typeof(BitmapPickerControl), "83a66107-113e-4be1-9164-e246655c62bb" );
 				addEntry( typeof(FileResourcesExternalLinkForm), "cadf1e60-327b-43a0-8caa-c073591ac8c6" );
 				addEntry( typeof(LayoutManagerControl), "f1e549b1-2e10-47c4-bdbe-8967497c4be7" );
-				addEntry( typeof(ListControl), "1989be85-a2de-4e94-a3fa-3fe0d8d722f9" );
+				addEntry( typeof(DXStudio.Instruments.ListControl), "1989be85-a2de-4e94-a3fa-3fe0d8d722f9" );
 				// ListControlImagesForm appears twice in this block. The entry listed first wins.
 				addEntry( typeof(ListControlImagesForm), "428d4289-e184-4543-9ed4-7898a0ac5674" );
 				addEntry( typeof(MeshPickerControl), "ebe69641-4c17-4fef-a2de-4293970ec4fc" );
@@ -370,7 +362,7 @@ namespace DXStudio
 				addEntry( typeof(PropertiesPreferences), "516a6e0c-ee2f-47b3-8e67-ba5d8609c0b6" );
 				addEntry( typeof(PropertiesPreferencesColors), "8968cadf-9faf-42aa-bfd8-1ce7cc530cf3" );
 				addEntry( typeof(PropertiesPreferencesDisplay), "b7360290-f8f9-4f58-a9a4-39025ce40cde" );
-				addEntry( typeof(PropertiesPreferencesFileSelection), "dc7bba99-b063-497f-873d-17ad45d6e849" );
+				// not in the project: addEntry( typeof(PropertiesPreferencesFileSelection), "dc7bba99-b063-497f-873d-17ad45d6e849" );
 				addEntry( typeof(PropertiesPreferencesEditors), "fe545c7e-5764-4945-a1b4-3fe9c4dba098" );
 				addEntry( typeof(PropertiesPreferencesGeneral), "55a9f113-74f1-4f32-a8a4-c57d855ffd5b" );
 				addEntry( typeof(PropertiesPreferencesInterface), "ce9f6573-c4c6-446b-a65b-a23ea9383673" );

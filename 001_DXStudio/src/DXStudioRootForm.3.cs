@@ -3,7 +3,6 @@ using System.Windows.Forms;
 
 using DevComponents.DotNetBar;
 using System.Collections.Generic;
-using DXStudio.RandomStuff;
 
 namespace DXStudio
 {

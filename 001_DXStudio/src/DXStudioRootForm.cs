@@ -1,9 +1,18 @@
 namespace DXStudio
 {
 	using System;
+	using System.Collections;
+	using System.Collections.Generic;
+	using System.Diagnostics;
 	using System.Drawing;
 	using System.ComponentModel;
+	using System.IO;
+	using System.Text;
 	using System.Windows.Forms;
+	using System.Xml;
+	using Microsoft.Win32;
+	using DevComponents.DotNetBar;
+	using DXStudio.Instruments.Properties;
 
 	public partial class DXStudioRootForm : System.Windows.Forms.Form, System.Windows.Forms.IMessageFilter
 	{
@@ -1170,5 +1179,2839 @@ namespace DXStudio
 			this.ResumeLayout(false);
 
 		}
+
+		#region Controls
+
+		private System.ComponentModel.IContainer components;
+		private DevComponents.DotNetBar.TabStrip tabStrip1;
+		private DevComponents.DotNetBar.TabItem tabItem1;
+		private DevComponents.DotNetBar.DotNetBarManager dotNetBarManager1;
+		private DevComponents.DotNetBar.DockSite barBottomDockSite;
+		private DevComponents.DotNetBar.DockSite barLeftDockSite;
+		private DevComponents.DotNetBar.DockSite barRightDockSite;
+		private DevComponents.DotNetBar.DockSite dockSite4;
+		private DevComponents.DotNetBar.DockSite dockSite1;
+		private DevComponents.DotNetBar.DockSite dockSite2;
+		private DevComponents.DotNetBar.DockSite dockSite3;
+		private DevComponents.DotNetBar.Bar mainmenu;
+		private DevComponents.DotNetBar.ButtonItem FileMenu;
+		private DevComponents.DotNetBar.ButtonItem New;
+		private DevComponents.DotNetBar.ButtonItem Open;
+		private DevComponents.DotNetBar.ButtonItem Save;
+		private DevComponents.DotNetBar.ButtonItem SaveAs;
+		private DevComponents.DotNetBar.ButtonItem buttonWorkUnpacked;
+		private DevComponents.DotNetBar.ButtonItem RecentFiles;
+		private DevComponents.DotNetBar.ButtonItem Exit;
+		private DevComponents.DotNetBar.ButtonItem Edit;
+		private DevComponents.DotNetBar.ButtonItem Tools;
+		private DevComponents.DotNetBar.ButtonItem BuildEXE;
+		private DevComponents.DotNetBar.ButtonItem BuildHTML;
+		private DevComponents.DotNetBar.ButtonItem buttonItem2;
+		private DevComponents.DotNetBar.ButtonItem BuildImageSequence;
+		private DevComponents.DotNetBar.ButtonItem BuildAVI;
+		private DevComponents.DotNetBar.ButtonItem BuildSidebarGadget;
+		private DevComponents.DotNetBar.ButtonItem buttonItemAnalyze;
+		private DevComponents.DotNetBar.ButtonItem Preferences;
+		private DevComponents.DotNetBar.ButtonItem MenuPreview;
+		private DevComponents.DotNetBar.ButtonItem buttonItemDebug;
+		private DevComponents.DotNetBar.ButtonItem Window;
+		private DevComponents.DotNetBar.ButtonItem DefaultLayout;
+		private DevComponents.DotNetBar.ButtonItem CodePad;
+		private DevComponents.DotNetBar.ButtonItem HelpMenu;
+		private DevComponents.DotNetBar.ButtonItem Welcome;
+		private DevComponents.DotNetBar.ButtonItem InteractiveTutorials;
+		private DevComponents.DotNetBar.ButtonItem ProductHome;
+		private DevComponents.DotNetBar.ButtonItem ListAllInstalledEffects;
+		private DevComponents.DotNetBar.ButtonItem SubscribeToNewsletter;
+		private DevComponents.DotNetBar.ButtonItem buttonItemTroubleshooter;
+		private DevComponents.DotNetBar.ButtonItem VisualStudio;
+		private DevComponents.DotNetBar.ButtonItem DXStudioInVisualStudioToolbox;
+		private DevComponents.DotNetBar.ButtonItem VisualStudioSampleProjects;
+		private DevComponents.DotNetBar.ButtonItem Upgrade;
+		private DevComponents.DotNetBar.ButtonItem RemoveLicense;
+		private DevComponents.DotNetBar.ButtonItem About;
+		private DevComponents.DotNetBar.ButtonItem buttonItemShowLicense;
+		private DevComponents.DotNetBar.ButtonItem buttonItemShowDiag;
+		private DevComponents.DotNetBar.ButtonItem buttonItemShowCredits;
+		private DevComponents.DotNetBar.Bar barOnline;
+		private DevComponents.DotNetBar.ButtonItem buttonOnline;
+		private DevComponents.DotNetBar.ButtonItem buttonOnlineSignIn;
+		private DevComponents.DotNetBar.ButtonItem buttonOnlineSignInAs;
+		private DevComponents.DotNetBar.ButtonItem buttonOnlineSignOut;
+		private DevComponents.DotNetBar.ButtonItem buttonOnlineForums;
+		private DevComponents.DotNetBar.ButtonItem buttonOnlinePM;
+		private DevComponents.DotNetBar.ButtonItem buttonOnlineUpdates;
+		private DevComponents.DotNetBar.ButtonItem buttonOnlineWikiEditor;
+		private DevComponents.DotNetBar.ButtonItem buttonItemOnlineSettings;
+		private DevComponents.DotNetBar.Bar Actions;
+		private DevComponents.DotNetBar.ButtonItem FileNew;
+		private DevComponents.DotNetBar.ButtonItem FileOpen;
+		private DevComponents.DotNetBar.ButtonItem FileSave;
+		private DevComponents.DotNetBar.ButtonItem Properties;
+		private DevComponents.DotNetBar.ButtonItem Undo;
+		private DevComponents.DotNetBar.ButtonItem Redo;
+		private DevComponents.DotNetBar.ButtonItem EditXMLSource;
+		private DevComponents.DotNetBar.ButtonItem EditScript;
+		private DevComponents.DotNetBar.ButtonItem Preview;
+		private DevComponents.DotNetBar.DockSite barTopDockSite;
+		private DevComponents.DotNetBar.ButtonItem OnlineHelp;
+		private DevComponents.DotNetBar.ButtonItem TechnicalSupport;
+		private DevComponents.DotNetBar.ButtonItem LaunchPreview;
+		private System.Windows.Forms.Panel panelTutorial;
+		private DevComponents.DotNetBar.Bar bar1;
+		private DevComponents.DotNetBar.ButtonItem buttonItemClose;
+		private DevComponents.DotNetBar.ButtonItem buttonItemHome;
+		private DevComponents.DotNetBar.ButtonItem buttonItemSize;
+		private DevComponents.DotNetBar.ButtonItem buttonItemSmall;
+		private DevComponents.DotNetBar.ButtonItem buttonItemSizeMedium;
+		private DevComponents.DotNetBar.ButtonItem buttonItemSizeLarge;
+		private DevComponents.DotNetBar.ButtonItem buttonItemBack;
+		private DevComponents.DotNetBar.ButtonItem buttonItemFwd;
+		private DevComponents.DotNetBar.ButtonItem buttonItemWikiEdit;
+		private DevComponents.DotNetBar.ButtonItem buttonItemBrowser;
+		private DevComponents.DotNetBar.ButtonItem buttonItem1;
+		private DevComponents.DotNetBar.ButtonItem buttonItemRecordSave;
+		private DevComponents.DotNetBar.ButtonItem buttonItemRecordEditIntro;
+		private DevComponents.DotNetBar.ButtonItem buttonItemRecordEditOutro;
+		private DevComponents.DotNetBar.ButtonItem buttonItemRecordFolder;
+		private DevComponents.DotNetBar.ButtonItem buttonItemTutorialProperties;
+		private DevComponents.DotNetBar.ButtonItem buttonItemRecordStep;
+		private DevComponents.DotNetBar.ButtonItem buttonItemRecordStepAdd;
+		private DevComponents.DotNetBar.ButtonItem buttonItemRecordStepDelete;
+		private DevComponents.DotNetBar.ButtonItem buttonItemRecordStepCapture;
+		private DevComponents.DotNetBar.ButtonItem buttonItemRecordStepLoadState;
+		private DevComponents.DotNetBar.ButtonItem buttonItemRecordStepEditHTML;
+		private DevComponents.DotNetBar.ButtonItem buttonItemRecordFinished;
+		private DevComponents.DotNetBar.SuperTooltip superTooltip1;
+		private System.Windows.Forms.Splitter splitter1;
+		private System.Windows.Forms.Timer timer1;
+		private System.Windows.Forms.SplitContainer splitContainer1;
+		private DevComponents.DotNetBar.Bar barStatus;
+		private DevComponents.DotNetBar.LabelItem labelItemStatus1;
+		private DevComponents.DotNetBar.Controls.WarningBox warningBox1;
+		private System.Windows.Forms.Timer timerFocusCheck;
+		private System.Windows.Forms.Timer timerSqueek;
+		private System.Drawing.SizeF AutoScaleDimensions;
+		private System.Drawing.Size ClientSize;
+
+		#endregion
+
+		#region Static members
+
+		/// <summary>
+		/// Version written into new documents and scenes; documents older than 3.0.34 get their
+		/// physics mass converted on load.
+		/// </summary>
+		public static readonly string version = "3.0.34";
+		/// <summary>
+		/// Lowest player version a new document asks for.
+		/// </summary>
+		public static readonly string minversion = "3.0.34";
+
+		private const string RegistryProduct = @"Software\Zenrerix\DX Studio\";
+		private const string RegistryEditor = @"Software\Zenrerix\DX Studio\Editor\";
+		private const string WikiUrl = "http://www.wiki-site.example/wiki.aspx?id=";
+		private const string Untitled = "Untitled";
+		private const int maxrecentfile = 10;
+
+		private static DXStudioRootForm instance;
+
+		/// <summary>
+		/// The one main window. It is made on first use, which is before Application.Run.
+		/// </summary>
+		public static DXStudioRootForm Instance
+		{
+			get
+			{
+				if (instance == null)
+					instance = new DXStudioRootForm();
+				return instance;
+			}
+		}
+
+		/// <summary>
+		/// The user's own library of scenes, materials and other resources.
+		/// </summary>
+		public static string PathToUserDXLibrary
+		{
+			get { return Path.Combine(UserDocFolder(), "library"); }
+		}
+
+		/// <summary>
+		/// The user's document folder for the editor: the UserDocFolder setting, else a folder in
+		/// My Documents.
+		/// </summary>
+		private static string UserDocFolder()
+		{
+			string folder = null;
+			using (RegistryKey rk = Registry.CurrentUser.OpenSubKey(RegistryEditor))
+			{
+				if (rk != null)
+					folder = rk.GetValue("UserDocFolder") as string;
+			}
+			if (folder == null || folder.Length == 0)
+				folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), "Zenrerix");
+			return folder;
+		}
+
+		/// <summary>
+		/// Reads a player plug-in pack (.dxeffect): its header's id, description, categories and
+		/// effect file, and its thumbnail.
+		/// </summary>
+		public static PlayerPlugin LoadPluginInfo(MemoryPack pack, string filename)
+		{
+			PlayerPlugin pp = new PlayerPlugin();
+			pp.filename = filename;
+			pp.id = Path.GetFileNameWithoutExtension(filename);
+
+			XmlNode root = pack.Root;
+			if (root != null)
+			{
+				string id = XmlRW.GetAString(root, "id");
+				if (id.Length > 0)
+					pp.id = id;
+				pp.desc = XmlRW.GetAString(root, "desc");
+				pp.srcfx = XmlRW.GetAString(root, "fx");
+				pp.isfx = pp.srcfx.Length > 0;
+
+				foreach (XmlNode cat in root.SelectNodes("child::category"))
+				{
+					try
+					{
+						pp.categories.Add(Enum.Parse(typeof(EffectCategory), XmlRW.GetAString(cat, "type"), true));
+					}
+					catch
+					{
+					}
+				}
+
+				List<string> help = new List<string>();
+				foreach (XmlNode param in root.SelectNodes("child::param"))
+				{
+					string friendlyname = XmlRW.GetAString(param, "friendlyname");
+					help.Add(XmlRW.GetAString(param, "id") + (friendlyname.Length > 0 ? "//" + friendlyname : ""));
+				}
+				pp.helpstrings = help.ToArray();
+
+				XmlNode thumb = XmlRW.FastGetNode(root, "child::thumbnail");
+				if (thumb != null)
+				{
+					MemoryPackEntry mpe = pack.Find(XmlRW.GetAString(thumb, "src"));
+					if (mpe != null)
+						pp.thumbnail = ImageUtils.LoadBitmap(mpe.Data);
+				}
+			}
+			if (pp.thumbnail == null)
+				pp.thumbnail = global::DXStudio.Properties.Resources.plugins;
+			return pp;
+		}
+
+		/// <summary>
+		/// Copies a .dxlibrary file into the user's library folder, asking before it replaces one
+		/// of the same name.
+		/// </summary>
+		public static void InstallLibrary(string filename, bool tellresult)
+		{
+			string target = Path.Combine(PathToUserDXLibrary, Path.GetFileName(filename));
+			try
+			{
+				Directory.CreateDirectory(PathToUserDXLibrary);
+				if (File.Exists(target) && Utils.ShowMessageBox("The library '" + Path.GetFileName(filename) + "' is already installed.  Replace it?", "Library Exists", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+					return;
+				File.Copy(filename, target, true);
+			}
+			catch (Exception ex)
+			{
+				Utils.ShowMessageBox("The library could not be installed: " + ex.Message, "Library Not Installed", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return;
+			}
+			if (tellresult)
+				Utils.ShowMessageBox("The library '" + Path.GetFileName(filename) + "' has been installed in " + PathToUserDXLibrary, "Library Installed", MessageBoxButtons.OK, MessageBoxIcon.Information);
+		}
+
+		#endregion
+
+		#region Settings and shared objects
+
+		public string installpath = string.Empty;
+		public string playerpath = string.Empty;
+		public string cachepath = string.Empty;
+		public string userdocfolder = string.Empty;
+		public string currentfilename = Untitled;
+		/// <summary>
+		/// A file to delete once the document has been saved or closed.
+		/// </summary>
+		public string deleteonsave = string.Empty;
+
+		public bool FoundPath;
+		public bool FoundPlayer;
+		public bool PlayerNeedsUpgrade;
+
+		public bool autocheckupdates = true;
+		public DateTime autocheckupdateslast = DateTime.MinValue;
+		/// <summary>
+		/// Number of pack saves under way.
+		/// </summary>
+		public int saving;
+		/// <summary>
+		/// Size of a document's undo buffer, in MB.
+		/// </summary>
+		public int maxundobuffersize = 128;
+		public bool undoenabled = true;
+		public bool autosave;
+		public int autosaveminutes = 10;
+		public bool loadlastdocument;
+		public bool hidewelcome;
+		public bool hideautowizardnewscene;
+		public bool allowjoystick;
+		public bool notextures3d;
+		public bool noviewporttooltips;
+		public bool waitforpreviewexit;
+		public bool helpsearchenable;
+		public string helpsearch = string.Empty;
+		/// <summary>
+		/// True while the main window sets itself up.
+		/// </summary>
+		public bool initializing;
+		public float dpiX = 96;
+		public float dpiY = 96;
+
+		public ExampleFile[] recentfile = new ExampleFile[maxrecentfile];
+		public int nrecentfile;
+		public HandyFunction handyfunction = HandyFunction.None;
+
+		/// <summary>
+		/// The stored serial once it has been checked, else empty: empty means the Freeware edition.
+		/// </summary>
+		public string serial = string.Empty;
+		public Edition edition = Edition.Freeware;
+
+		public SplashForm splashDialog;
+		public bool splashing;
+
+		public SystemColourTable sct = new SystemColourTable();
+		public SoundUtils su = new SoundUtils();
+		/// <summary>
+		/// PlayerPlugin of every installed .dxeffect.
+		/// </summary>
+		public ArrayList playerplugins = new ArrayList();
+		public List<EffectProfile> Effects = new List<EffectProfile>();
+
+		public Font infofontid = new Font("Tahoma", 8.25F, FontStyle.Bold);
+		public Font infofontsrc = new Font("Tahoma", 8.25F);
+		public Bitmap bmpscene2d = global::DXStudio.Properties.Resources.scene2d;
+		public Bitmap bmpscene3d = global::DXStudio.Properties.Resources.scene3d;
+		public Bitmap bmpcontrol = global::DXStudio.Properties.Resources.square_config_48;
+		public Bitmap bmpmodule = global::DXStudio.Properties.Resources.objects_48;
+		public Bitmap bmpsoundsimple = global::DXStudio.Properties.Resources.soundsimple;
+		public Cursor cursorzoom;
+
+		private string commandlinefile;
+		private DateTime lastautosave = DateTime.Now;
+		private Gadgets.PersistWindowState windowstate;
+		private HelpTable helptable = new HelpTable();
+
+		#endregion
+
+		#region Editors and documents
+
+		public DirectorForm director;
+		public SourceEditForm sourceedit;
+		public DebuggerForm debugger;
+		/// <summary>
+		/// The editor of the document itself (the Director).
+		/// </summary>
+		public EditorInfo rooteditorinfo;
+		public List<EditorInfo> editors = new List<EditorInfo>();
+
+		private EditorInfo activeeditor;
+		private List<TabItem> editortabs = new List<TabItem>();
+		private PropertiesEditorForm propertieseditor;
+
+		// every pack and pack entry of the open document, by full path ("#", "#scene.dxscene", ...)
+		private Dictionary<string, MemoryPack> packs = new Dictionary<string, MemoryPack>(StringComparer.OrdinalIgnoreCase);
+		private Dictionary<string, MemoryPackEntry> packentries = new Dictionary<string, MemoryPackEntry>(StringComparer.OrdinalIgnoreCase);
+		// the packs' checksums when the document was last loaded or saved
+		private List<MemoryPackRef> savedstate = new List<MemoryPackRef>();
+
+		private List<DXWarning> warnings = new List<DXWarning>();
+		private List<WatchForAbort> watches = new List<WatchForAbort>();
+		private Dictionary<DiskEditEntry, DateTime> diskedittimes = new Dictionary<DiskEditEntry, DateTime>();
+		private List<BaseItem> ownclickitems = new List<BaseItem>();
+		private ButtonItem popupmenu;
+		private WebBrowser helpbrowser;
+		private string helpguid = string.Empty;
+
+		#endregion
+
+		public DXStudioRootForm()
+		{
+			windowstate = new Gadgets.PersistWindowState(true);
+			windowstate.Parent = this;
+			windowstate.RegistryPath = RegistryEditor + "Root";
+
+			InitializeComponent();
+
+			cursorzoom = new Cursor(new MemoryStream(global::DXStudio.Properties.Resources.cursorzoom));
+
+			// these items do their work in their own Click handlers, so ItemClick leaves them alone
+			ownclickitems.AddRange(new BaseItem[] { New, Open, Save, buttonWorkUnpacked, Edit, buttonItemAnalyze, MenuPreview, buttonItemDebug,
+				buttonItemTroubleshooter, VisualStudioSampleProjects, buttonItemShowLicense, buttonItemShowDiag, buttonItemShowCredits,
+				buttonOnline, buttonOnlineSignIn, buttonOnlineSignInAs, buttonOnlineSignOut, buttonOnlineForums, buttonOnlinePM,
+				buttonOnlineUpdates, buttonOnlineWikiEditor, buttonItemOnlineSettings, FileNew, FileOpen, FileSave, EditScript,
+				buttonItemClose, buttonItemHome, buttonItemSmall, buttonItemSizeMedium, buttonItemSizeLarge, buttonItemBack,
+				buttonItemFwd, buttonItemWikiEdit, buttonItemBrowser });
+
+			splitContainer1.Panel2Collapsed = true;
+			splitter1.Visible = false;
+
+			Application.AddMessageFilter(this);
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && components != null)
+			{
+				components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+
+		#region Start up, settings and licence
+
+		/// <summary>
+		/// Reads the settings, finds the folders the editor works with and the player, and takes
+		/// note of a document named on the command line (opened once the window loads).
+		/// </summary>
+		public void Configure(string[] args)
+		{
+			installpath = AppDomain.CurrentDomain.BaseDirectory;
+			if (!installpath.EndsWith(Path.DirectorySeparatorChar.ToString()))
+				installpath += Path.DirectorySeparatorChar;
+			FoundPath = Directory.Exists(Path.Combine(installpath, "res"));
+
+			userdocfolder = UserDocFolder();
+			cachepath = Path.Combine(Path.GetTempPath(), "ZenrerixEditorCache");
+			playerpath = installpath;
+
+			LoadRegistry();
+
+			using (RegistryKey rk = Registry.LocalMachine.OpenSubKey(RegistryProduct))
+			{
+				if (rk != null)
+				{
+					string path = rk.GetValue("PlayerPath") as string;
+					if (path != null && path.Length > 0)
+						playerpath = path;
+				}
+			}
+
+			// the player is the stand-in control beside the editor; a recorded player version
+			// older than the documents need asks for an upgrade
+			FoundPlayer = File.Exists(Path.Combine(installpath, "AxDXStudioPlayerDLLLib.dll"));
+			PlayerNeedsUpgrade = false;
+			using (RegistryKey rk = Registry.LocalMachine.OpenSubKey(RegistryProduct))
+			{
+				if (rk != null && rk.GetValue("PlayerVersion") != null)
+				{
+					try
+					{
+						PlayerNeedsUpgrade = new Version(rk.GetValue("PlayerVersion").ToString()) < new Version(minversion);
+					}
+					catch
+					{
+					}
+				}
+			}
+
+			try
+			{
+				Directory.CreateDirectory(cachepath);
+				Directory.CreateDirectory(userdocfolder);
+				Directory.CreateDirectory(PathToUserDXLibrary);
+			}
+			catch
+			{
+			}
+
+			sct.Load();
+
+			commandlinefile = null;
+			if (args != null && args.Length > 0 && args[0].Length > 0)
+				commandlinefile = Path.GetFullPath(args[0]);
+		}
+
+		private void LoadRegistry()
+		{
+			using (RegistryKey rk = Registry.CurrentUser.OpenSubKey(RegistryEditor))
+			{
+				if (rk == null)
+					return;
+
+				string path = rk.GetValue("CachePath") as string;
+				if (path != null && path.Length > 0)
+					cachepath = path;
+
+				undoenabled = GetRegBool(rk, "UndoEnabled", undoenabled);
+				maxundobuffersize = GetRegInt(rk, "MaxUndoBufferSize", maxundobuffersize);
+				autosave = GetRegBool(rk, "AutoSave", autosave);
+				autosaveminutes = GetRegInt(rk, "AutoSaveMinutes", autosaveminutes);
+				loadlastdocument = GetRegBool(rk, "LoadLastDocument", loadlastdocument);
+				hidewelcome = GetRegBool(rk, "HideWelcome", hidewelcome);
+				hideautowizardnewscene = GetRegBool(rk, "HideAutoWizardNewScene", hideautowizardnewscene);
+				allowjoystick = GetRegBool(rk, "AllowJoystick", allowjoystick);
+				notextures3d = GetRegBool(rk, "NoTextures3D", notextures3d);
+				noviewporttooltips = GetRegBool(rk, "NoViewportTooltips", noviewporttooltips);
+				waitforpreviewexit = GetRegBool(rk, "WaitForPreviewExit", waitforpreviewexit);
+				autocheckupdates = GetRegBool(rk, "AutoCheckUpdates", autocheckupdates);
+				try
+				{
+					object last = rk.GetValue("AutoCheckUpdatesLast");
+					if (last != null)
+						autocheckupdateslast = new DateTime(long.Parse(last.ToString()));
+				}
+				catch
+				{
+				}
+
+				nrecentfile = 0;
+				for (int i = 0; i < maxrecentfile; i++)
+				{
+					string file = rk.GetValue("RecentFile" + i) as string;
+					if (file != null && file.Length > 0)
+					{
+						ExampleFile ef = new ExampleFile();
+						ef.filename = file;
+						recentfile[nrecentfile++] = ef;
+					}
+				}
+			}
+		}
+
+		private static bool GetRegBool(RegistryKey rk, string name, bool def)
+		{
+			object o = rk.GetValue(name);
+			if (o == null)
+				return def;
+			return o.ToString() == "1" || o.ToString().ToLower() == "true";
+		}
+
+		private static int GetRegInt(RegistryKey rk, string name, int def)
+		{
+			object o = rk.GetValue(name);
+			int value;
+			if (o == null || !int.TryParse(o.ToString(), out value))
+				return def;
+			return value;
+		}
+
+		/// <summary>
+		/// Writes the preferences and the recent files list.
+		/// </summary>
+		public void SaveRegistry()
+		{
+			using (RegistryKey rk = Registry.CurrentUser.CreateSubKey(RegistryEditor))
+			{
+				if (rk == null)
+					return;
+				rk.SetValue("UndoEnabled", undoenabled ? 1 : 0);
+				rk.SetValue("MaxUndoBufferSize", maxundobuffersize);
+				rk.SetValue("AutoSave", autosave ? 1 : 0);
+				rk.SetValue("AutoSaveMinutes", autosaveminutes);
+				rk.SetValue("LoadLastDocument", loadlastdocument ? 1 : 0);
+				rk.SetValue("HideWelcome", hidewelcome ? 1 : 0);
+				rk.SetValue("HideAutoWizardNewScene", hideautowizardnewscene ? 1 : 0);
+				rk.SetValue("AllowJoystick", allowjoystick ? 1 : 0);
+				rk.SetValue("NoTextures3D", notextures3d ? 1 : 0);
+				rk.SetValue("NoViewportTooltips", noviewporttooltips ? 1 : 0);
+				rk.SetValue("WaitForPreviewExit", waitforpreviewexit ? 1 : 0);
+				rk.SetValue("AutoCheckUpdates", autocheckupdates ? 1 : 0);
+				rk.SetValue("AutoCheckUpdatesLast", autocheckupdateslast.Ticks.ToString());
+				for (int i = 0; i < maxrecentfile; i++)
+				{
+					rk.SetValue("RecentFile" + i, i < nrecentfile ? recentfile[i].filename : string.Empty);
+				}
+			}
+		}
+
+		/// <summary>
+		/// Empties the document cache folder.
+		/// </summary>
+		public void ClearCache()
+		{
+			try
+			{
+				foreach (string file in Directory.GetFiles(cachepath))
+					File.Delete(file);
+				foreach (string folder in Directory.GetDirectories(cachepath))
+					Directory.Delete(folder, true);
+			}
+			catch (Exception ex)
+			{
+				Utils.ShowMessageBox("The cache could not be cleared completely: " + ex.Message, "Clear Cache", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+			}
+		}
+
+		/// <summary>
+		/// Checks the stored licence serial. No serial or an invalid one leaves the Freeware
+		/// edition with its limits.
+		/// </summary>
+		public void CheckSerial()
+		{
+			serial = string.Empty;
+			edition = Edition.Freeware;
+
+			string stored = null;
+			using (RegistryKey rk = Registry.CurrentUser.OpenSubKey(RegistryProduct))
+			{
+				if (rk != null)
+					stored = rk.GetValue("LicenseSerial") as string;
+			}
+			if (stored == null || stored.Length == 0)
+			{
+				using (RegistryKey rk = Registry.LocalMachine.OpenSubKey(RegistryProduct))
+				{
+					if (rk != null)
+						stored = rk.GetValue("LicenseSerial") as string;
+				}
+			}
+			if (stored == null || stored.Length == 0)
+				return;
+
+			DateTime purchase;
+			int level;
+			if (!SerialNumber.ValidateSerial(stored, out purchase, out level))
+				return;
+
+			serial = stored;
+			edition = Edition.Pro;
+		}
+
+		/// <summary>
+		/// True when the edition in use is the given one or above; otherwise tells the user which
+		/// edition the feature needs, in the main window's warning bar.
+		/// </summary>
+		public bool FeatureAvailable(string feature, Edition minimum)
+		{
+			if (edition >= minimum)
+				return true;
+
+			DXWarning warning = new DXWarning();
+			warning.type = DXWarningType.JustText;
+			warning.title = "<b>" + minimum.ToString() + " Edition</b> - you need the " + minimum.ToString() + " edition or above to " + feature + ". ";
+			ShowWarning(warning);
+			SetStatusBarText("You need the " + minimum.ToString() + " edition or above to " + feature + ".");
+			return false;
+		}
+
+		private string LoginToken
+		{
+			get
+			{
+				using (RegistryKey rk = Registry.CurrentUser.OpenSubKey(RegistryEditor + "Online"))
+				{
+					if (rk != null && rk.GetValue("LoginToken") != null)
+						return rk.GetValue("LoginToken").ToString();
+				}
+				return string.Empty;
+			}
+		}
+
+		private void UpdateOnlineMenu()
+		{
+			bool signedin = LoginToken.Length > 0 && LoginToken != Guid.Empty.ToString();
+			buttonOnlineSignIn.Visible = !signedin;
+			buttonOnlineSignInAs.Visible = true;
+			buttonOnlineSignOut.Visible = signedin;
+		}
+
+		/// <summary>
+		/// Shows the splash window while the main window loads.
+		/// </summary>
+		public void Splash()
+		{
+			if (splashDialog == null)
+				splashDialog = new SplashForm();
+			splashing = true;
+			splashDialog.Show();
+			splashDialog.UpdateProgress("Starting...");
+		}
+
+		#endregion
+
+		#region Packs of the open document
+
+		/// <summary>
+		/// Every pack of the open document: the document ("#") and the packs nested in it.
+		/// </summary>
+		public MemoryPack[] AllPacks
+		{
+			get { return new List<MemoryPack>(packs.Values).ToArray(); }
+		}
+
+		public MemoryPack FindMemoryPack(string fullsrc)
+		{
+			MemoryPack mp;
+			if (fullsrc != null && packs.TryGetValue(fullsrc, out mp))
+				return mp;
+			return null;
+		}
+
+		public MemoryPack FindMemoryPack(WorldBase world)
+		{
+			if (world == null)
+				return null;
+			return FindMemoryPack(world.FullSrc);
+		}
+
+		public MemoryPackEntry FindMemoryPackEntry(string fullsrc)
+		{
+			MemoryPackEntry mpe;
+			if (fullsrc != null && packentries.TryGetValue(fullsrc, out mpe))
+				return mpe;
+			return null;
+		}
+
+		/// <summary>
+		/// Finds src as seen from the pack: relative to it, or as a full path.
+		/// </summary>
+		public MemoryPackEntry FindMemoryPackEntry(MemoryPack pck, string src)
+		{
+			if (pck == null)
+				return FindMemoryPackEntry(src);
+			return FindMemoryPackEntry(Utils.DXPathCombine(pck.FullSrc, src));
+		}
+
+		public MemoryPackEntry FindMemoryPackEntry(DirectorForm director, string src)
+		{
+			return FindMemoryPackEntry(director.pck, src);
+		}
+
+		public MemoryPackEntry FindMemoryPackEntry(string src, MemoryPack pck)
+		{
+			return FindMemoryPackEntry(pck, src);
+		}
+
+		/// <summary>
+		/// Makes the pack for fullsrc and registers it, replacing a pack of the same path.
+		/// </summary>
+		public MemoryPack CreatePack(string fullsrc)
+		{
+			MemoryPack old = FindMemoryPack(fullsrc);
+			if (old != null)
+				old.Dispose();
+
+			MemoryPack mp = new MemoryPack();
+			mp.Dictionary = true;
+			mp.FullSrc = fullsrc;
+			packs[fullsrc] = mp;
+			return mp;
+		}
+
+		public MemoryPackEntry CreatePackEntry(string fullsrc)
+		{
+			MemoryPackEntry mpe = new MemoryPackEntry();
+			mpe.FullSrc = fullsrc;
+			packentries[fullsrc] = mpe;
+			return mpe;
+		}
+
+		/// <summary>
+		/// Forgets the entry and, for a nested pack, the pack with everything in it.
+		/// </summary>
+		public void RemovePackEntry(string fullsrc)
+		{
+			packentries.Remove(fullsrc);
+
+			string inside = fullsrc + "\\";
+			foreach (string key in new List<string>(packentries.Keys))
+			{
+				if (key.StartsWith(inside, StringComparison.OrdinalIgnoreCase))
+					packentries.Remove(key);
+			}
+			foreach (string key in new List<string>(packs.Keys))
+			{
+				if (string.Equals(key, fullsrc, StringComparison.OrdinalIgnoreCase) || key.StartsWith(inside, StringComparison.OrdinalIgnoreCase))
+				{
+					packs[key].Dispose();
+					packs.Remove(key);
+				}
+			}
+		}
+
+		private MemoryPack PackOf(object owner)
+		{
+			if (owner is MemoryPack)
+				return (MemoryPack)owner;
+			if (owner is WorldBase)
+				return ((WorldBase)owner).pck;
+			if (owner is SceneEditBaseForm)
+				return ((SceneEditBaseForm)owner).pck;
+			if (owner is DirectorForm)
+				return ((DirectorForm)owner).pck;
+			return null;
+		}
+
+		/// <summary>
+		/// A resource of the pack of owner (a pack, world, scene editor or the Director) has new
+		/// contents: the scene's poster and the resource warnings are brought up to date.
+		/// </summary>
+		public void ChangedResource(object owner, string name)
+		{
+			MemoryPack mp = PackOf(owner);
+			if (mp == null)
+				return;
+			if (director != null && mp != director.pck && Utils.DXPathGetFolder(mp.FullSrc) == "#")
+				director.PosterRegenerateSrc(Utils.DXPathGetFilename(mp.FullSrc));
+			if (director != null)
+				director.UpdateMainWindow();
+			BuildResourceInfo();
+		}
+
+		/// <summary>
+		/// Gives a resource a new path: a new name in its pack, or (move) a place in another pack.
+		/// </summary>
+		public void RenameResource(string oldfullsrc, string newfullsrc, bool warnextension, bool move)
+		{
+			if (oldfullsrc == newfullsrc)
+				return;
+			MemoryPackEntry mpe = FindMemoryPackEntry(oldfullsrc);
+			if (mpe == null)
+				return;
+
+			EditorInfo ei = FindEditor(oldfullsrc);
+			if (ei != null)
+			{
+				Utils.ShowMessageBox("The resource '" + mpe.Name + "' is currently open for editing.  Please close the editor before renaming the file.", "Cannot Rename Open Resource", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+				ShowEditor(ei);
+				return;
+			}
+
+			string oldname = mpe.Name;
+			string newname = Utils.DXPathGetFilename(newfullsrc);
+			if (warnextension && Path.GetExtension(oldname).ToLower() != Path.GetExtension(newname).ToLower())
+			{
+				if (Utils.ShowMessageBox("Changing the extension of '" + oldname + "' may make it unusable.  Rename it anyway?", "Confirm Rename", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+					return;
+			}
+
+			MemoryPack oldpack = mpe.MemoryPack;
+			MemoryPack newpack = FindMemoryPack(Utils.DXPathGetFolder(newfullsrc));
+			if (oldpack == null || newpack == null)
+				return;
+			if (newpack.Find(newname) != null && !(newpack == oldpack && string.Equals(oldname, newname, StringComparison.OrdinalIgnoreCase)))
+			{
+				Utils.ShowMessageBox("A resource called '" + newname + "' already exists.", "Cannot Rename Resource", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+				return;
+			}
+
+			// a nested pack takes its latest edits with it
+			byte[] data = mpe.DataUnexpanded;
+			MemoryPack sub = FindMemoryPack(oldfullsrc);
+			if (mpe.IsZIP && sub != null && mpe.LinkFile.Length == 0)
+				sub.SaveToFile(out data);
+
+			bool marked = oldpack.IsMarkUsed(oldname);
+			string dirhint = mpe.DirHint;
+			DateTime date = mpe.DateTime;
+
+			oldpack.Remove(oldname);
+			if (marked)
+				Utils.UnmarkUsed(oldpack, oldname);
+			newpack.AddFile(newname, dirhint, data, date);
+			if (marked && !move)
+				Utils.MarkUsed(newpack, newname);
+
+			if (sourceedit != null)
+				sourceedit.NotifyRename(oldfullsrc, newfullsrc);
+
+			if (oldpack != newpack)
+				oldpack.ChangedDoc("Move Resource");
+			newpack.ChangedDoc("Rename Resource");
+		}
+
+		/// <summary>
+		/// Takes a resource out of its pack, with its "used" mark.
+		/// </summary>
+		public void RemoveResource(MemoryPack pck, string name)
+		{
+			EditorInfo ei = FindEditor(pck, name);
+			if (ei != null)
+			{
+				bool cancel;
+				RemoveEditor(ei, out cancel);
+				if (cancel)
+					return;
+			}
+			Utils.UnmarkUsed(pck, name);
+			if (pck.Find(name) != null)
+			{
+				pck.Remove(name);
+				pck.ChangedDoc("Remove Resource");
+			}
+			BuildResourceInfo();
+		}
+
+		public bool DoAddResource(MemoryPack pck, bool markused)
+		{
+			return DoAddResource(pck, markused, "All files|*.*");
+		}
+
+		/// <summary>
+		/// Asks for files and adds them to the pack as resources.
+		/// </summary>
+		public bool DoAddResource(MemoryPack pck, bool markused, string filter)
+		{
+			if (pck == null)
+				return false;
+
+			OpenFileDialog ofd = new OpenFileDialog();
+			ofd.Filter = filter;
+			ofd.Multiselect = true;
+			ofd.Title = "Select file(s) to add as resources...";
+			ofd.InitialDirectory = GetDirectory("resource");
+			if (ofd.ShowDialog(this) != DialogResult.OK)
+				return false;
+			SetDirectory("resource", ofd.FileName);
+
+			foreach (string file in ofd.FileNames)
+			{
+				string name = Path.GetFileName(file);
+				EditorInfo edi = FindEditor(pck, name);
+				if (edi != null)
+				{
+					Utils.ShowMessageBox("You are editing '" + name + "' in another window.  You must close the editor before you can change it's resource.", "File Open", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+					ShowEditor(edi);
+					return false;
+				}
+				if (!pck.AddFile(name, file))
+					return false;
+				if (markused)
+					Utils.MarkUsed(pck, name);
+			}
+			pck.ChangedDoc("Add Resource");
+			return true;
+		}
+
+		/// <summary>
+		/// The data of a link entry to file; a file beside the document is linked relative to it.
+		/// </summary>
+		public void CreateLinkFile(string file, out byte[] data)
+		{
+			string path = file;
+			if (currentfilename != Untitled)
+			{
+				string folder = Path.GetDirectoryName(currentfilename) + "\\";
+				if (path.StartsWith(folder, StringComparison.OrdinalIgnoreCase))
+					path = "%DXDOCUMENT%" + path.Substring(folder.Length);
+			}
+			data = Encoding.UTF8.GetBytes("@@@@" + path);
+		}
+
+		/// <summary>
+		/// A dropped file: a document is opened, anything else becomes a resource of the scene it
+		/// was dropped on or of the document.
+		/// </summary>
+		public void DropFile(string file, WorldBase world)
+		{
+			if (Path.GetExtension(file).ToLower() == ".dxstudio")
+			{
+				OpenFile(file);
+				return;
+			}
+			MemoryPack mp = world != null ? world.pck : (director != null ? director.pck : null);
+			if (mp == null || !File.Exists(file))
+				return;
+			string name = Path.GetFileName(file);
+			if (FindEditor(mp, name) != null)
+				return;
+			mp.AddFile(name, file);
+			Utils.MarkUsed(mp, name);
+			mp.ChangedDoc("Add Resource");
+		}
+
+		/// <summary>
+		/// Names of the libraries in the document (name.dxlibrary entries), without extension.
+		/// </summary>
+		public string[] GetLibraryPackNames()
+		{
+			List<string> names = new List<string>();
+			if (director != null && director.pck != null)
+			{
+				foreach (MemoryPackEntry mpe in director.pck.Contents)
+				{
+					if (Path.GetExtension(mpe.Name).ToLower() == ".dxlibrary")
+						names.Add(Path.GetFileNameWithoutExtension(mpe.Name));
+				}
+			}
+			return names.ToArray();
+		}
+
+		public MemoryPack GetLibraryPackByName(string name)
+		{
+			return FindMemoryPack(Utils.DXPathCombine("#", name + ".dxlibrary"));
+		}
+
+		/// <summary>
+		/// Full path of the document library called target, made when the document lacks it.
+		/// </summary>
+		public string GetNewOrExistingLibraryPack(string target)
+		{
+			string fn = target.ToLower().EndsWith(".dxlibrary") ? target : target + ".dxlibrary";
+			if (director.pck.Find(fn) == null)
+				fn = director.pck.DoNewLibrary(fn);
+			return Utils.DXPathCombine("#", fn);
+		}
+
+		/// <summary>
+		/// Reads a document's summary and thumbnail for a file list.
+		/// </summary>
+		public void ScanFile(string file, out string desc, out Image thumbnail)
+		{
+			desc = string.Empty;
+			thumbnail = null;
+			MemoryPack mp = new MemoryPack();
+			mp.CanPromptPassword = false;
+			if (!mp.LoadFromFile(file) || mp.Root == null)
+				return;
+			XmlNode summary = XmlRW.FastGetNode(mp.Root, "child::summary");
+			if (summary != null)
+				desc = summary.InnerText;
+			thumbnail = mp.Thumbnail;
+		}
+
+
+		#endregion
+
+		#region Documents
+
+		/// <summary>
+		/// Starts a new document, after the old one may be saved.
+		/// </summary>
+		public void ResetNew()
+		{
+			if (!CloseDocument())
+				return;
+			LoadDocument(null);
+			if (!hideautowizardnewscene)
+				handyfunction = HandyFunction.SceneNewWizard;
+		}
+
+		/// <summary>
+		/// Asks for a document and opens it. False when none was opened.
+		/// </summary>
+		public bool OpenFileBrowse()
+		{
+			OpenFileDialog ofd = new OpenFileDialog();
+			ofd.Filter = "Documents (*.dxstudio)|*.dxstudio|All files (*.*)|*.*";
+			ofd.Title = "Open Document...";
+			ofd.InitialDirectory = GetDirectory("document");
+			if (ofd.ShowDialog(this) != DialogResult.OK)
+				return false;
+			SetDirectory("document", ofd.FileName);
+			return OpenFile(ofd.FileName);
+		}
+
+		/// <summary>
+		/// Opens a document in place of the open one.
+		/// </summary>
+		public bool OpenFile(string filename)
+		{
+			if (!File.Exists(filename))
+			{
+				Utils.ShowMessageBox("The file '" + filename + "' could not be found.", "File Not Found", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				RemoveRecentFile(filename);
+				return false;
+			}
+			if (!CloseDocument())
+				return false;
+			return LoadDocument(filename);
+		}
+
+		/// <summary>
+		/// Makes the document pack (from the file, or a new one) and its Director.
+		/// </summary>
+		private bool LoadDocument(string filename)
+		{
+			Cursor.Current = Cursors.WaitCursor;
+			bool loaded = false;
+			MemoryPack mp = CreatePack("#");
+			if (filename != null)
+			{
+				loaded = mp.LoadFromFile(filename) && mp.Root != null;
+				if (!loaded)
+				{
+					Utils.ShowMessageBox("The file '" + filename + "' could not be opened as a document.", "Open Failed", MessageBoxButtons.OK, MessageBoxIcon.Error);
+					RemovePackEntries();
+					mp = CreatePack("#");
+				}
+			}
+			if (loaded)
+			{
+				currentfilename = filename;
+				AddRecentFile(filename);
+			}
+			else
+			{
+				currentfilename = Untitled;
+				mp.Header = DirectorForm.DefaultDirectorString;
+				mp.ResetUndoBuffer();
+				mp.ClearChanged();
+			}
+
+			director = new DirectorForm();
+			rooteditorinfo = new EditorInfo();
+			rooteditorinfo.FullSrc = "#";
+			rooteditorinfo.control = director;
+			rooteditorinfo.pckcrc = mp.CRC;
+			mp.ei = rooteditorinfo;
+			AddEditor(rooteditorinfo);
+			ShowEditor(rooteditorinfo);
+
+			director.Director_Load();
+			director.ChangedAll();
+			BuildResourceInfo();
+			UpdateMenus();
+			Cursor.Current = Cursors.Default;
+			return loaded;
+		}
+
+		private void RemovePackEntries()
+		{
+			foreach (MemoryPack mp in AllPacks)
+				mp.Dispose();
+			packs.Clear();
+			packentries.Clear();
+		}
+
+		/// <summary>
+		/// Closes the open document and its editors, offering to save changes first. False when
+		/// the user cancelled.
+		/// </summary>
+		private bool CloseDocument()
+		{
+			if (director == null)
+				return true;
+
+			if (sourceedit != null)
+				sourceedit.SaveAllWindows();
+			if (IsDocumentChanged())
+			{
+				DialogResult r = Utils.ShowMessageBox("Save changes to '" + Path.GetFileName(currentfilename) + "'?", "Save Changes", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+				if (r == DialogResult.Cancel)
+					return false;
+				if (r == DialogResult.Yes && !SaveFile())
+					return false;
+			}
+
+			bool cancel;
+			foreach (EditorInfo ei in new List<EditorInfo>(editors))
+			{
+				if (ei != rooteditorinfo)
+				{
+					RemoveEditor(ei, out cancel);
+					if (cancel)
+						return false;
+				}
+			}
+			RemoveEditor(rooteditorinfo, out cancel);
+			if (cancel)
+				return false;
+
+			if (sourceedit != null)
+				sourceedit.RemoveAllWindows();
+			director = null;
+			rooteditorinfo = null;
+			RemovePackEntries();
+			savedstate.Clear();
+			return true;
+		}
+
+		/// <summary>
+		/// True when a pack of the document differs from when it was last loaded or saved.
+		/// </summary>
+		private bool IsDocumentChanged()
+		{
+			MemoryPack[] all = AllPacks;
+			if (all.Length != savedstate.Count)
+				return true;
+			foreach (MemoryPackRef r in savedstate)
+			{
+				if (FindMemoryPack(r.mp.FullSrc) != r.mp || r.mp.CRC != r.crc)
+					return true;
+			}
+			return false;
+		}
+
+		/// <summary>
+		/// Takes the document as it is now as unchanged.
+		/// </summary>
+		public void SetNothingChanged()
+		{
+			savedstate.Clear();
+			foreach (MemoryPack mp in AllPacks)
+			{
+				MemoryPackRef r = new MemoryPackRef();
+				r.mp = mp;
+				r.crc = mp.CRC;
+				savedstate.Add(r);
+			}
+			foreach (EditorInfo ei in editors)
+			{
+				if (ei.pck != null)
+					ei.pckcrc = ei.pck.CRC;
+			}
+			if (director != null)
+				director.UpdateTitle();
+			foreach (EditorInfo ei in editors)
+			{
+				if (ei.control is SceneEditBaseForm)
+					((SceneEditBaseForm)ei.control).UpdateTitle();
+			}
+			ChangedEditors();
+		}
+
+		public bool SaveFile()
+		{
+			if (currentfilename == Untitled)
+				return SaveFileAs();
+			return SaveFile(currentfilename, false, true);
+		}
+
+		/// <summary>
+		/// Writes the document to filename. A copy leaves the open document's name and changed
+		/// state as they are; commitsource first takes in what the script windows hold.
+		/// </summary>
+		public bool SaveFile(string filename, bool ascopy, bool commitsource)
+		{
+			if (director == null)
+				return false;
+			if (commitsource && sourceedit != null)
+				sourceedit.SaveAllWindows();
+
+			string password;
+			bool allowplayer;
+			director.GetPasswordOptions(out password, out allowplayer);
+
+			Cursor.Current = Cursors.WaitCursor;
+			bool ok = director.pck.SaveToFile(filename, ascopy, password, allowplayer);
+			Cursor.Current = Cursors.Default;
+			if (!ok)
+				return false;
+
+			if (!ascopy)
+			{
+				currentfilename = filename;
+				AddRecentFile(filename);
+				if (deleteonsave.Length > 0)
+				{
+					try
+					{
+						File.Delete(deleteonsave);
+						deleteonsave = string.Empty;
+					}
+					catch
+					{
+					}
+				}
+				SetNothingChanged();
+				SetStatusBarText("Saved '" + filename + "'");
+			}
+			return true;
+		}
+
+		public bool SaveFileAs()
+		{
+			if (director == null)
+				return false;
+			SaveFileDialog sfd = new SaveFileDialog();
+			sfd.Filter = "Documents (*.dxstudio)|*.dxstudio";
+			sfd.Title = "Save Document As...";
+			sfd.InitialDirectory = GetDirectory("document");
+			if (currentfilename != Untitled)
+				sfd.FileName = Path.GetFileName(currentfilename);
+			if (sfd.ShowDialog(this) != DialogResult.OK)
+				return false;
+			SetDirectory("document", sfd.FileName);
+			return SaveFile(sfd.FileName, false, true);
+		}
+
+		/// <summary>
+		/// Takes in every open edit and saves the document.
+		/// </summary>
+		public void SaveAll()
+		{
+			SaveFile();
+		}
+
+		/// <summary>
+		/// Writes the document's resources into a folder beside the document, to be worked on
+		/// with other programs.
+		/// </summary>
+		private void WorkUnpacked()
+		{
+			if (director == null)
+				return;
+			if (currentfilename == Untitled && !SaveFileAs())
+				return;
+			string folder = Path.Combine(Path.GetDirectoryName(currentfilename), Path.GetFileNameWithoutExtension(currentfilename) + "_files");
+			if (sourceedit != null)
+				sourceedit.SaveAllWindows();
+			if (director.pck.UnpackAll(folder, true))
+			{
+				WatchUnpacked(folder);
+				SetStatusBarText("Unpacked to '" + folder + "'");
+				try
+				{
+					Process.Start(folder);
+				}
+				catch
+				{
+				}
+			}
+		}
+
+		private void AddRecentFile(string filename)
+		{
+			RemoveRecentFile(filename);
+			for (int i = Math.Min(nrecentfile, maxrecentfile - 1); i > 0; i--)
+				recentfile[i] = recentfile[i - 1];
+			ExampleFile ef = new ExampleFile();
+			ef.filename = filename;
+			recentfile[0] = ef;
+			nrecentfile = Math.Min(nrecentfile + 1, maxrecentfile);
+			UpdateRecentFilesMenu();
+		}
+
+		private void RemoveRecentFile(string filename)
+		{
+			for (int i = 0; i < nrecentfile; i++)
+			{
+				if (string.Equals(recentfile[i].filename, filename, StringComparison.OrdinalIgnoreCase))
+				{
+					for (int j = i; j < nrecentfile - 1; j++)
+						recentfile[j] = recentfile[j + 1];
+					nrecentfile--;
+					recentfile[nrecentfile] = null;
+					i--;
+				}
+			}
+			UpdateRecentFilesMenu();
+		}
+
+		private void UpdateRecentFilesMenu()
+		{
+			RecentFiles.SubItems.Clear();
+			for (int i = 0; i < nrecentfile; i++)
+			{
+				ButtonItem bi = new ButtonItem("RecentFile" + i, "&" + (i + 1) + " " + Utils.NiceRecentFilename(recentfile[i].filename));
+				bi.Tag = recentfile[i].filename;
+				RecentFiles.SubItems.Add(bi);
+			}
+			RecentFiles.Enabled = nrecentfile > 0;
+		}
+
+		/// <summary>
+		/// The last folder used for a kind of file ("image", "resource", "document"...).
+		/// </summary>
+		public string GetDirectory(string kind)
+		{
+			using (RegistryKey rk = Registry.CurrentUser.OpenSubKey(RegistryEditor + "Directories"))
+			{
+				if (rk != null)
+				{
+					string folder = rk.GetValue(kind) as string;
+					if (folder != null && Directory.Exists(folder))
+						return folder;
+				}
+			}
+			return userdocfolder;
+		}
+
+		/// <summary>
+		/// Remembers the folder of path (a folder or a file in it) for a kind of file.
+		/// </summary>
+		public void SetDirectory(string kind, string path)
+		{
+			string folder = Directory.Exists(path) ? path : Path.GetDirectoryName(path);
+			using (RegistryKey rk = Registry.CurrentUser.CreateSubKey(RegistryEditor + "Directories"))
+			{
+				if (rk != null && folder != null)
+					rk.SetValue(kind, folder);
+			}
+		}
+
+		#endregion
+
+		#region Editors
+
+		private void AddEditor(EditorInfo ei)
+		{
+			editors.Add(ei);
+			TabItem tab = new TabItem(components);
+			tab.Text = ei.control.Text;
+			tab.AttachedControl = ei.control;
+			editortabs.Add(tab);
+
+			ei.control.Dock = DockStyle.Fill;
+			ei.control.Visible = false;
+			Controls.Add(ei.control);
+			ei.control.BringToFront();
+			tabStrip1.Tabs.Add(tab);
+		}
+
+		/// <summary>
+		/// Brings the editor forward, with its menus and tool bars.
+		/// </summary>
+		public void ShowEditor(EditorInfo ei)
+		{
+			int i = editors.IndexOf(ei);
+			if (i < 0)
+				return;
+			ActivateEditor(ei);
+			tabStrip1.SelectedTab = editortabs[i];
+		}
+
+		private void ActivateEditor(EditorInfo ei)
+		{
+			if (activeeditor == ei)
+				return;
+			if (activeeditor != null)
+			{
+				RemoveMenus(activeeditor);
+				activeeditor.control.Visible = false;
+			}
+			activeeditor = ei;
+			if (ei == null)
+				return;
+			ei.control.Visible = true;
+			ei.control.BringToFront();
+			AddMenus(ei);
+			UpdateMenus();
+			UpdateProperties();
+		}
+
+		private void AddMenus(EditorInfo ei)
+		{
+			if (ei.control is DirectorForm)
+				((DirectorForm)ei.control).AddMenus(dotNetBarManager1);
+			else if (ei.control is SceneEdit2DForm)
+				((SceneEdit2DForm)ei.control).AddMenus(dotNetBarManager1);
+			else if (ei.control is SceneEdit3DForm)
+				((SceneEdit3DForm)ei.control).AddMenus(dotNetBarManager1);
+		}
+
+		private void RemoveMenus(EditorInfo ei)
+		{
+			if (ei.control is DirectorForm)
+				((DirectorForm)ei.control).RemoveMenus(dotNetBarManager1);
+			else if (ei.control is SceneEdit2DForm)
+				((SceneEdit2DForm)ei.control).RemoveMenus(dotNetBarManager1);
+			else if (ei.control is SceneEdit3DForm)
+				((SceneEdit3DForm)ei.control).RemoveMenus(dotNetBarManager1);
+		}
+
+		public EditorInfo FindEditor(MemoryPack pck)
+		{
+			if (pck == null)
+				return null;
+			return FindEditor(pck.FullSrc);
+		}
+
+		public EditorInfo FindEditor(MemoryPack pck, string name)
+		{
+			return FindEditor(Utils.DXPathCombine(pck.FullSrc, name));
+		}
+
+		private EditorInfo FindEditor(string fullsrc)
+		{
+			foreach (EditorInfo ei in editors)
+			{
+				if (string.Equals(ei.FullSrc, fullsrc, StringComparison.OrdinalIgnoreCase))
+					return ei;
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// True when the editor is the one in front.
+		/// </summary>
+		public bool EditorActive(object editor)
+		{
+			return activeeditor != null && activeeditor.control == editor;
+		}
+
+		/// <summary>
+		/// Closes an editor; cancel tells when it asked to stay open.
+		/// </summary>
+		public void RemoveEditor(EditorInfo ei, out bool cancel)
+		{
+			cancel = false;
+			if (ei == null || !editors.Contains(ei))
+				return;
+
+			if (ei.control is SceneEdit2DForm)
+				((SceneEdit2DForm)ei.control).SceneEdit_Closing(out cancel);
+			else if (ei.control is SceneEdit3DForm)
+				((SceneEdit3DForm)ei.control).SceneEdit_Closing(out cancel);
+			else if (ei.control is DirectorForm)
+				((DirectorForm)ei.control).Director_Closing(out cancel);
+			if (cancel)
+				return;
+
+			if (activeeditor == ei)
+			{
+				RemoveMenus(ei);
+				activeeditor = null;
+			}
+			int i = editors.IndexOf(ei);
+			tabStrip1.Tabs.Remove(editortabs[i]);
+			editortabs[i].Dispose();
+			editortabs.RemoveAt(i);
+			editors.RemoveAt(i);
+
+			MemoryPack mp = ei.pck;
+			if (mp != null && mp.ei == ei)
+				mp.ei = null;
+			Controls.Remove(ei.control);
+			ei.control.Dispose();
+
+			if (rooteditorinfo != null && rooteditorinfo != ei)
+				ShowEditor(rooteditorinfo);
+			ChangedEditors();
+		}
+
+		/// <summary>
+		/// Opens the editor that fits a resource: a scene editor, the sprite editor, the script
+		/// window, or the program set for its kind of file.
+		/// </summary>
+		public void ResourceEditBegin(string fullsrc)
+		{
+			EditorInfo ei = FindEditor(fullsrc);
+			if (ei != null)
+			{
+				ShowEditor(ei);
+				return;
+			}
+			MemoryPackEntry mpe = FindMemoryPackEntry(fullsrc);
+			if (mpe == null)
+				return;
+
+			MemoryPack mp = FindMemoryPack(fullsrc);
+			string ext = Path.GetExtension(mpe.Name).ToLower();
+			if (mp != null && mp.World != null)
+				OpenSceneEditor(mp);
+			else if (ext == ".dxsprite")
+				EditSprite(mpe);
+			else if (Utils.IsFXFile(mpe.Name))
+				sourceedit.LinkSceneFX(fullsrc);
+			else if (ext == ".js" || ext == ".txt" || ext == ".xml")
+				sourceedit.LinkJS(fullsrc);
+			else
+				EditOnDisk(mpe);
+		}
+
+		public void ResourceEditBegin(MemoryPack pck, string src)
+		{
+			ResourceEditBegin(Utils.DXPathCombine(pck.FullSrc, src));
+		}
+
+		private void OpenSceneEditor(MemoryPack mp)
+		{
+			EditorInfo ei = new EditorInfo();
+			ei.FullSrc = mp.FullSrc;
+			ei.pckcrc = mp.CRC;
+			mp.ei = ei;
+			string editfile = Utils.DXPathGetFilename(mp.FullSrc);
+
+			if (mp.World is World2D)
+			{
+				SceneEdit2DForm se = new SceneEdit2DForm();
+				ei.control = se;
+				se.Tag = ei;
+				se.Text = editfile;
+				AddEditor(ei);
+				ShowEditor(ei);
+				se.Link(editfile, mp, (World2D)mp.World);
+			}
+			else
+			{
+				SceneEdit3DForm se = new SceneEdit3DForm();
+				ei.control = se;
+				se.Tag = ei;
+				se.Text = editfile;
+				AddEditor(ei);
+				ShowEditor(ei);
+				se.Link(editfile, mp, (World3D)mp.World);
+			}
+			ChangedEditors();
+		}
+
+		private void EditSprite(MemoryPackEntry mpe)
+		{
+			SpriteEditorForm sef = new SpriteEditorForm();
+			sef.SetData(mpe.Data);
+			if (sef.ShowDialog(this) != DialogResult.OK)
+				return;
+			MemoryPack mp = mpe.MemoryPack;
+			mp.UpdateFile(mpe.Name, sef.GetData());
+			mp.ChangedDoc("Edit Sprite");
+		}
+
+		/// <summary>
+		/// Hands the resource to another program (the one set for images or sounds, else the
+		/// system's) and takes its changes back while that program runs.
+		/// </summary>
+		private void EditOnDisk(MemoryPackEntry mpe)
+		{
+			DiskEditEntry de = new DiskEditEntry();
+			de.mpe = mpe;
+			de.editdirect = mpe.LinkFile.Length > 0;
+			try
+			{
+				if (de.editdirect)
+				{
+					de.editfile = mpe.LinkFile.Replace("%DXDOCUMENT%", Path.GetDirectoryName(currentfilename) + "\\");
+				}
+				else
+				{
+					string folder = Path.Combine(cachepath, "~edit");
+					Directory.CreateDirectory(folder);
+					de.editfile = Path.Combine(folder, mpe.Name);
+					File.WriteAllBytes(de.editfile, mpe.Data);
+				}
+			}
+			catch (Exception ex)
+			{
+				Utils.ShowMessageBox("'" + mpe.Name + "' could not be prepared for editing: " + ex.Message, "Edit Resource", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return;
+			}
+
+			string program = string.Empty;
+			using (RegistryKey rk = Registry.CurrentUser.OpenSubKey(RegistryEditor))
+			{
+				if (rk != null)
+				{
+					if (Utils.IsSupportedImageFile(mpe.Name))
+						program = rk.GetValue("BitmapEditor") as string;
+					else if (Utils.IsSoundFile(mpe.Name))
+						program = rk.GetValue("SoundEditor") as string;
+				}
+			}
+
+			Process p = new Process();
+			if (program != null && program.Length > 0)
+			{
+				p.StartInfo.FileName = program;
+				p.StartInfo.Arguments = "\"" + de.editfile + "\"";
+				p.StartInfo.UseShellExecute = false;
+			}
+			else
+			{
+				p.StartInfo.FileName = de.editfile;
+				p.StartInfo.UseShellExecute = true;
+			}
+			try
+			{
+				p.Start();
+				de.processid = p.Id;
+			}
+			catch (Exception ex)
+			{
+				if (de.processid < 0 && p.StartInfo.UseShellExecute == false)
+				{
+					Utils.ShowMessageBox("Could not start '" + p.StartInfo.FileName + "': " + ex.Message, "Edit Resource", MessageBoxButtons.OK, MessageBoxIcon.Error);
+					return;
+				}
+			}
+
+			WatchForAbort watch = new WatchForAbort();
+			watch.processid = de.processid;
+			watch.diskeditentry = de;
+			watch.del = !de.editdirect;
+			watches.Add(watch);
+			diskedittimes[de] = File.GetLastWriteTime(de.editfile);
+			SetStatusBarText("Editing '" + mpe.Name + "' outside the editor; saved changes are taken in.");
+		}
+
+		/// <summary>
+		/// Runs a program that makes files into a folder of its own; once it ends, each file is
+		/// handed to callback and the folder is removed.
+		/// </summary>
+		public void LaunchExternalFileGenerator(string program, string argument, TransferCallback callback)
+		{
+			string folder = Path.Combine(cachepath, "~generated" + DateTime.Now.Ticks);
+			Directory.CreateDirectory(folder);
+
+			Process p = new Process();
+			p.StartInfo.FileName = program;
+			p.StartInfo.Arguments = "\"" + argument + "\" \"" + folder + "\"";
+			p.StartInfo.UseShellExecute = false;
+			try
+			{
+				p.Start();
+			}
+			catch
+			{
+				Utils.ShowMessageBox("Could not load '" + program + "'", "System File Not Found", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				Directory.Delete(folder, true);
+				return;
+			}
+
+			WatchForAbort watch = new WatchForAbort();
+			watch.processid = p.Id;
+			watch.folder = folder;
+			watch.callback = callback;
+			watch.del = true;
+			watches.Add(watch);
+		}
+
+		private static bool ProcessRunning(int processid)
+		{
+			if (processid < 0)
+				return false;
+			try
+			{
+				return !Process.GetProcessById(processid).HasExited;
+			}
+			catch
+			{
+				return false;
+			}
+		}
+
+		/// <summary>
+		/// Takes in files changed by outside programs, and finishes the work of those that ended.
+		/// </summary>
+		private void CheckWatches()
+		{
+			foreach (WatchForAbort watch in new List<WatchForAbort>(watches))
+			{
+				bool running = ProcessRunning(watch.processid);
+				DiskEditEntry de = watch.diskeditentry;
+				if (de != null)
+				{
+					DateTime stamp;
+					try
+					{
+						stamp = File.GetLastWriteTime(de.editfile);
+					}
+					catch
+					{
+						stamp = diskedittimes[de];
+					}
+					if (stamp != diskedittimes[de])
+					{
+						diskedittimes[de] = stamp;
+						MemoryPack mp = de.mpe.MemoryPack;
+						try
+						{
+							if (mp != null)
+							{
+								if (!de.editdirect)
+									mp.UpdateFile(de.mpe.Name, File.ReadAllBytes(de.editfile));
+								mp.ChangedDoc("Edit Resource");
+							}
+						}
+						catch (IOException)
+						{
+							// still being written: taken in on a later tick
+							diskedittimes[de] = DateTime.MinValue;
+						}
+					}
+				}
+				if (running || (de != null && de.processid < 0 && de.mpe.MemoryPack != null))
+					continue;
+
+				watches.Remove(watch);
+				if (de != null)
+				{
+					diskedittimes.Remove(de);
+					if (watch.del)
+					{
+						try
+						{
+							File.Delete(de.editfile);
+						}
+						catch
+						{
+						}
+					}
+				}
+				if (watch.folder.Length > 0 && Directory.Exists(watch.folder))
+				{
+					foreach (string file in Directory.GetFiles(watch.folder))
+					{
+						if (watch.callback != null)
+							watch.callback(file, de);
+					}
+					if (watch.del)
+					{
+						try
+						{
+							Directory.Delete(watch.folder, true);
+						}
+						catch
+						{
+						}
+					}
+				}
+			}
+		}
+
+		/// <summary>
+		/// Tells the tabs and the window title about editors' changed titles.
+		/// </summary>
+		public void ChangedEditors()
+		{
+			for (int i = 0; i < editors.Count; i++)
+			{
+				if (editortabs[i].Text != editors[i].control.Text)
+					editortabs[i].Text = editors[i].control.Text;
+			}
+			string title = Application.ProductName;
+			if (director != null)
+				title = director.Text + " - " + title;
+			if (Text != title)
+				Text = title;
+		}
+
+		/// <summary>
+		/// Refreshes every editor, for instance after the colours changed.
+		/// </summary>
+		public void ChangedAll()
+		{
+			foreach (EditorInfo ei in new List<EditorInfo>(editors))
+			{
+				if (ei.control is DirectorForm)
+					((DirectorForm)ei.control).ChangedAll();
+				else if (ei.control is SceneEditBaseForm)
+					((SceneEditBaseForm)ei.control).ChangedAll();
+			}
+			if (sourceedit != null)
+				sourceedit.ChangedAll();
+		}
+
+		#endregion
+
+		#region Scripts
+
+		private List<ScriptInfo> scriptinfos = new List<ScriptInfo>();
+
+		/// <summary>
+		/// Gathers every script of the document for the script windows: document and scene
+		/// scripts and XML, object and object definition scripts, and script files.
+		/// </summary>
+		public void BuildScriptInfo()
+		{
+			scriptinfos.Clear();
+			foreach (MemoryPack mp in AllPacks)
+			{
+				if (mp.Root == null)
+					continue;
+				if (mp.FullSrc == "#" || mp.World != null)
+				{
+					AddScriptInfo(mp.FullSrc, mp.Root);
+					ScriptInfo xml = new ScriptInfo();
+					xml.fullsrc = mp.FullSrc + "?xml";
+					xml.script = mp.Header;
+					scriptinfos.Add(xml);
+				}
+				if (mp.World != null)
+				{
+					foreach (XmlNode n in mp.Root.SelectNodes("descendant::object[attribute::id]"))
+						AddScriptInfo(mp.FullSrc + "?object=" + XmlRW.GetAString(n, "id"), n);
+					foreach (XmlNode n in mp.Root.SelectNodes("child::objectdef[attribute::id]"))
+						AddScriptInfo(mp.FullSrc + "?objectdef=" + XmlRW.GetAString(n, "id"), n);
+					AddWorldScriptInfos(mp);
+				}
+				foreach (MemoryPackEntry mpe in mp.Contents)
+				{
+					string ext = Path.GetExtension(mpe.Name).ToLower();
+					if (ext == ".js" || ext == ".fx" || ext == ".txt" || (ext == ".xml" && mpe.Name.ToLower() != MemoryPack.HeaderFilename))
+					{
+						ScriptInfo si = new ScriptInfo();
+						si.fullsrc = mpe.FullSrc;
+						si.script = Utils.GetStringFromBytes(mpe.Data);
+						scriptinfos.Add(si);
+					}
+				}
+			}
+		}
+
+		private void AddScriptInfo(string fullsrc, XmlNode node)
+		{
+			ScriptInfo si = new ScriptInfo();
+			si.fullsrc = fullsrc;
+			si.script = string.Empty;
+			XmlRW.LoadScript(node, ref si.script);
+			scriptinfos.Add(si);
+		}
+
+		public ScriptInfo FindScriptInfo(string fullsrc)
+		{
+			foreach (ScriptInfo si in scriptinfos)
+			{
+				if (si.fullsrc == fullsrc)
+					return si;
+			}
+			return null;
+		}
+
+		public void RefreshScriptBrowser()
+		{
+			if (sourceedit != null)
+				sourceedit.RefreshScriptBrowser();
+		}
+
+		#endregion
+
+		#region Status bar, warnings and menus
+
+		public void SetStatusBarText(string text)
+		{
+			labelItemStatus1.Text = text;
+		}
+
+		/// <summary>
+		/// Empties the status bar fields other than the message.
+		/// </summary>
+		public void SetStatusBarFieldsEmpty()
+		{
+			foreach (BaseItem bi in barStatus.Items)
+			{
+				if (bi != labelItemStatus1)
+					bi.Text = string.Empty;
+			}
+		}
+
+		private void ShowWarning(DXWarning warning)
+		{
+			warnings.RemoveAll(delegate(DXWarning w) { return w.type == warning.type; });
+			warnings.Insert(0, warning);
+			RefreshWarning();
+		}
+
+		private void RefreshWarning()
+		{
+			if (warnings.Count == 0)
+			{
+				splitContainer1.Panel2Collapsed = true;
+				return;
+			}
+			warningBox1.Text = warnings[0].title;
+			warningBox1.OptionsText = warnings[0].type == DXWarningType.Unused ? "Solve..." : "Upgrade...";
+			splitContainer1.Panel2Collapsed = false;
+		}
+
+		/// <summary>
+		/// Looks for resources nothing refers to, and warns about them.
+		/// </summary>
+		public void BuildResourceInfo()
+		{
+			warnings.RemoveAll(delegate(DXWarning w) { return w.type == DXWarningType.Unused; });
+			if (UnusedResources().Count > 0)
+			{
+				DXWarning warning = new DXWarning();
+				warning.type = DXWarningType.Unused;
+				warning.title = "<b>Unused Resources</b> - some resources do not appear to be referenced. ";
+				warnings.Add(warning);
+			}
+			RefreshWarning();
+		}
+
+		private List<MemoryPackEntry> UnusedResources()
+		{
+			List<MemoryPackEntry> unused = new List<MemoryPackEntry>();
+			foreach (MemoryPack mp in AllPacks)
+			{
+				// only the document and its scenes, not the insides of meshes and libraries
+				if (mp.FullSrc != "#" && mp.World == null)
+					continue;
+				foreach (MemoryPackEntry mpe in mp.Contents)
+				{
+					if (mpe.Name.ToLower() != MemoryPack.HeaderFilename && mpe.ReferenceCount == 0)
+						unused.Add(mpe);
+				}
+			}
+			return unused;
+		}
+
+		private void AnalyzeResources()
+		{
+			ResourceManagerForm rm = new ResourceManagerForm();
+			rm.Resources = UnusedResources();
+			if (rm.ShowDialog(this) != DialogResult.OK)
+				return;
+			List<MemoryPack> changed = new List<MemoryPack>();
+			foreach (MemoryPackEntry mpe in rm.Marks)
+			{
+				MemoryPack mp = mpe.MemoryPack;
+				Utils.MarkUsed(mp, mpe.Name);
+				if (!changed.Contains(mp))
+					changed.Add(mp);
+			}
+			foreach (MemoryPackEntry mpe in rm.Removes)
+			{
+				MemoryPack mp = mpe.MemoryPack;
+				if (FindEditor(mp, mpe.Name) != null)
+					continue;
+				mp.Remove(mpe.Name);
+				if (!changed.Contains(mp))
+					changed.Add(mp);
+			}
+			foreach (MemoryPack mp in changed)
+				mp.ChangedDoc("Analyze Resources");
+			BuildResourceInfo();
+		}
+
+		// every menu and tool bar item of the main window called name
+		private List<BaseItem> FindItems(string name)
+		{
+			List<BaseItem> found = new List<BaseItem>();
+			foreach (Bar bar in new Bar[] { mainmenu, Actions, barOnline })
+				FindItems(bar.Items, name, found);
+			return found;
+		}
+
+		private static void FindItems(SubItemsCollection items, string name, List<BaseItem> found)
+		{
+			foreach (BaseItem bi in items)
+			{
+				if (bi.Name == name)
+					found.Add(bi);
+				FindItems(bi.SubItems, name, found);
+			}
+		}
+
+		public void MenuSetText(string item, string text)
+		{
+			foreach (BaseItem bi in FindItems(item))
+			{
+				// the tool bar buttons keep their short captions; their tooltips follow
+				if (Actions.Items.Contains(bi))
+					bi.Tooltip = text;
+				else
+					bi.Text = text;
+			}
+		}
+
+		public void MenuSetEnabled(string item, bool state)
+		{
+			foreach (BaseItem bi in FindItems(item))
+				bi.Enabled = state;
+		}
+
+		public void MenuSetChecked(string item, bool state)
+		{
+			foreach (BaseItem bi in FindItems(item))
+			{
+				if (bi is ButtonItem)
+					((ButtonItem)bi).Checked = state;
+			}
+		}
+
+		public bool MenuGetChecked(string item)
+		{
+			foreach (BaseItem bi in FindItems(item))
+			{
+				if (bi is ButtonItem)
+					return ((ButtonItem)bi).Checked;
+			}
+			return false;
+		}
+
+		/// <summary>
+		/// Does what clicking the item called name does.
+		/// </summary>
+		public void MenuClick(string item)
+		{
+			List<BaseItem> found = FindItems(item);
+			if (found.Count > 0)
+				found[0].RaiseClick();
+		}
+
+		/// <summary>
+		/// Brings the main window's own items up to date.
+		/// </summary>
+		public void UpdateMenus()
+		{
+			bool doc = director != null;
+			Save.Enabled = doc;
+			FileSave.Enabled = doc;
+			SaveAs.Enabled = doc;
+			buttonWorkUnpacked.Enabled = doc;
+			foreach (ButtonItem bi in new ButtonItem[] { BuildEXE, BuildHTML, BuildImageSequence, BuildAVI, BuildSidebarGadget, buttonItemAnalyze, MenuPreview, Preview })
+				bi.Enabled = doc;
+			buttonItemDebug.Enabled = doc;
+			RecentFiles.Enabled = nrecentfile > 0;
+			RemoveLicense.Enabled = serial.Length > 0;
+			Upgrade.Visible = edition != Edition.Pro;
+		}
+
+		/// <summary>
+		/// Shows the open properties window's pages afresh.
+		/// </summary>
+		public void UpdateProperties()
+		{
+			if (propertieseditor != null && propertieseditor.Visible)
+				propertieseditor.RefreshData();
+		}
+
+		#endregion
+
+		#region Dialogs, help and window management
+
+		private PropertiesEditorForm PropertiesEditor
+		{
+			get
+			{
+				if (propertieseditor == null || propertieseditor.IsDisposed)
+				{
+					propertieseditor = new PropertiesEditorForm();
+					propertieseditor.Link();
+				}
+				return propertieseditor;
+			}
+		}
+
+		public void ShowProperties(PropertiesEditorCategory category)
+		{
+			PropertiesEditor.GotoCat(category, string.Empty);
+		}
+
+		public void ShowProperties(SceneEditBaseForm scene)
+		{
+			ShowProperties(scene, string.Empty);
+		}
+
+		/// <summary>
+		/// Shows the scene's properties, at the page of type panel when one is named.
+		/// </summary>
+		public void ShowProperties(SceneEditBaseForm scene, string panel)
+		{
+			PropertiesEditor.GotoCat(scene, panel);
+		}
+
+		public void ShowPreferences()
+		{
+			PropertiesEditor.GotoCat(PropertiesEditorCategory.Preferences, string.Empty);
+		}
+
+		public DialogResult ShowColorDialog(IWin32Window owner, Gadgets.ColorPickerForm picker)
+		{
+			return picker.ShowDialog(owner);
+		}
+
+		/// <summary>
+		/// Pops a context menu up at the mouse; it is closed with the other editors' context menus.
+		/// </summary>
+		public void ShowPopup(ButtonItem menu)
+		{
+			CloseAllEditorContextMenus();
+			popupmenu = menu;
+			menu.PopupMenu(Control.MousePosition);
+		}
+
+		public void CloseAllEditorContextMenus()
+		{
+			if (popupmenu != null)
+			{
+				popupmenu.ClosePopup();
+				popupmenu = null;
+			}
+		}
+
+		/// <summary>
+		/// Hides the floating windows that show the open document.
+		/// </summary>
+		public void CloseFloatingDialogs()
+		{
+			if (propertieseditor != null && propertieseditor.Visible)
+				propertieseditor.Hide();
+		}
+
+		/// <summary>
+		/// An owned window is closing: once it has gone, the main window takes the focus back if
+		/// no other window of the editor has it.
+		/// </summary>
+		public void MayLoseFocus()
+		{
+			timerFocusCheck.Enabled = true;
+		}
+
+		/// <summary>
+		/// The dock site that holds the main window's tool bars; the scene editors put theirs there.
+		/// </summary>
+		public DockSite GetToolBarDockSite()
+		{
+			return dockSite3;
+		}
+
+		/// <summary>
+		/// Fills the area with the checker pattern that stands for transparency.
+		/// </summary>
+		public void FillTransparent(Graphics g, int x, int y, int width, int height)
+		{
+			const int square = 8;
+			using (SolidBrush light = new SolidBrush(Color.White))
+			using (SolidBrush dark = new SolidBrush(Color.FromArgb(204, 204, 204)))
+			{
+				for (int j = 0; j < height; j += square)
+				{
+					for (int i = 0; i < width; i += square)
+					{
+						SolidBrush b = ((i / square + j / square) % 2 == 0) ? light : dark;
+						g.FillRectangle(b, x + i, y + j, Math.Min(square, width - i), Math.Min(square, height - j));
+					}
+				}
+			}
+		}
+
+		/// <summary>
+		/// Help (F1) for the window in front: its page from the help table, or the page for the
+		/// word chosen in the script window's popup.
+		/// </summary>
+		public void HelpTrigger()
+		{
+			if (helpsearchenable && helpsearch.Length > 0)
+			{
+				ShowWiki(helpsearch);
+				return;
+			}
+			Type type = GetType();
+			Form active = Form.ActiveForm;
+			if (active != null && active != this)
+				type = active.GetType();
+			else if (activeeditor != null)
+				type = activeeditor.control.GetType();
+			string guid = helptable.Find(type);
+			if (guid.Length == 0)
+				guid = helptable.Find(GetType());
+			ShowWiki(guid);
+		}
+
+		/// <summary>
+		/// Shows a help article in the help panel.
+		/// </summary>
+		public void ShowWiki(string guid)
+		{
+			if (ShowReferencePage(guid))
+				return;
+			helpguid = guid;
+			ShowHelpPage(WikiUrl + guid);
+		}
+
+		/// <summary>
+		/// The help panel's start page.
+		/// </summary>
+		public void TutorialHome()
+		{
+			ShowWiki(helptable.Find(GetType()));
+		}
+
+		private void ShowWelcome()
+		{
+			WelcomeForm wf = new WelcomeForm();
+			wf.ShowDialog(this);
+			string exec = wf.exec;
+			wf.Dispose();
+			SaveRegistry();
+
+			if (exec == "new")
+				ResetNew();
+			else if (exec.StartsWith("edit:"))
+			{
+				if (OpenFile(exec.Substring("edit:".Length)) && handyfunction == HandyFunction.SceneNewWizard)
+					handyfunction = HandyFunction.None;
+			}
+			else if (exec.StartsWith("tutorials"))
+				TutorialHome();
+			else if (exec.StartsWith("openVideos"))
+				new IE().Run("http://www.videosite.example/showvideo.aspx?url=" + exec.Substring("openVideos".Length).TrimStart('='));
+		}
+
+		/// <summary>
+		/// Runs a task left for when the main window is free (the new scene wizard of a new
+		/// document).
+		/// </summary>
+		private void DoHandyFunction()
+		{
+			HandyFunction f = handyfunction;
+			handyfunction = HandyFunction.None;
+			if (f == HandyFunction.SceneNewWizard && director != null)
+				director.DoWizardNewScene();
+		}
+
+		private void LoadPlayerPlugins()
+		{
+			playerplugins.Clear();
+			string folder = Path.Combine(playerpath, "plugins");
+			if (Directory.Exists(folder))
+			{
+				foreach (string file in Directory.GetFiles(folder, "*.dxeffect"))
+				{
+					MemoryPack mp = new MemoryPack();
+					mp.CanPromptPassword = false;
+					if (mp.LoadFromFile(file))
+						playerplugins.Add(LoadPluginInfo(mp, file));
+				}
+			}
+			Effects.Clear();
+			EffectUtils.BuildList(Effects);
+		}
+
+		#endregion
+
+		#region Menu and tool bar commands
+
+		/// <summary>
+		/// Every click on a menu or tool bar item of the main window and of the scene editors
+		/// comes here: the main window's commands are done here, the rest go to the editor in
+		/// front.
+		/// </summary>
+		public void dotNetBarManager1_ItemClick(object sender, EventArgs e)
+		{
+			BaseItem bi = sender as BaseItem;
+			if (bi == null || ownclickitems.Contains(bi))
+				return;
+
+			if (bi.Name.StartsWith("RecentFile") && bi.Tag is string)
+			{
+				OpenFile((string)bi.Tag);
+				return;
+			}
+
+			switch (bi.Name)
+			{
+				case "SaveAs":
+					SaveFileAs();
+					return;
+				case "Exit":
+					Close();
+					return;
+				case "BuildEXE":
+					if (director != null) director.DoBuildEXE();
+					return;
+				case "BuildHTML":
+					if (director != null) director.DoBuildHTML();
+					return;
+				case "BuildImageSequence":
+					if (director != null) director.DoBuildImageSequence();
+					return;
+				case "BuildAVI":
+					if (director != null) director.DoBuildMovie();
+					return;
+				case "BuildSidebarGadget":
+					if (director != null) director.DoBuildSidebarGadget();
+					return;
+				case "Preferences":
+					ShowPreferences();
+					return;
+				case "CodePad":
+					sourceedit.Show();
+					sourceedit.Activate();
+					return;
+				case "Welcome":
+					ShowWelcome();
+					return;
+				case "InteractiveTutorials":
+					TutorialHome();
+					return;
+				case "ProductHome":
+					new IE().Run("http://www.vendor.example/");
+					return;
+				case "Upgrade":
+					new IE().Run("http://www.vendor.example/");
+					return;
+				case "RemoveLicense":
+					DoRemoveLicense();
+					return;
+				case "SubscribeToNewsletter":
+					new MailingListForm().ShowDialog(this);
+					return;
+				case "DXStudioInVisualStudioToolbox":
+					RegisterPlayerControl();
+					return;
+				case "Preview":
+					DoPreview(false);
+					return;
+			}
+
+			if (activeeditor == null)
+				return;
+			if (activeeditor.control is DirectorForm)
+				((DirectorForm)activeeditor.control).ItemClick(sender, e);
+			else if (activeeditor.control is SceneEdit2DForm)
+				((SceneEdit2DForm)activeeditor.control).ItemClick(sender, e);
+			else if (activeeditor.control is SceneEdit3DForm)
+				((SceneEdit3DForm)activeeditor.control).ItemClick(sender, e);
+		}
+
+		private void DoRemoveLicense()
+		{
+			if (Utils.ShowMessageBox("Remove the licence from this machine?  The editor goes back to the Freeware edition.", "Remove License", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+				return;
+			foreach (RegistryKey hive in new RegistryKey[] { Registry.CurrentUser, Registry.LocalMachine })
+			{
+				try
+				{
+					using (RegistryKey rk = hive.OpenSubKey(RegistryProduct, true))
+					{
+						if (rk != null && rk.GetValue("LicenseSerial") != null)
+							rk.DeleteValue("LicenseSerial");
+					}
+				}
+				catch
+				{
+				}
+			}
+			CheckSerial();
+			UpdateMenus();
+		}
+
+		private void dotNetBarManager1_PopupOpen(object sender, PopupOpenEventArgs e)
+		{
+			if (sender == RecentFiles)
+				UpdateRecentFilesMenu();
+		}
+
+		private void dotNetBarManager1_PopupShowing(object sender, EventArgs e)
+		{
+			UpdateMenus();
+		}
+
+		private void dotNetBarManager1_PopupClose(object sender, EventArgs e)
+		{
+			if (sender == popupmenu)
+				popupmenu = null;
+		}
+
+		private void New_Click(object sender, EventArgs e)
+		{
+			ResetNew();
+			DoHandyFunction();
+		}
+
+		private void FileNew_Click(object sender, EventArgs e)
+		{
+			New_Click(sender, e);
+		}
+
+		private void Open_Click(object sender, EventArgs e)
+		{
+			OpenFileBrowse();
+		}
+
+		private void FileOpen_Click(object sender, EventArgs e)
+		{
+			OpenFileBrowse();
+		}
+
+		private void Save_Click(object sender, EventArgs e)
+		{
+			SaveFile();
+		}
+
+		private void FileSave_Click(object sender, EventArgs e)
+		{
+			SaveFile();
+		}
+
+		private void buttonWorkUnpacked_Click(object sender, EventArgs e)
+		{
+			WorkUnpacked();
+		}
+
+		private void Edit_Click(object sender, EventArgs e)
+		{
+			if (activeeditor != null && activeeditor.control is DirectorForm)
+				((DirectorForm)activeeditor.control).UpdateMenus();
+			else if (activeeditor != null && activeeditor.control is SceneEditBaseForm)
+				((SceneEditBaseForm)activeeditor.control).UpdateMenus();
+		}
+
+		private void EditScript_Click(object sender, EventArgs e)
+		{
+			// the tool bar button edits the script of the editor in front, as its Edit menu does
+			if (activeeditor == null)
+				return;
+			if (activeeditor.control is SceneEditBaseForm)
+				((SceneEditBaseForm)activeeditor.control).EditSceneScript();
+			else
+				sourceedit.LinkDocumentScript();
+		}
+
+		private void buttonItemAnalyze_Click(object sender, EventArgs e)
+		{
+			AnalyzeResources();
+		}
+
+		private void MenuPreview_Click(object sender, EventArgs e)
+		{
+			DoPreview(false);
+		}
+
+		private void buttonItemDebug_Click(object sender, EventArgs e)
+		{
+			DoPreview(true);
+		}
+
+		private void buttonItemTroubleshooter_Click(object sender, EventArgs e)
+		{
+			TroubleshooterForm troubler = new TroubleshooterForm();
+			troubler.Report = "Bug Report : Version " + version + Environment.NewLine + Environment.NewLine;
+			troubler.ShowDialog(this);
+		}
+
+		private void VisualStudioSampleProjects_Click(object sender, EventArgs e)
+		{
+			string folder = Path.Combine(installpath, Path.Combine("samples", "VisualStudio"));
+			try
+			{
+				Process.Start(folder);
+			}
+			catch
+			{
+				Utils.ShowMessageBox("The sample projects could not be found in '" + folder + "'.", "Samples Not Found", MessageBoxButtons.OK, MessageBoxIcon.Information);
+			}
+		}
+
+		private void buttonItemShowLicense_Click(object sender, EventArgs e)
+		{
+			LicenseForm lf = new LicenseForm(this);
+			lf.ShowDialog(this);
+		}
+
+		private void buttonItemShowDiag_Click(object sender, EventArgs e)
+		{
+			try
+			{
+				Process.Start("dxdiag");
+			}
+			catch
+			{
+				Utils.ShowMessageBox("The DirectX diagnostics program could not be started.", "Diagnostics", MessageBoxButtons.OK, MessageBoxIcon.Information);
+			}
+		}
+
+		private void buttonItemShowCredits_Click(object sender, EventArgs e)
+		{
+			Utils.ShowMessageBox(Application.ProductName + " " + version + Environment.NewLine + Environment.NewLine +
+				"Uses SharpZipLib (http://www.icsharpcode.net/).", "Credits", MessageBoxButtons.OK, MessageBoxIcon.Information);
+		}
+
+		private void buttonOnline_Click(object sender, EventArgs e)
+		{
+			UpdateOnlineMenu();
+		}
+
+		private void buttonOnlineSignIn_Click(object sender, EventArgs e)
+		{
+			StartLogin(true);
+		}
+
+		private void buttonOnlineSignInAs_Click(object sender, EventArgs e)
+		{
+			SignOut();
+			StartLogin(true);
+		}
+
+		private void buttonOnlineSignOut_Click(object sender, EventArgs e)
+		{
+			SignOut();
+		}
+
+		private void SignOut()
+		{
+			using (RegistryKey rk = Registry.CurrentUser.CreateSubKey(RegistryEditor + "Online"))
+			{
+				if (rk != null && rk.GetValue("LoginToken") != null)
+					rk.DeleteValue("LoginToken");
+			}
+			UpdateOnlineMenu();
+		}
+
+		private void buttonOnlineForums_Click(object sender, EventArgs e)
+		{
+			new IE().Run("http://www.vendor.example/forum");
+		}
+
+		private void buttonOnlinePM_Click(object sender, EventArgs e)
+		{
+			new IE().Run("http://www.vendor.example/community.aspx");
+		}
+
+		private void buttonOnlineUpdates_Click(object sender, EventArgs e)
+		{
+			CheckForUpdates(true);
+		}
+
+		private void buttonItemWikiEditor_Click(object sender, EventArgs e)
+		{
+			WikiEditForm wf = new WikiEditForm();
+			wf.Show(this);
+		}
+
+		private void buttonItemOnlineSettings_Click(object sender, EventArgs e)
+		{
+			PropertiesEditor.GotoCat(PropertiesEditorCategory.Preferences, "PropertiesPreferencesOnline");
+		}
+
+		private void buttonItemClose_Click(object sender, EventArgs e)
+		{
+			panelTutorial.Visible = false;
+			splitter1.Visible = false;
+		}
+
+		private void buttonItemHome_Click(object sender, EventArgs e)
+		{
+			TutorialHome();
+		}
+
+		private void buttonItemSmall_Click(object sender, EventArgs e)
+		{
+			panelTutorial.Width = 200;
+		}
+
+		private void buttonItemSizeMedium_Click(object sender, EventArgs e)
+		{
+			panelTutorial.Width = 280;
+		}
+
+		private void buttonItemSizeLarge_Click(object sender, EventArgs e)
+		{
+			panelTutorial.Width = ClientSize.Width / 2;
+		}
+
+		private void buttonItemBack_Click(object sender, EventArgs e)
+		{
+			if (helpbrowser != null)
+				helpbrowser.GoBack();
+		}
+
+		private void buttonItemFwd_Click(object sender, EventArgs e)
+		{
+			if (helpbrowser != null)
+				helpbrowser.GoForward();
+		}
+
+		private void buttonItemWikiEdit_Click(object sender, EventArgs e)
+		{
+			WikiEditForm wf = new WikiEditForm();
+			try
+			{
+				wf.editguid = new Guid(helpguid);
+			}
+			catch
+			{
+			}
+			wf.Show(this);
+		}
+
+		private void buttonItemBrowser_Click(object sender, EventArgs e)
+		{
+			new IE().Run(helpbrowser != null && helpbrowser.Url != null ? helpbrowser.Url.ToString() : WikiUrl + helpguid);
+		}
+
+		private void warningBox1_OptionsClick(object sender, EventArgs e)
+		{
+			if (warnings.Count == 0)
+				return;
+			if (warnings[0].type == DXWarningType.Unused)
+				AnalyzeResources();
+			else
+				new IE().Run("http://www.vendor.example/");
+		}
+
+		private void warningBox1_CloseClick(object sender, EventArgs e)
+		{
+			if (warnings.Count > 0)
+				warnings.RemoveAt(0);
+			RefreshWarning();
+		}
+
+		#endregion
+
+		#region Window events
+
+		private void DXStudioRootForm_Load(object sender, EventArgs e)
+		{
+			initializing = true;
+			if (splashDialog == null)
+				splashDialog = new SplashForm();
+
+			using (Graphics g = CreateGraphics())
+			{
+				dpiX = g.DpiX;
+				dpiY = g.DpiY;
+			}
+
+			splashDialog.UpdateProgress("Loading effects...");
+			LoadPlayerPlugins();
+
+			sourceedit = new SourceEditForm();
+			sourceedit.Link();
+
+			UpdateRecentFilesMenu();
+			UpdateOnlineMenu();
+
+			string startfile = commandlinefile;
+			if (startfile == null && loadlastdocument && nrecentfile > 0 && File.Exists(recentfile[0].filename))
+				startfile = recentfile[0].filename;
+			if (startfile == null || !OpenFile(startfile))
+			{
+				if (director == null)
+					LoadDocument(null);
+				if (!hideautowizardnewscene)
+					handyfunction = HandyFunction.SceneNewWizard;
+			}
+
+			UpdateMenus();
+			splashDialog.Hide();
+			splashing = false;
+			initializing = false;
+
+			if (!hidewelcome)
+				BeginInvoke(new SimpleCallback(ShowWelcome));
+		}
+
+		private void DXStudioRootForm_Closing(object sender, FormClosingEventArgs e)
+		{
+			if (!CloseDocument())
+			{
+				e.Cancel = true;
+				return;
+			}
+			SaveRegistry();
+			sct.Save();
+		}
+
+		private void DXStudioRootForm_FormClosed(object sender, FormClosedEventArgs e)
+		{
+			timer1.Enabled = false;
+			timerSqueek.Enabled = false;
+			timerFocusCheck.Enabled = false;
+			Application.RemoveMessageFilter(this);
+			if (splashDialog != null)
+				splashDialog.Dispose();
+		}
+
+		private void DXStudioRootForm_Activated(object sender, EventArgs e)
+		{
+			timerFocusCheck.Enabled = false;
+			UpdateMenus();
+		}
+
+		private void DXStudioRootForm_Deactivate(object sender, EventArgs e)
+		{
+			CloseAllEditorContextMenus();
+		}
+
+		private void DXStudioRootForm_KeyDown(object sender, KeyEventArgs e)
+		{
+			if (e.KeyCode == Keys.F1)
+			{
+				HelpTrigger();
+				e.Handled = true;
+			}
+		}
+
+		private void DXStudioRootForm_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
+		{
+			if (e.KeyCode == Keys.F1)
+				e.IsInputKey = true;
+		}
+
+		private void mainmenu_KeyDown(object sender, KeyEventArgs e)
+		{
+			DXStudioRootForm_KeyDown(sender, e);
+		}
+
+		private void mainmenu_KeyPress(object sender, KeyPressEventArgs e)
+		{
+			// the menu bar takes no typed text
+			e.Handled = true;
+		}
+
+		private void mainmenu_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
+		{
+			DXStudioRootForm_PreviewKeyDown(sender, e);
+		}
+
+		private void barTopDockSite_Click(object sender, EventArgs e)
+		{
+			CloseAllEditorContextMenus();
+		}
+
+		private void DXStudio_Resize(object sender, EventArgs e)
+		{
+			if (panelTutorial.Width > ClientSize.Width / 2)
+				panelTutorial.Width = Math.Max(ClientSize.Width / 2, 100);
+		}
+
+		private void tabStrip1_SelectedTabChanged(object sender, TabStripTabChangedEventArgs e)
+		{
+			int i = editortabs.IndexOf(tabStrip1.SelectedTab);
+			if (i >= 0)
+				ActivateEditor(editors[i]);
+		}
+
+		private void timer1_Tick(object sender, EventArgs e)
+		{
+			CheckWatches();
+
+			if (handyfunction != HandyFunction.None && Form.ActiveForm == this)
+				DoHandyFunction();
+
+			if (autosave && director != null && saving == 0 && currentfilename != Untitled
+				&& (DateTime.Now - lastautosave).TotalMinutes >= autosaveminutes)
+			{
+				lastautosave = DateTime.Now;
+				if (IsDocumentChanged())
+					SaveFile(currentfilename, false, true);
+			}
+		}
+
+		private void timerFocusCheck_Tick(object sender, EventArgs e)
+		{
+			timerFocusCheck.Enabled = false;
+			if (Form.ActiveForm == null && Visible && WindowState != FormWindowState.Minimized)
+				Activate();
+		}
+
+		/// <summary>
+		/// Checks once a minute that the licence in force is still the stored one.
+		/// </summary>
+		private void timerSqueek_Tick(object sender, EventArgs e)
+		{
+			string stored = null;
+			using (RegistryKey rk = Registry.CurrentUser.OpenSubKey(RegistryProduct))
+			{
+				if (rk != null)
+					stored = rk.GetValue("LicenseSerial") as string;
+			}
+			if (serial.Length > 0 && stored != serial)
+			{
+				CheckSerial();
+				UpdateMenus();
+			}
+		}
+
+		/// <summary>
+		/// F1 while the script window's word list is open asks for help on the chosen word.
+		/// </summary>
+		public bool PreFilterMessage(ref Message m)
+		{
+			const int WM_KEYDOWN = 0x100;
+			if (m.Msg == WM_KEYDOWN && (Keys)(int)(long)m.WParam == Keys.F1 && helpsearchenable && helpsearch.Length > 0)
+			{
+				HelpTrigger();
+				return true;
+			}
+			return false;
+		}
+
+		#endregion
 	}
 }

@@ -2,7 +2,6 @@ using System;
 using System.Xml.XPath;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using DXStudio.Documents.Xml;
 
 using RectangleF = System.Drawing.RectangleF;
 using Rectangle = System.Drawing.Rectangle;
@@ -11,8 +10,7 @@ using Point = System.Drawing.Point;
 using Graphics = System.Drawing.Graphics;
 using Image = System.Drawing.Image;
 using Bitmap = System.Drawing.Bitmap;
-using Matrix44 = DXStudio.Own3D.Matrix44;
-using Material = DXStudio.Own3D.Material;
+using Material = DXStudio.Material;
 using Color = System.Drawing.Color;
 using Size = System.Drawing.Size;
 using Font = System.Drawing.Font;
@@ -22,7 +20,6 @@ using Brush = System.Drawing.Brush;
 using SolidBrush = System.Drawing.SolidBrush;
 using KnownColor = System.Drawing.KnownColor;
 using Point3D = DXStudio.Own3D.Vector3;
-using WW3D.Interface;
 using Splitter=DevComponents.DotNetBar.Splitter;
 
 namespace DXStudio

@@ -16,8 +16,8 @@ namespace DXStudio
 {
     /// <summary>
     /// Dialog that edits one data item's mapping. The caller sets type, schema, datavalue,
-    /// datatable and columnmaps and fills the table list before showing it, then reads the same
-    /// fields back after OK.
+    /// datatable and columnmaps before showing it, then reads the same fields back after OK. The
+    /// table list holds the director's data sets.
     /// </summary>
     public class DataMappingEditForm : System.Windows.Forms.Form
     {
@@ -290,7 +290,7 @@ namespace DXStudio
         public string datatable = string.Empty;
 
         /// <summary>
-        /// The director's package is searched for datatable and datasource definitions when columns
+        /// The director's package is searched for dataset and datasource definitions when columns
         /// are mapped.
         /// </summary>
         public DataMappingEditForm(DirectorForm thisdirector)
@@ -426,6 +426,11 @@ namespace DXStudio
             {
                 this.radioButtonMapDataTable.Checked = true;
             }
+            XPathNodeIterator datasets = this.director.pck.Root.CreateNavigator().Select("child::dataset");
+            while (datasets.MoveNext())
+            {
+                this.comboBoxDataTable.Items.Add(datasets.Current.GetAttribute("id", ""));
+            }
             int index = -1;
             // The match ignores case. If two entries match, the later one wins.
             for (int i = 0; i < this.comboBoxDataTable.Items.Count; i++)
@@ -498,7 +503,7 @@ namespace DXStudio
             XPathNavigator nav = this.director.pck.Root.CreateNavigator();
             // The id is placed inside a double-quoted XPath literal, so ids must not contain a
             // double quote.
-            XPathNodeIterator datatables = nav.Select("descendant::datatable[attribute::id=\"" + datatableid + "\"]");
+            XPathNodeIterator datatables = nav.Select("descendant::dataset[attribute::id=\"" + datatableid + "\"]");
             if (!datatables.MoveNext())
             {
                 return;

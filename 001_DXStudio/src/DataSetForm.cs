@@ -679,7 +679,8 @@ namespace DXStudio
 		/// <summary>
 		/// Stored procedures are offered only for "oledb" sources. A non-empty statement without
 		/// SELECT is taken as a procedure call. Setting SelectedIndex runs
-		/// comboBoxAccessMethod_SelectedIndexChanged, and index 1 connects to the source.
+		/// comboBoxAccessMethod_SelectedIndexChanged, and index 1 connects to the source once the
+		/// form is active.
 		/// </summary>
 		private void BuildAccessMethods()
 		{
@@ -767,8 +768,8 @@ namespace DXStudio
 
 		/// <summary>
 		/// active stays false until the end, so the checkbox, sort order and data source handlers
-		/// skip their commit and status work while the fields are loaded. The access method handler
-		/// is not gated.
+		/// skip their commit and status work while the fields are loaded, and the access method
+		/// handler does not connect to list stored procedures (Refresh does).
 		/// </summary>
 		private void formDataSet_Load(object sender, System.EventArgs e)
 		{
@@ -922,12 +923,9 @@ namespace DXStudio
 
 			try
 			{
-				System.Data.OleDb.OleDbConnection conn = new System.Data.OleDb.OleDbConnection(selconnstring);
-				conn.Open();
-				// Four null restrictions return every procedure. Column 2 of the OLE DB procedures
-				// schema is PROCEDURE_NAME.
-				System.Data.DataTable table = conn.GetOleDbSchemaTable(System.Data.OleDb.OleDbSchemaGuid.Procedures, new object[4]);
-				conn.Close();
+				// Every procedure of the source. Column 2 of the ODBC procedures collection is
+				// PROCEDURE_NAME.
+				System.Data.DataTable table = OdbcCatalog.GetSchema(selconnstring, "Procedures");
 
 				comboBoxStoredProcedure.Items.Clear();
 				foreach(System.Data.DataRow row in table.Rows)
@@ -940,9 +938,6 @@ namespace DXStudio
 
 				Utils.ShowMessageBox("Could not connect to data source - check connection string and password.", 
 					"Connection Failed", MessageBoxButtons.OK, MessageBoxIcon.Stop);
-
-				// Any failure while listing closes the whole dialog, not only the procedure panel.
-				Close();
 
 			}
 
@@ -962,7 +957,8 @@ namespace DXStudio
 			{
 				panelStoredProcedure.Visible = true;
 				panelSelect.Visible = false;
-				RefreshStoredProcedures();
+				if (active)
+					RefreshStoredProcedures();
 			}
 
 		}

@@ -16,7 +16,6 @@ using DevComponents.DotNetBar;
 using DXStudio;
 
 using System.Drawing.Imaging;
-using WWSDK;
 using DevComponents.DotNetBar.Rendering;
 
 namespace DXStudio
@@ -1827,9 +1826,9 @@ namespace DXStudio
 			if (gf.ShowDialog(this) != DialogResult.OK)
 				return;
 
-			directorLayers1.LayerAdd();
-
 			gf.DoAdd();
+
+			directorLayers1.LayerAdd();
 
 			directorScenes1.listBoxScenes.SelectedIndex = directorScenes1.listBoxScenes.Items.Count - 1;
 		}
@@ -2607,19 +2606,19 @@ namespace DXStudio
 			xml.Save(display);
 			display.Close();
 
-			// Launch application
-			string filename2 = System.IO.Path.Combine(DXStudioRootForm.Instance.playerpath, "DXStudioPlayer.exe");
-			string args = preview;
-			Process thumbApp = new Process();
-			thumbApp.StartInfo.FileName = filename2;
-			thumbApp.StartInfo.Arguments = args;
-			thumbApp.StartInfo.UseShellExecute = false;
+			// The frame is drawn by the player control (its stand-in here) rather than by a run of
+			// the player program, which is not there.
+			string filename2 = filename;
 			try
 			{
-				thumbApp.Start();
-				// Waits for the player to exit, so the thumbnail is complete before the caller
-				// reads it. The UI thread is blocked until then.
-				thumbApp.WaitForExit();
+				using (AxDXStudioPlayerDLLLib.AxDXStudioPlayer thumbPlayer = new AxDXStudioPlayerDLLLib.AxDXStudioPlayer())
+				using (Bitmap frame = new Bitmap(400, 300, PixelFormat.Format24bppRgb))
+				{
+					thumbPlayer.Size = frame.Size;
+					thumbPlayer.src = filename;
+					thumbPlayer.DrawToBitmap(frame, new Rectangle(Point.Empty, frame.Size));
+					frame.Save(thumbfilename, ImageFormat.Png);
+				}
 			}
 			catch
 			{

@@ -328,8 +328,9 @@ namespace DXStudio
 
             // Paste is enabled for any Unicode text. Whether it is really an animation is checked
             // only when pasting.
+            // Mono answers null for an empty clipboard.
             IDataObject iData = Clipboard.GetDataObject();
-            if (iData.GetDataPresent(DataFormats.UnicodeText))
+            if (iData != null && iData.GetDataPresent(DataFormats.UnicodeText))
                 buttonAnimationPaste.Enabled = true;
             else
                 buttonAnimationPaste.Enabled = false;
@@ -514,6 +515,25 @@ namespace DXStudio
                     XKeyframe k = (XKeyframe)xga.keyframes[i];
                     if (Math.Abs(ghosttime - k.time) < 0.001f)
                         allowed = false;
+                }
+
+                if (allowed)
+                {
+                    // The keys at the current time are placed at the drop time; a move also takes
+                    // them away from where they were.
+                    foreach (XKeyframe k in xga.GetKeys(XKeyframeType.Position | XKeyframeType.Rotation | XKeyframeType.Scale | XKeyframeType.Script))
+                    {
+                        if (!XKeyframe.SameTime(k.time, edittime)) continue;
+                        if (dragmode == DragMode.MoveKey) xga.RemoveKeyAtTime(k.time, k.type);
+                        if (k.type == XKeyframeType.Position) xga.SetPositionKey(ghosttime, k.pos);
+                        if (k.type == XKeyframeType.Rotation) xga.SetRotationKey(ghosttime, k.rot);
+                        if (k.type == XKeyframeType.Scale) xga.SetScaleKey(ghosttime, k.scale);
+                        if (k.type == XKeyframeType.Script) xga.SetScriptKey(ghosttime, k.script);
+                    }
+                    string action = (dragmode == DragMode.MoveKey ? "Move" : "Copy") + " Keyframe in '" + id + "'";
+                    edittime = ghosttime;
+                    dragmode = DragMode.Time;
+                    this.ChangedDoc(action);
                 }
             }
 
@@ -758,6 +778,8 @@ namespace DXStudio
 
             RefreshProperties();
             od.Changed();            
+            se.SceneWorld.commitaction = action;
+            se.SceneWorld.commitchanges = true;
 
             Cursor.Current = Cursors.Default;
         }

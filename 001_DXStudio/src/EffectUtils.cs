@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Xml;
 using DXStudio.Gadgets;
 
-using WWSDK;
 
 namespace DXStudio
 {

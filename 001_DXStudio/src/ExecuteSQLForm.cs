@@ -1,6 +1,6 @@
 using System;
 using System.Data;
-using System.Data.OleDb;
+using System.Data.Odbc;
 using System.Windows.Forms;
 using System.Net;
 using System.Drawing;
@@ -269,8 +269,8 @@ namespace DXStudio
 
 		private void LoadOleDb()
 		{
-			OleDbConnection mConn = new OleDbConnection(ConnectionString);
-			OleDbDataAdapter mAdapter = new OleDbDataAdapter(SQL, mConn);
+			OdbcConnection mConn = new OdbcConnection(ConnectionString);
+			OdbcDataAdapter mAdapter = new OdbcDataAdapter(SQL, mConn);
 
 			try
 			{

@@ -6,10 +6,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.Editors;
-using RRLib.Connector;
 using System.IO;
 using DevComponents.AdvTree;
-using Network;
 using ICSharpCode.SharpZipLib.Zip;
 
 namespace DXStudio
@@ -487,7 +485,11 @@ namespace DXStudio
         /// </summary>
         public void RemoveUnusedMaterials()
         {
+            // The working list goes in first and comes back without the removed materials, so
+            // OK does not put them back.
+            od.SetGlobalMaterials(materials);
             od.RemoveUnusedMaterials();
+            materials = od.GetGlobalMaterials();
             Commit();
         }
 
@@ -497,7 +499,11 @@ namespace DXStudio
         /// </summary>
         public void RemoveDuplicateMaterials()
         {
+            // The working list goes in first and comes back without the removed materials, so
+            // OK does not put them back.
+            od.SetGlobalMaterials(materials);
             od.RemoveDuplicateMaterials();
+            materials = od.GetGlobalMaterials();
             Commit();
         }
 
@@ -685,7 +691,7 @@ namespace DXStudio
                             }
                         }
 
-                        axDXStudioPlayer1.Send("scenes.scene_1.script.setBumpMap('" + filename + "', false)");
+                        axDXStudioPlayer1.Send("scenes.scene_1.script.setBumpMap('" + filename + "', " + (mat.BumpTextureIsNormalMap ? "true" : "false") + ")");
                     }
                     else axDXStudioPlayer1.Send("scenes.scene_1.script.setBumpMap('')");
 
@@ -918,6 +924,8 @@ namespace DXStudio
                 od.SetGlobalMaterials(materials);
 
                 od.Changed();
+                ParentPack.World.commitaction = "Edit Materials in '" + od.Id + "'";
+                ParentPack.World.commitchanges = true;
             }
         }
 
@@ -1030,6 +1038,8 @@ namespace DXStudio
 
         private void checkBoxLightMapImage_CheckedChanged(object sender, EventArgs e)
         {
+            if (checkBoxLightMapImage.Checked)
+                Commit();
         }
 
         private void resourcePickerLightMap_ResourceChanged(object sender, EventArgs e)

@@ -1,8 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using DXNative;
-using DXMaterial;
 using Microsoft.Win32;
 
 namespace DXStudio

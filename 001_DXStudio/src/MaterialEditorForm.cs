@@ -14,7 +14,6 @@ using DXStudio.Gadgets;
 
 using ICSharpCode.SharpZipLib.Zip;
 
-using AlbeZo.WWSDK;
 
 using Microsoft.Win32;
 
@@ -284,6 +283,7 @@ namespace DXStudio
                 this.uxEmissiveMapResourcePickerControl.Resource = thismaterial.EmissiveSrc;
 
                 radioButtonIsNormal.Checked = thismaterial.BumpTextureIsNormalMap;
+                radioButtonIsBump.Checked = !thismaterial.BumpTextureIsNormalMap;
 
                 valueSpinnerSurfaceDetaiBillboardlSway.Value = thismaterial.surfacedetailbillboardsway;
 

@@ -629,7 +629,7 @@ namespace DXStudio
             {
                 MemoryPackEntryRef mperef = new MemoryPackEntryRef();
                 mperef.name = mpe.Name;
-                mperef.len = mpe.DataLength;
+                mperef.len = mpe.DataUnexpandedLength;
                 mperef.crc = mpe.CRC;
                 memorypackentryrefs.Add(mperef);
             }
@@ -651,7 +651,7 @@ namespace DXStudio
                     }
                     else
                     {
-                        mper.len = mpe.DataLength;
+                        mper.len = mpe.DataUnexpandedLength;
                         mper.crc = mpe.CRC;
                         return true;
                     }
@@ -734,7 +734,7 @@ namespace DXStudio
 			try
 			{
 				//create the zip stream for the save
-				ICSharpCode.SharpZipLib.Checksums.Crc32 c32 = new ICSharpCode.SharpZipLib.Checksums.Crc32();
+				ICSharpCode.SharpZipLib.Checksum.Crc32 c32 = new ICSharpCode.SharpZipLib.Checksum.Crc32();
 				ZipOutputStream zos = new ZipOutputStream(File.Create(packname));
 				zos.SetLevel(6);
 				if (password.Length>0)
@@ -825,6 +825,9 @@ namespace DXStudio
 			catch (Exception e)
 			{
 				Utils.ShowMessageBox("Unable to save file '" + packname + "' - " + e.Message,"File Save Error",MessageBoxButtons.OK,MessageBoxIcon.Hand);
+				spf.Close();
+				DXStudioRootForm.Instance.saving--;
+				return false;
 			}
 			bool success = true;
 			if (spf.Cancelled)

@@ -1,12 +1,10 @@
 using System;
 using System.Collections;
 
-using DXStudio.Helpers;
 
 
 using DXStudio.Own3D;
 
-using WWSDK.Plugins;
 
 namespace DXStudio
 {

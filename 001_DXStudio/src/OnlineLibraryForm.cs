@@ -57,7 +57,7 @@ namespace DXStudio
             uxOnlineLibraryWebBrowser.Name = "uxOnlineLibraryWebBrowser";
             uxOnlineLibraryWebBrowser.Size = new Size(829, 685);
             uxOnlineLibraryWebBrowser.TabIndex = 0;
-            uxOnlineLibraryWebBrowser.Url = new Uri("http://www.library-site.example/library", UriKind.Absolute);
+            uxOnlineLibraryWebBrowser.Url = new Uri(DXStudioRootForm.ServiceAddress("http://www.library-site.example/library"), UriKind.Absolute);
             uxOnlineLibraryWebBrowser.Navigating += new WebBrowserNavigatingEventHandler(uxOnlineLibraryWebBrowser_Navigating);
             uxOnlineLibraryWebBrowser.DocumentCompleted += new WebBrowserDocumentCompletedEventHandler(uxOnlineLibraryWebBrowser_DocumentCompleted);
             uxOnlineLibraryWebBrowser.Navigated += new WebBrowserNavigatedEventHandler(uxOnlineLibraryWebBrowser_Navigated);
@@ -100,7 +100,7 @@ namespace DXStudio
                     DXStudioRootForm.Instance.DoLaunchPreview(e.Url.AbsoluteUri, false);
                     Cursor.Current = Cursors.Default;
                 }
-                else if (e.Url.AbsoluteUri.StartsWith("http://www.library-site.example/getresource.aspx?", StringComparison.OrdinalIgnoreCase) ||
+                else if (e.Url.AbsoluteUri.StartsWith(DXStudioRootForm.ServiceAddress("http://www.library-site.example/getresource.aspx?"), StringComparison.OrdinalIgnoreCase) ||
                     (e.Url.AbsoluteUri.Contains(".dxstudio") && !e.Url.AbsoluteUri.Contains(".aspx?")))
                 {
                     // first, cancel the navigation

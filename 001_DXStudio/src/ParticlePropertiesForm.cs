@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using MiveZa.XSharp;
 using System.Xml;
 namespace DXStudio
 {
@@ -442,6 +441,7 @@ namespace DXStudio
 		private void RefreshConfig()
 		{									 
 			 float fps=1.0f;
+			 comboBoxMode.SelectedIndex = 0;
 			 // The id is placed inside double quotes in the XPath, so an id containing a double
 			 // quote will not match any particledef.
 			 XmlNode node=XmlRW.FastGetNode(se.MemPack.Root, "descendant::particledef[attribute::id=\"" + particleid + "\"]");

@@ -20,8 +20,6 @@ using ICSharpCode.SharpZipLib.Zip;
 using ICSharpCode.SharpZipLib.Core;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
-using SQLStuff;
-using MathStuff;
 
 namespace DXStudio
 {
@@ -178,7 +176,7 @@ namespace DXStudio
 			{
 				// tell them they need to use the setup file to install it
 				Utils.ShowMessageBox("You must use the DX Studio setup file to install this software.", "DX Studio Not Correctly Installed", MessageBoxButtons.OK, MessageBoxIcon.Error);
-				wi_util.IE ie = new wi_util.IE();
+				IE ie = new IE();
 				ie.Run("http://www.player-downloads.example/download.aspx");
 				return;
 			}

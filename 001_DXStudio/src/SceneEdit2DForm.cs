@@ -264,7 +264,7 @@ namespace DXStudio
             string cj = String.Empty;
             IDataObject idataObject = Clipboard.GetDataObject();
             // Only Unicode text is accepted, matching the check that enables Paste in UpdateMenus.
-            if (idataObject.GetDataPresent(DataFormats.UnicodeText))
+            if (idataObject != null && idataObject.GetDataPresent(DataFormats.UnicodeText))
             {
                 cj = (string)idataObject.GetData(DataFormats.UnicodeText);
             }
@@ -765,6 +765,7 @@ namespace DXStudio
             if (sceneworld == null) return;
 
             sceneworld.se = this;
+            sceneworld.gridconfig.Load(pck.Root);
             Stopwatch SW2 = Stopwatch.StartNew();
 
             fileResources1.RefreshResources();
@@ -845,7 +846,7 @@ namespace DXStudio
 
             IDataObject idataObject = Clipboard.GetDataObject();
 
-            if (idataObject.GetDataPresent(DataFormats.UnicodeText))
+            if (idataObject != null && idataObject.GetDataPresent(DataFormats.UnicodeText))
             {
                 MenuSetEnabled("Paste", true);
             }
@@ -982,15 +983,15 @@ namespace DXStudio
 
                     if ((Control.ModifierKeys & Keys.Control) == Keys.Control)
                     {
-                        if (thiskey == Keys.X)
+                        if (thiskey == (Keys.Control | Keys.X))
                         {
                             DoCut();
                         }
-                        else if (thiskey == Keys.C)
+                        else if (thiskey == (Keys.Control | Keys.C))
                         {
                             DoCopy();
                         }
-                        else if (thiskey == Keys.V)
+                        else if (thiskey == (Keys.Control | Keys.V))
                         {
                             DoPaste(0);
                         }
@@ -1848,7 +1849,7 @@ namespace DXStudio
                 }
             }
 
-            if (axDXStudioPlayer1 != null)
+            if (axDXStudioPlayer1 != null && !cancel)
             {
                 // Clearing livewindowready stops every later Send to the player.
                 livewindowready = false;
@@ -2363,8 +2364,8 @@ namespace DXStudio
 
             if (headerData != null)
             {
-                ICSharpCode.SharpZipLib.Checksums.Crc32 crc32 = new ICSharpCode.SharpZipLib.Checksums.Crc32();
-                crc32.Update(headerData, 0, headerData.Length);
+                ICSharpCode.SharpZipLib.Checksum.Crc32 crc32 = new ICSharpCode.SharpZipLib.Checksum.Crc32();
+                crc32.Update(headerData);
                 uint new_crc32 = (uint)crc32.Value;
 
                 // The header is set after every other resource in this pass.

@@ -1156,6 +1156,7 @@ namespace DXStudio
             this.checkBoxPaintMap.CheckBoxStyle = DevComponents.DotNetBar.eCheckBoxStyle.RadioButton;
             this.checkBoxPaintMap.Name = "checkBoxPaintMap";
             this.checkBoxPaintMap.Text = "Paint Texture";
+            this.checkBoxPaintMap.CheckedChanged += new DevComponents.DotNetBar.CheckBoxChangeEventHandler(this.checkBoxPaintMapAlpha_CheckedChanged);
             // 
             // controlContainerItem13
             // 

@@ -15,10 +15,7 @@ using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.DotNetBar.Rendering;
 
-using DXStudio.Native;
 using DXStudio.Own3D;
-using DXStudio.Scene;
-using DXStudio.Scene.Window;
 
 namespace DXStudio
 {
@@ -94,7 +91,7 @@ namespace DXStudio
 		{
 			SelectedObjectInfo soi = Som.FirstItem;
 			if (soi == null) return;
-			if (soi.type == SelectedObjectInfoType.World)
+			if (soi.type == SelectedObjectType.Standard)
 			{
 				base.RenameSel();
 			}
@@ -104,7 +101,7 @@ namespace DXStudio
 		{
 			SelectedObjectInfo soi = Som.FirstItem;
 			if (soi == null) return;
-			if (soi.type == SelectedObjectInfoType.World)
+			if (soi.type == SelectedObjectType.Standard)
 			{
 				base.RenameSel(tryString);
 			}
@@ -408,6 +405,7 @@ namespace DXStudio
 
 			if (itm.Name == "Optimize") DoOptimize();
 			if (itm.Name == "ModuleManager") DoModuleManager();
+			if (itm.Name == "TerrainGenerator") { TerrainGeneratorForm tg = new TerrainGeneratorForm(); tg.Link(this); tg.ShowDialog(this); }
 
 			if (itm.Name == "Duplicate") DuplicateSel();
 			if (itm.Name == "Remove") SceneWorld.RemoveSelected();
@@ -774,7 +772,7 @@ namespace DXStudio
 				foreach (ObjectInfo oi in oil)
 				{
 					newo = oi.id;
-					Utils.MakeNameUnique(MemPack, Scene.Window.NameType.Object, ref newo);
+					Utils.MakeNameUnique(MemPack, NameType.Object, ref newo);
 					SceneWorld.WorldAdd(oi.type, true, spot.X, spot.Y);
 				}
 			}

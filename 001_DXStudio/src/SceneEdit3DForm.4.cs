@@ -99,7 +99,7 @@ namespace DXStudio
 			ObjectDef3D od = sceneworld.FindObjectDefForObject(soi.id) as ObjectDef3D;
 			if (od == null) return;
 			
-			XmlNode dxrf = od.RootFrame;
+			FrameInfo dxrf = od.RootFrame;
 
 			BurnPRSForm bf = new BurnPRSForm();
 

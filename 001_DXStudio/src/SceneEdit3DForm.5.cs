@@ -319,7 +319,7 @@ namespace DXStudio
         /// <summary>
         /// Gives filter plugins read and write access to the scene's MemPack header as XML.
         /// </summary>
-        private class Scene3DFilterContext : WWSDK.Plugins.IScene3DFilterPluginContext
+        private class Scene3DFilterContext
         {
             private SceneEdit3DForm se;
 

@@ -1,10 +1,8 @@
 using System.ComponentModel;
 using System.Windows.Forms;
-using WWSDK;
 using DXStudio.Instruments;
 using DevComponents.DotNetBar;
 using Microsoft.Win32;
-using DXStudio.UndoRedo;
 using DXStudio.Instruments.Scene;
 using DXStudio.Gadgets;
 using AxDXStudioPlayerDLLLib;

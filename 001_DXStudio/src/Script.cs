@@ -387,10 +387,10 @@ namespace DXStudio
 
             // breakup the script into unmatching and matching chunks
             System.Text.RegularExpressions.Regex r = new System.Text.RegularExpressions.Regex(sourceedit.sedit.JSRegEx);
-            System.Text.RegularExpressions.MatchCollection mc = r.Matches(script);
+            System.Text.RegularExpressions.MatchCollection mc = r.Matches(s);
 
             // create new script with keywords replaced
-            System.Text.StringBuilder newscript = new System.Text.StringBuilder(script.Length);
+            System.Text.StringBuilder newscript = new System.Text.StringBuilder(s.Length);
             int prevIndex = 0;
 
             // create a stack to keep track of different scopes
@@ -482,16 +482,16 @@ namespace DXStudio
                 if (txt != m.Value)
                 {
                     // replacement was made, apply replacement string
-                    newscript.Append(script.Substring(prevIndex, m.Index - prevIndex) + txt);
+                    newscript.Append(s.Substring(prevIndex, m.Index - prevIndex) + txt);
                 }
                 else
                 {
                     // no replacement made, append target as-is
-                    newscript.Append(script.Substring(prevIndex, m.Index - prevIndex + m.Length));
+                    newscript.Append(s.Substring(prevIndex, m.Index - prevIndex + m.Length));
                 }
                 prevIndex = m.Index + m.Length;
             }
-            newscript.Append(script.Substring(prevIndex, script.Length - prevIndex));            
+            newscript.Append(s.Substring(prevIndex, s.Length - prevIndex));            
 
             return newscript.ToString();
         }

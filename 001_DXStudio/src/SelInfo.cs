@@ -8,9 +8,7 @@ namespace DXStudio
 	using DXStudio.Own3D;
 	using DXStudio.Gadgets;
 	using DXStudio.Properties;
-	using DXStudio.Dialogs;
 
-	using WWSDK;
     using DXStudio.Instruments.Properties;
 
 	/// <summary>

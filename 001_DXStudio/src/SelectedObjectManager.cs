@@ -33,8 +33,8 @@ namespace DXStudio
         List<SelectedObjectInfo> lastHold;
         bool holdLockSelection;
         /// <summary>
-        /// Stays null until Selection is first read or set. Save, CommitState and SelectionSet use
-        /// this field directly, so they see that null state.
+        /// Stays null until Selection is first read or set. Save and CommitState use this field
+        /// directly, so they see that null state.
         /// </summary>
         List<SelectedObjectInfo> selectedObjects;
         /// <summary>
@@ -195,7 +195,7 @@ namespace DXStudio
                     id = pid;
                 }
             }
-            if (selectedObjects != null)
+            if (Selection != null)
             {
                 // The reset is skipped when the selection already holds only this id, so
                 // reselecting the same object changes nothing.
@@ -404,7 +404,7 @@ namespace DXStudio
             for (int i = 0; i < Selection.Count; i++)
             {
                 SelectedObjectInfo soi = Selection[i];
-                if ((soi.type == SelectedObjectInfo.selType.stdobj) && (soi.id == id))
+                if ((soi.type == SelectedObjectType.Standard) && (soi.id == id))
                 {
                     return soi;
                 }

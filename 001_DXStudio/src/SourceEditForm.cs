@@ -8,7 +8,7 @@ using Microsoft.Win32;
 using System.Drawing;
 using DXStudio.Instruments.CodePad;
 using System.IO;
-using System.Data.OleDb;
+using System.Data.Odbc;
 using System.Xml.XPath;
 
 namespace DXStudio
@@ -29,7 +29,7 @@ namespace DXStudio
         string defaultlayout = string.Empty;
         bool linenumbers;
         bool syntaxhighlighting = true;
-        OleDbConnection refdb;
+        OdbcConnection refdb;
         string _jsregex = string.Empty;
         string findallstartscript = string.Empty;
 
@@ -112,7 +112,7 @@ namespace DXStudio
         /// </summary>
         public SourceEditWindowForm ActiveSEW { get { return (SourceEditWindowForm)ActiveMdiChild; } }
 
-        private string refdbconn = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=RESFOLDER\\reference.mdb";
+        private string refdbconn = "Driver=SQLite3;Database=" + Path.Combine("RESFOLDER", "reference.mdb");
 
         public SourceEditForm()
         {
@@ -921,7 +921,7 @@ namespace DXStudio
             if (ActiveSEW == null) return;
             systemchanging = true;
 
-            SourceType st = ActiveSEW.sourcetype; st = newtype;
+            SourceType st = ActiveSEW.sourcetype = newtype;
             PlainText.Checked = (st == SourceType.Text);
             XML.Checked = (st == SourceType.XML);
             JavaScript.Checked = (st == SourceType.JavaScript);
@@ -1100,7 +1100,7 @@ namespace DXStudio
             // RESFOLDER is replaced once, with the res folder under the install path. EnsureDB
             // later reuses the completed string.
             refdbconn = refdbconn.Replace("RESFOLDER", Path.Combine(DXStudioRootForm.Instance.installpath, "res"));
-            refdb = new OleDbConnection(refdbconn);
+            refdb = new OdbcConnection(refdbconn);
             // A failed open only warns; EnsureDB retries before each lookup.
             try
             {
@@ -1353,7 +1353,7 @@ namespace DXStudio
                 // -1 means no current break line. Only the window matching DebugBrokenLoc gets
                 // one, read from after the last comma.
                 sew.TextSource.CurrentBreakLine = -1;
-                if (DXStudioRootForm.Instance.DebugBrokenLoc.Length > 0 && sew.GetLocation() == DXStudioRootForm.Instance.DebugBrokenLoc)
+                if (DXStudioRootForm.Instance.DebugBrokenLoc.Length > 0 && DXStudioRootForm.Instance.DebugBrokenLoc.StartsWith(breakpointheader))
                 {
                     int thislinenumb = -1;
                     try
@@ -1660,15 +1660,15 @@ namespace DXStudio
                 {
                     try
                     {
-                        OleDbCommand cmd = new OleDbCommand("SELECT Id FROM Reference WHERE ParentId IS NULL", refdb);
-                        OleDbDataReader reader = cmd.ExecuteReader();
+                        OdbcCommand cmd = new OdbcCommand("SELECT Id FROM Reference WHERE ParentId IS NULL", refdb);
+                        OdbcDataReader reader = cmd.ExecuteReader();
                         while (reader.Read())
                         {
-                            refids.Add((Guid)reader["Id"]);
+                            refids.Add(new Guid((string)reader["Id"]));
                         }
                         reader.Close();
                     }
-                    catch (OleDbException)
+                    catch (OdbcException)
                     {
                         // Err
                         // We cannot find the tables! So let's just skip this ;)
@@ -1723,24 +1723,24 @@ namespace DXStudio
 
                     try
                     {
-                        OleDbCommand cmd;
+                        OdbcCommand cmd;
                         if (n > 0)
                         {
-                            cmd = new OleDbCommand("SELECT * FROM Reference WHERE Name=@name AND ParentId=@parentid", refdb);
+                            cmd = new OdbcCommand("SELECT * FROM Reference WHERE Name=? AND ParentId=?", refdb);
                         }
                         else
                         {
-                            cmd = new OleDbCommand("SELECT * FROM Reference WHERE Name=@name AND ParentId IS NULL", refdb);
+                            cmd = new OdbcCommand("SELECT * FROM Reference WHERE Name=? AND ParentId IS NULL", refdb);
                         }
-                        cmd.Parameters.Add(new OleDbParameter("@name", name));
+                        cmd.Parameters.Add(new OdbcParameter("@name", name));
                         if (n > 0)
                         {
-                            cmd.Parameters.Add(new OleDbParameter("@parentid", id));
+                            cmd.Parameters.Add(new OdbcParameter("@parentid", id.ToString()));
                         }
-                        OleDbDataReader reader = cmd.ExecuteReader();
+                        OdbcDataReader reader = cmd.ExecuteReader();
                         if (reader.Read())
                         {
-                            id = (Guid)reader["Id"];
+                            id = new Guid((string)reader["Id"]);
                             string type = (string)reader["Type"];
 
                             // A property continues with its declared type. If it is a collection,
@@ -1753,14 +1753,14 @@ namespace DXStudio
                                     wascollection = true;
                                     thiscollection = id;
                                 }
-                                id = (Guid)reader["PropertyType"];
+                                id = new Guid((string)reader["PropertyType"]);
                             }
 
                             // A method continues with its return type. An array return ends the
                             // chain in the array pseudo-members unless an index follows.
                             if (type == "METHOD")
                             {
-                                id = (Guid)reader["MethodReturnType"];
+                                id = new Guid((string)reader["MethodReturnType"]);
                                 if ((bool)reader["MethodReturnArray"] == true)
                                     iscollection = true;
                             }
@@ -1865,7 +1865,7 @@ namespace DXStudio
                         }
                         reader.Close();
                     }
-                    catch (OleDbException)
+                    catch (OdbcException)
                     {
                         // Err
                         // We cannot find the tables! So let's just skip this ;)
@@ -1899,16 +1899,16 @@ namespace DXStudio
 
                 try
                 {
-                    OleDbCommand cmd2 = new OleDbCommand("SELECT Id FROM Reference WHERE ParentId=@parentid", refdb);
-                    cmd2.Parameters.Add(new OleDbParameter("@parentid", id));
-                    OleDbDataReader reader = cmd2.ExecuteReader();
+                    OdbcCommand cmd2 = new OdbcCommand("SELECT Id FROM Reference WHERE ParentId=?", refdb);
+                    cmd2.Parameters.Add(new OdbcParameter("@parentid", id.ToString()));
+                    OdbcDataReader reader = cmd2.ExecuteReader();
                     while (reader.Read())
                     {
-                        refids.Add((Guid)reader["Id"]);
+                        refids.Add(new Guid((string)reader["Id"]));
                     }
                     reader.Close();
                 }
-                catch (OleDbException)
+                catch (OdbcException)
                 {
                     // Err
                     // We cannot find the tables! So let's just skip this ;)
@@ -1919,9 +1919,9 @@ namespace DXStudio
             {
                 try
                 {
-                    OleDbCommand cmd = new OleDbCommand("SELECT * FROM Reference WHERE Id=@id", refdb);
-                    cmd.Parameters.Add(new OleDbParameter("@id", gid));
-                    OleDbDataReader reader = cmd.ExecuteReader();
+                    OdbcCommand cmd = new OdbcCommand("SELECT * FROM Reference WHERE Id=?", refdb);
+                    cmd.Parameters.Add(new OdbcParameter("@id", gid.ToString()));
+                    OdbcDataReader reader = cmd.ExecuteReader();
                     if (reader.Read())
                     {
                         string name = (string)reader["Name"];
@@ -1929,9 +1929,9 @@ namespace DXStudio
 
                         // Entry text is the name, then "//" and the description, then "///" and
                         // the id.
-                        string comment = "//" + (string)reader["Description"] + "///" + ((Guid)reader["Id"]).ToString().Trim('{').Trim('}');
+                        string comment = "//" + (string)reader["Description"] + "///" + (new Guid((string)reader["Id"])).ToString().Trim('{').Trim('}');
                         // The first reader is closed before the parameter query, because an
-                        // OleDbConnection does not run a second command while a reader is open on
+                        // OdbcConnection does not run a second command while a reader is open on
                         // it. The Close further down then closes whichever reader is current.
                         reader.Close();
 
@@ -1939,8 +1939,8 @@ namespace DXStudio
                         {
                             // Parameters are joined in ParamIndex order, so a method f with
                             // parameters a and b becomes "f(a, b)".
-                            cmd = new OleDbCommand("SELECT Name FROM ReferenceParams WHERE MethodReferenceId=@id ORDER BY ParamIndex", refdb);
-                            cmd.Parameters.Add(new OleDbParameter("@id", gid));
+                            cmd = new OdbcCommand("SELECT Name FROM ReferenceParams WHERE MethodReferenceId=? ORDER BY ParamIndex", refdb);
+                            cmd.Parameters.Add(new OdbcParameter("@id", gid.ToString()));
                             reader = cmd.ExecuteReader();
                             bool first = true;
                             name += "(";
@@ -1959,7 +1959,7 @@ namespace DXStudio
                     }
                     reader.Close();
                 }
-                catch (OleDbException)
+                catch (OdbcException)
                 {
                     // Err
                     // We cannot find the tables! So let's just skip this ;)
@@ -2097,7 +2097,7 @@ namespace DXStudio
             // means autocompletion is skipped.
             if (this.refdb.State != System.Data.ConnectionState.Open)
             {
-                refdb = new OleDbConnection(refdbconn);
+                refdb = new OdbcConnection(refdbconn);
 
                 try
                 {

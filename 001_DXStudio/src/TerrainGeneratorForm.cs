@@ -6,6 +6,7 @@ using System.IO;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
+using System.Xml;
 
 namespace DXStudio
 {
@@ -210,6 +211,8 @@ namespace DXStudio
                     this.bit.SetPixel(i, j, color);
                 }
             }
+            // The stream is reused, so it is emptied first.
+            this.ms.SetLength(0);
             this.bit.Save(this.ms, System.Drawing.Imaging.ImageFormat.Png);
         }
         private void MakeMidpointDisplacement(float rough, float scale)
@@ -220,8 +223,8 @@ namespace DXStudio
             int num = this.terrainSize;
             float num2 = (float)num / 2f;
             float num3 = (float)Math.Pow(2.0, (double)(-1f * rough));
-            // Expects terrainSize to be a power of two so that each midpoint i + num/2 stays
-            // inside the grid. Neighbour indices wrap with % terrainSize, so opposite edges match.
+            // Midpoints and neighbour indices wrap with % terrainSize, so opposite edges match and a
+            // size that is not a power of two stays inside the grid.
             this.terrain = new float[this.terrainSize * this.terrainSize];
             this.terrain[0] = 0f;
             while (num > 0)
@@ -233,8 +236,8 @@ namespace DXStudio
                     {
                         int num4 = (i + num) % this.terrainSize;
                         int num5 = (j + num) % this.terrainSize;
-                        int num6 = i + num / 2;
-                        int num7 = j + num / 2;
+                        int num6 = (i + num / 2) % this.terrainSize;
+                        int num7 = (j + num / 2) % this.terrainSize;
                         this.terrain[num6 + num7 * this.terrainSize] = (this.terrain[i + j * this.terrainSize] + this.terrain[num4 + j * this.terrainSize] + this.terrain[i + num5 * this.terrainSize] + this.terrain[num4 + num5 * this.terrainSize]) / 4f + this.RangedRandom(-num2 / 2f, num2 / 2f);
                     }
                 }
@@ -247,8 +250,8 @@ namespace DXStudio
                     {
                         int num4 = (i + num) % this.terrainSize;
                         int num5 = (j + num) % this.terrainSize;
-                        int num6 = i + num / 2;
-                        int num7 = j + num / 2;
+                        int num6 = (i + num / 2) % this.terrainSize;
+                        int num7 = (j + num / 2) % this.terrainSize;
                         int num8 = (i - num / 2 + this.terrainSize) % this.terrainSize;
                         int num9 = (j - num / 2 + this.terrainSize) % this.terrainSize;
                         this.terrain[num6 + j * this.terrainSize] = (this.terrain[i + j * this.terrainSize] + this.terrain[num4 + j * this.terrainSize] + this.terrain[num6 + num9 * this.terrainSize] + this.terrain[num6 + num7 * this.terrainSize]) / 4f + this.RangedRandom(-num2 / 2f, num2 / 2f);
@@ -694,8 +697,93 @@ namespace DXStudio
                 }
             }
         }
+        /// <summary>
+        /// Writes the height map into the selected terrain object's terrain resource, as the
+        /// terrain panel does: hm.png and the generation settings, keeping the resource's
+        /// textures and features. A terrain without a resource gets "&lt;id&gt;.dxterrain". With
+        /// nothing generated yet, a map is generated first.
+        /// </summary>
         private void btnOK_Click(object sender, EventArgs e)
         {
+            if (this.ms.Length == 0)
+            {
+                this.GenerateTerrain((TerrainGeneratorForm.TERRAIN_TYPE)this.cbModeSelect.SelectedIndex);
+            }
+            if (this.se == null || this.ms.Length == 0)
+            {
+                return;
+            }
+            ObjectInfo oi = this.se.SceneWorld.SelectionInfo(0);
+            if (oi == null || oi.type.ToLower() != "hbterrain")
+            {
+                Utils.ShowMessageBox("Select the terrain object to write the height map into.", "No Terrain Selected", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                return;
+            }
+            XmlNode n = XmlRW.FastGetNode(this.se.MemPack.Root, "descendant::object[attribute::id=\"" + oi.id + "\"]");
+            if (n == null)
+            {
+                return;
+            }
+            string resname = XmlRW.GetAString(n, "terraindef");
+            if (resname.Length == 0)
+            {
+                resname = oi.id + ".dxterrain";
+                XmlRW.SetAString(n, "terraindef", resname);
+            }
+            this.oldDefName = resname;
+            MemoryPack memPack = new MemoryPack();
+            MemoryPackEntry old = this.se.MemPack.Find(resname);
+            if (old == null || !memPack.LoadFromFile(old.Data))
+            {
+                memPack = new MemoryPack();
+                memPack.Header = "<dxterrain version='2.3.47'/>";
+            }
+            XmlNode hmprop = XmlRW.FastGetNode(memPack.Root, "child::prop[attribute::id=\"heightmap\"]");
+            if (hmprop == null)
+            {
+                hmprop = memPack.Root.OwnerDocument.CreateElement("prop");
+                memPack.Root.AppendChild(hmprop);
+                XmlRW.SetAString(hmprop, "id", "heightmap");
+                XmlRW.SetAString(hmprop, "type", "string");
+            }
+            XmlRW.SetAString(hmprop, "value", "hm.png");
+            XmlNode settings = XmlRW.FastGetNode(memPack.Root, "child::settings");
+            if (settings == null)
+            {
+                settings = memPack.Root.OwnerDocument.CreateElement("settings");
+                memPack.Root.AppendChild(settings);
+            }
+            XmlNode gen = XmlRW.FastGetNode(settings, "child::generation");
+            if (gen == null)
+            {
+                gen = memPack.Root.OwnerDocument.CreateElement("generation");
+                settings.AppendChild(gen);
+            }
+            XmlRW.SetAInt(gen, "terrainSize", this.terrainSize);
+            XmlRW.SetAFloat(gen, "numJumps", this.numJumps);
+            XmlRW.SetAFloat(gen, "numPeakWalk", this.numPeakWalk);
+            XmlRW.SetAFloat(gen, "numMinParticles", this.numMinParticles);
+            XmlRW.SetAFloat(gen, "numMaxParticles", this.numMaxParticles);
+            XmlRW.SetAFloat(gen, "numCaldera", this.numCaldera);
+            XmlRW.SetAFloat(gen, "numRough", this.numRough);
+            XmlRW.SetAInt(gen, "numIterations", this.numIterations);
+            XmlRW.SetAInt(gen, "numMaxDelta", this.numMaxDelta);
+            XmlRW.SetAInt(gen, "numMinDelta", this.numMinDelta);
+            XmlRW.SetAInt(gen, "numIterationsPerFilter", this.numIterationPerFilter);
+            XmlRW.SetAFloat(gen, "numFilter", this.numFilter);
+            XmlRW.SetAFloat(gen, "numScale", this.numScale);
+            XmlRW.SetAInt(gen, "selectedAlgo", this.cbModeSelect.SelectedIndex);
+            XmlRW.SetAInt(gen, "minHeight", this.minTerrainSize);
+            XmlRW.SetAInt(gen, "maxHeight", this.maxTerrainSize);
+            memPack.CommitChanges("Init", false);
+            memPack.Remove("hm.png");
+            memPack.AddFile("hm.png", this.ms.ToArray());
+            memPack.CommitChanges("Files Added", false);
+            byte[] b;
+            memPack.SaveToFile(out b);
+            this.se.MemPack.Remove(resname);
+            this.se.MemPack.AddFile(resname, b);
+            this.se.ChangedDoc("Generate Terrain");
         }
         protected override void Dispose(bool disposing)
         {
@@ -1324,6 +1412,15 @@ namespace DXStudio
             this.btPreview.Text = "Preview";
             this.btPreview.UseVisualStyleBackColor = true;
             this.btPreview.Click += new System.EventHandler(this.btPreview_Click);
+            this.pbPreview.SizeChanged += new System.EventHandler(this.pbPreview_SizeChanged);
+            this.btGenerate = new System.Windows.Forms.Button();
+            this.btGenerate.Location = new System.Drawing.Point(468, 283);
+            this.btGenerate.Name = "btGenerate";
+            this.btGenerate.Size = new System.Drawing.Size(89, 23);
+            this.btGenerate.Text = "Generate";
+            this.btGenerate.UseVisualStyleBackColor = true;
+            this.btGenerate.Click += new System.EventHandler(this.btGenerate_Click);
+            this.groupPanel1.Controls.Add(this.btGenerate);
             // 
             // vsScale
             // 
@@ -1416,6 +1513,7 @@ namespace DXStudio
         private Gadgets.ValueSpinnerControl vsMaxPart;
         private Gadgets.ValueSpinnerControl vsScale;
         private System.Windows.Forms.Button btPreview;
+        private System.Windows.Forms.Button btGenerate;
         private Gadgets.ValueSpinnerControl vsIterations;
         private Gadgets.ValueSpinnerControl vsMaxDelta;
         private Gadgets.ValueSpinnerControl vsMinDelta;

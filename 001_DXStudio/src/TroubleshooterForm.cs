@@ -56,7 +56,7 @@ namespace DXStudio
             IE ie = new IE();
             // Each '&' becomes %26 so that an ampersand inside the report or notes cannot start an
             // extra form field.
-            ie.RunPost("http://reports.example/troubleshooter.aspx", "info=" + Report.Replace("&", "%26") + "&notes=" + textBoxNotes.Text.Replace("&", "%26"));
+            ie.RunPost(DXStudioRootForm.ServiceAddress("http://reports.example/troubleshooter.aspx"), "info=" + Report.Replace("&", "%26") + "&notes=" + textBoxNotes.Text.Replace("&", "%26"));
         }
 
 

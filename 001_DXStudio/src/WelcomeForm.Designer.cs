@@ -20,6 +20,8 @@ namespace DXStudio
         private DevComponents.DotNetBar.ButtonItem buttonItemBrowseDemos;
         private AxDXStudioPlayerDLLLib.AxDXStudioPlayer axDXStudioPlayer1;
         private System.Windows.Forms.Timer timer1;
+        private DevComponents.DotNetBar.Bar barGroups;
+        private DevComponents.DotNetBar.ButtonX buttonX1;
 
         #region Windows Form Designer generated code
         /// <summary>
@@ -48,6 +50,8 @@ namespace DXStudio
             this.buttonPlay = new DevComponents.DotNetBar.ButtonItem();
             this.buttonEdit = new DevComponents.DotNetBar.ButtonItem();
             this.timer1 = new System.Windows.Forms.Timer(this.components);
+            this.barGroups = new DevComponents.DotNetBar.Bar();
+            this.buttonX1 = new DevComponents.DotNetBar.ButtonX();
             this.panelEx1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.axDXStudioPlayer1)).BeginInit();
             this.SuspendLayout();
@@ -397,6 +401,26 @@ namespace DXStudio
             this.timer1.Enabled = true;
             this.timer1.Tick += new System.EventHandler(this.timer1_Tick);
             // 
+            // barGroups
+            // 
+            this.barGroups.Dock = System.Windows.Forms.DockStyle.Top;
+            this.barGroups.Items.AddRange(new DevComponents.DotNetBar.BaseItem[] {
+            this.explorerBarGroupItem4,
+            this.explorerBarGroupItemRecent,
+            this.explorerBarGroupItem1,
+            this.explorerBarGroupItemHelp});
+            this.barGroups.MenuBar = true;
+            this.barGroups.Name = "barGroups";
+            this.barGroups.Size = new System.Drawing.Size(694, 24);
+            // 
+            // buttonX1
+            // 
+            this.buttonX1.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.buttonX1.Name = "buttonX1";
+            this.buttonX1.Size = new System.Drawing.Size(694, 23);
+            this.buttonX1.Text = "Close";
+            this.buttonX1.Click += new System.EventHandler(this.buttonX1_Click);
+            // 
             // WelcomeForm
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -404,6 +428,8 @@ namespace DXStudio
             this.ClientSize = new System.Drawing.Size(694, 495);
             this.ControlBox = false;
             this.Controls.Add(this.panelEx1);
+            this.Controls.Add(this.barGroups);
+            this.Controls.Add(this.buttonX1);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.MaximumSize = new System.Drawing.Size(694, 600);

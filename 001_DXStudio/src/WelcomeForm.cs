@@ -102,8 +102,21 @@ namespace DXStudio
                     niceRecentFilename = niceRecentFilename.Replace("\\", "\\\\");
 
                     this.axDXStudioPlayer1.Send("system.script.recentAdd(\""+filename+"\",\""+niceRecentFilename+"\");");
+
+                    // the same entry on the button panel, played or edited as the example files are
+                    ButtonItem play = new ButtonItem("bplay", "Play");
+                    play.Tag = record.filename;
+                    play.Click += new EventHandler(bplay_Click);
+                    ButtonItem edit = new ButtonItem("bedit", "Edit");
+                    edit.Tag = record.filename;
+                    edit.Click += new EventHandler(bedit_Click);
+                    ButtonItem recent = new ButtonItem("recent" + i, Utils.NiceRecentFilename(record.filename));
+                    recent.SubItems.AddRange(new BaseItem[] { play, edit });
+                    explorerBarGroupItemRecent.SubItems.Add(recent);
                 }
             }
+
+            explorerBarGroupItemRecent.SubItems.Add(buttonItemBrowse);
         }
 
         private void Welcome_Load(object sender, System.EventArgs e)
@@ -215,14 +228,17 @@ namespace DXStudio
 
         private void buttonItemBrowse_Click(object sender, System.EventArgs e)
         {
+            ProcessCommand("openBrowse");
         }
 
         private void buttonItemTutorials_Click(object sender, System.EventArgs e)
         {
+            ProcessCommand("tutorials");
         }
 
         private void buttonItemBrowseDemos_Click(object sender, System.EventArgs e)
         {
+            ProcessCommand("openDemos");
         }
 
 
@@ -230,7 +246,7 @@ namespace DXStudio
         {
             OnlineLibraryForm onlineLibrary = new OnlineLibraryForm();
             onlineLibrary.Width = 1000;
-            onlineLibrary.Url = "http://www.vendor.example/gallery.aspx?embedded=1";
+            onlineLibrary.Url = DXStudioRootForm.ServiceAddress("http://www.vendor.example/gallery.aspx?embedded=1");
 
 
 

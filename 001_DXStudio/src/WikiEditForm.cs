@@ -124,7 +124,7 @@ namespace DXStudio
             this.webBrowser1.Name = "webBrowser1";
             this.webBrowser1.Size = new System.Drawing.Size(474, 656);
             this.webBrowser1.TabIndex = 3;
-            this.webBrowser1.Url = new System.Uri("http://www.wiki-site.example/wiki.aspx?n=Welcome", System.UriKind.Absolute);
+            this.webBrowser1.Url = new System.Uri(DXStudioRootForm.ServiceAddress("http://www.wiki-site.example/wiki.aspx?n=Welcome"), System.UriKind.Absolute);
             // 
             // comboItem1
             // 
@@ -590,9 +590,9 @@ namespace DXStudio
                     // The browser navigates only when the article's page is not already shown;
                     // otherwise it reloads, so a save that keeps the same id still shows the new
                     // page.
-                    if (this.webBrowser1.Url == null || this.webBrowser1.Url.AbsoluteUri != @"http://www.wiki-site.example/wiki.aspx?id=" + a.id)
+                    if (this.webBrowser1.Url == null || this.webBrowser1.Url.AbsoluteUri != DXStudioRootForm.ServiceAddress(@"http://www.wiki-site.example/wiki.aspx?id=" + a.id))
                     {
-                        this.webBrowser1.Url = new Uri(@"http://www.wiki-site.example/wiki.aspx?id=" + a.id);
+                        this.webBrowser1.Url = new Uri(DXStudioRootForm.ServiceAddress(@"http://www.wiki-site.example/wiki.aspx?id=" + a.id));
                     }
                     else
                     {

@@ -80,6 +80,19 @@ namespace DXStudio
         {
             return WorldAdd(type, new System.Drawing.Point(0, 0), commit);
         }
+        /// <summary>
+        /// In 2D the scene point is the document position.
+        /// </summary>
+        public override XmlNode WorldAdd(string type, bool commit, float scenex, float sceney)
+        {
+            return WorldAdd(type, new Point((int)scenex, (int)sceney), commit);
+        }
+
+        public override XmlNode ControlAdd(string controldef, bool commit, float scenex, float sceney)
+        {
+            return ControlAdd(controldef, new Point((int)scenex, (int)sceney), commit);
+        }
+
         public override XmlNode WorldAdd(string type, Point p, bool commit)
         {
             // auto generate id from type    
@@ -209,9 +222,11 @@ namespace DXStudio
             // get iterator over each object
             XPathNodeIterator navIterator = nav.Select("descendant::object");
 
-            // The count stays 0 and the iterator is never advanced, so this limit check never
-            // stops a control from being added.
             int numobjects = 0;
+            while (navIterator.MoveNext())
+            {
+                numobjects += 1;
+            }
             if (((numobjects >= 8)) && (DXStudioRootForm.Instance.FeatureAvailable("add more than 8 objects to the world", Edition.Standard) == false))
             {
                 return null;

@@ -345,7 +345,7 @@ namespace DXStudio {
 			if (soi == null) {
 				return;
 			}
-			if (soi.type != ObjectTypes.Normal) {
+			if (soi.type != SelectedObjectType.Standard) {
 				return;
 			}
 			if (od.DefaultProps.Length == 0) {
@@ -475,6 +475,14 @@ namespace DXStudio {
 			foreach (ControlDef cd in ControlDefs) {
 				if (cd.Id.ToLower() == thisid.ToLower()) {
 					return cd;
+				}
+			}
+			return null;
+		}
+		public ModuleDef FindModuleDef(string thisid) {
+			foreach (ModuleDef md in ModuleDefs) {
+				if (md.Id.ToLower() == thisid.ToLower()) {
+					return md;
 				}
 			}
 			return null;
@@ -1379,7 +1387,7 @@ namespace DXStudio {
 				//copy the tree for this object;
 
 
-				XmlNode nnew = n.CloneNode(true);
+				XmlNode nclone = n.CloneNode(true);
 
 				//remove the children which are object types
 
@@ -1387,7 +1395,7 @@ namespace DXStudio {
 				ArrayList todel = new ArrayList();
 				// Nested objects are stripped from the clone and rebuilt by PasteSubTree, so every
 				// descendant also gets a unique id.
-				foreach (XmlNode nz in nnew.ChildNodes) {
+				foreach (XmlNode nz in nclone.ChildNodes) {
 					if (nz.Name.ToLower() == "object") {
 						todel.Add(nz);
 					}
@@ -1417,9 +1425,9 @@ namespace DXStudio {
 					}
 					// Only fonts found in the object and its direct children are collected for
 					// copying.
-					PasteSubTree(nchild, nnew);
+					PasteSubTree(nchild, nclone);
 				}
-				pck.Root.AppendChild(nnew);
+				pck.Root.AppendChild(nclone);
 
 				SelectionManager.SelectionAdd(id);
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Xml;
-using PluginInterface;
 using DXStudio.Own3D;
 using System.Collections.Generic;
 

@@ -54,7 +54,6 @@ namespace DXStudioPlayerDLLLib
 		}
 		public void Dispose()
 		{
-			Finalize();
 			GC.SuppressFinalize(this);
 		}
 	}
@@ -422,12 +421,10 @@ namespace DXStudioPlayerDLLLib
 			this.m_ConnectionPointContainer = (IConnectionPointContainer)pContainer;
 		}
 		/// <summary>
-		/// Runs the finalization cleanup now, then suppresses the finalizer so the cleanup does not
-		/// run a second time on collection.
+		/// Suppresses finalization of this provider.
 		/// </summary>
 		public void Dispose()
 		{
-			Finalize();
 			GC.SuppressFinalize(this);
 		}
 	}
@@ -479,7 +476,6 @@ namespace DXStudioPlayerDLLLib
 		}
 		public void Dispose()
 		{
-			Finalize();
 			GC.SuppressFinalize(this);
 		}
 	}

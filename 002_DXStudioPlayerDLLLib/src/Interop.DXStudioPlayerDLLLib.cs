@@ -155,6 +155,10 @@ namespace DXStudioPlayerDLLLib
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(0x3b)]
         public virtual extern bool SendSync([In, MarshalAs(UnmanagedType.BStr)] string script);
+        public virtual extern event _IDXStudioPlayerEvents_ReceiveEventHandler Receive;
+        public virtual extern event _IDXStudioPlayerEvents_LoadEventHandler Load;
+        public virtual extern event _IDXStudioPlayerEvents_FrameUpdateEventHandler FrameUpdate;
+        public virtual extern event _IDXStudioPlayerEvents_DebugBreakpointHitEventHandler DebugBreakpointHit;
     }
 
     [ComImport, Guid("A817E7A2-43FA-11D0-9E44-00AA00B6770A")]

@@ -1,5 +1,5 @@
 using System;
-using System.Data.OleDb;
+using System.Data.Odbc;
 using System.Collections;
 using System.Windows.Forms;
 
@@ -12,11 +12,11 @@ namespace DXStudio.Classes
 	internal class ReferenceGuide
 	{
 		
-		private static string refdbconn = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=RESFOLDER\\reference.mdb";
+		private static string refdbconn = "Driver=SQLite3;Database=" + System.IO.Path.Combine("RESFOLDER", "reference.mdb");
 
 		public static string GetPage(Guid id)
 		{
-			OleDbConnection conn = new OleDbConnection();
+			OdbcConnection conn = new OdbcConnection();
 			// The placeholder is replaced in the static field, so only the first call substitutes
 			// the install path; later calls find no placeholder and reuse the already resolved
 			// string.
@@ -25,9 +25,9 @@ namespace DXStudio.Classes
 			conn.Open();
 
 
-			OleDbCommand cmd = new OleDbCommand("SELECT * FROM Reference WHERE Id=@id", conn);
-			cmd.Parameters.Add(new OleDbParameter("@id", id));
-			OleDbDataReader reader = cmd.ExecuteReader();
+			OdbcCommand cmd = new OdbcCommand("SELECT * FROM Reference WHERE Id=?", conn);
+			cmd.Parameters.Add(new OdbcParameter("@id", id.ToString()));
+			OdbcDataReader reader = cmd.ExecuteReader();
 
 			string type = string.Empty;
 			string examples = string.Empty;
@@ -50,7 +50,7 @@ namespace DXStudio.Classes
 				typename = (string)reader["Name"];
 				if (reader["ParentId"] != System.DBNull.Value)
 				{
-					parentid = (Guid)reader["ParentId"];
+					parentid = new Guid((string)reader["ParentId"]);
 				}
 				// The trailing blank line keeps the description a separate paragraph from the
 				// first section heading appended after it.
@@ -60,12 +60,12 @@ namespace DXStudio.Classes
 				{
 					case "PROPERTY":
 						typename += " - Property";
-						propertytype = (Guid)reader["PropertyType"];
+						propertytype = new Guid((string)reader["PropertyType"]);
 						readonlyprop = (bool)reader["PropertyReadOnly"];
 						break;
 					case "METHOD":
 						minparams = (int)reader["MethodMinimumParamCount"];
-						returntype = (Guid)reader["MethodReturnType"];
+						returntype = new Guid((string)reader["MethodReturnType"]);
 						methodreturndesc = (string)reader["MethodReturnDesc"];
 						methodreturnarray = (bool)reader["MethodReturnArray"];
 						break;
@@ -81,8 +81,8 @@ namespace DXStudio.Classes
 			if (returntype != Guid.Empty)
 			{
 				string returntypename = string.Empty;
-				cmd = new OleDbCommand("SELECT * FROM Reference WHERE Id=@id", conn);
-				cmd.Parameters.Add(new OleDbParameter("@id", returntype));
+				cmd = new OdbcCommand("SELECT * FROM Reference WHERE Id=?", conn);
+				cmd.Parameters.Add(new OdbcParameter("@id", returntype.ToString()));
 				reader = cmd.ExecuteReader();
 				if (reader.Read())
 				{
@@ -102,8 +102,8 @@ namespace DXStudio.Classes
 
 			if (parentid != Guid.Empty)
 			{
-				cmd = new OleDbCommand("SELECT * FROM Reference WHERE Id=@id", conn);
-				cmd.Parameters.Add(new OleDbParameter("@id", parentid));
+				cmd = new OdbcCommand("SELECT * FROM Reference WHERE Id=?", conn);
+				cmd.Parameters.Add(new OdbcParameter("@id", parentid.ToString()));
 				reader = cmd.ExecuteReader();
 				if (reader.Read())
 				{
@@ -118,8 +118,8 @@ namespace DXStudio.Classes
 
 			if (type == "METHOD")
 			{
-				cmd = new OleDbCommand("SELECT ReferenceParams.Name As PName, ReferenceParams.Description As PDesc, ReferenceParams.Id as PId, Reference.Name As PType, ReferenceParams.Passed As PPassed FROM ReferenceParams, Reference WHERE MethodReferenceId=@id AND ReferenceParams.Type=Reference.Id ORDER BY ReferenceParams.ParamIndex", conn);
-				cmd.Parameters.Add(new OleDbParameter("@id", id));
+				cmd = new OdbcCommand("SELECT ReferenceParams.Name As PName, ReferenceParams.Description As PDesc, ReferenceParams.Id as PId, Reference.Name As PType, ReferenceParams.Passed As PPassed FROM ReferenceParams, Reference WHERE MethodReferenceId=? AND ReferenceParams.Type=Reference.Id ORDER BY ReferenceParams.ParamIndex", conn);
+				cmd.Parameters.Add(new OdbcParameter("@id", id.ToString()));
 				reader = cmd.ExecuteReader();
 
 				// Parameters come ordered by ParamIndex; the first minparams rows are required and
@@ -158,8 +158,8 @@ namespace DXStudio.Classes
 			{
 				// Single-bracket link to the property type; BuildHTML resolves both [id|name] and
 				// [[id|name]] into page links.
-				cmd = new OleDbCommand("SELECT * FROM Reference WHERE Id=@id ORDER BY NAME ASC", conn);
-				cmd.Parameters.Add(new OleDbParameter("@id", propertytype));
+				cmd = new OdbcCommand("SELECT * FROM Reference WHERE Id=? ORDER BY NAME ASC", conn);
+				cmd.Parameters.Add(new OdbcParameter("@id", propertytype.ToString()));
 				reader = cmd.ExecuteReader();
 				string propertytypename = string.Empty;
 				if (reader.Read())
@@ -175,8 +175,8 @@ namespace DXStudio.Classes
 			{
 				// Children are sorted by Type then Name, so each group is contiguous and lasttype
 				// writes each group heading only once. Rows of any other type are skipped.
-				cmd = new OleDbCommand("SELECT * FROM Reference WHERE ParentId=@id ORDER BY Type,Name ASC", conn);
-				cmd.Parameters.Add(new OleDbParameter("@id", id));
+				cmd = new OdbcCommand("SELECT * FROM Reference WHERE ParentId=? ORDER BY Type,Name ASC", conn);
+				cmd.Parameters.Add(new OdbcParameter("@id", id.ToString()));
 				reader = cmd.ExecuteReader();
 				int lasttype = -1;
 				while (reader.Read())
@@ -193,7 +193,7 @@ namespace DXStudio.Classes
 							desc = desc.Substring(0, desc.IndexOf('\n'));
 						if (desc.IndexOf('\r') >= 0)
 							desc = desc.Substring(0, desc.IndexOf('\r'));
-						pagedesc = pagedesc + "*[[" + ((Guid)reader["Id"]).ToString() + "|" + (string)reader["Name"] + "]] - " + desc + "\r\n";
+						pagedesc = pagedesc + "*[[" + (new Guid((string)reader["Id"])).ToString() + "|" + (string)reader["Name"] + "]] - " + desc + "\r\n";
 					}
 					if ((string)reader["Type"] == "PROPERTY")
 					{
@@ -205,7 +205,7 @@ namespace DXStudio.Classes
 							desc = desc.Substring(0, desc.IndexOf('\n'));
 						if (desc.IndexOf('\r') >= 0)
 							desc = desc.Substring(0, desc.IndexOf('\r'));
-						pagedesc = pagedesc + "*[[" + ((Guid)reader["Id"]).ToString() + "|" + (string)reader["Name"] + "]] - " + desc + "\r\n";
+						pagedesc = pagedesc + "*[[" + (new Guid((string)reader["Id"])).ToString() + "|" + (string)reader["Name"] + "]] - " + desc + "\r\n";
 					}
 					if ((string)reader["Type"] == "TYPE")
 					{
@@ -217,7 +217,7 @@ namespace DXStudio.Classes
 							desc = desc.Substring(0, desc.IndexOf('\n'));
 						if (desc.IndexOf('\r') >= 0)
 							desc = desc.Substring(0, desc.IndexOf('\r'));
-						pagedesc = pagedesc + "*[[" + ((Guid)reader["Id"]).ToString() + "|" + (string)reader["Name"] + "]] - " + desc + "\r\n";
+						pagedesc = pagedesc + "*[[" + (new Guid((string)reader["Id"])).ToString() + "|" + (string)reader["Name"] + "]] - " + desc + "\r\n";
 					}
 				}
 				reader.Close();

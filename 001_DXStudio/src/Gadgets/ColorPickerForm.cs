@@ -1037,7 +1037,18 @@ namespace DXStudio.Gadgets {
 			if ((ModifierKeys & Keys.Shift) == Keys.Shift) {
 				// GetPixel returns a COLORREF laid out as 0x00BBGGRR, so red is the low byte:
 				// 0x00FF8000 gives R=0, G=128, B=255. The sample is always opaque.
-				uint pixel = GetPixel(GetDC(0), Cursor.Position.X, Cursor.Position.Y);
+				uint pixel;
+				try {
+					pixel = GetPixel(GetDC(0), Cursor.Position.X, Cursor.Position.Y);
+				} catch (EntryPointNotFoundException) {
+					// Mono has no user32 GetDC: the pixel is read by a 1x1 copy of the screen
+					// instead and packed the same way.
+					using (Bitmap b = new Bitmap(1, 1)) {
+						using (Graphics g = Graphics.FromImage(b)) g.CopyFromScreen(Cursor.Position, Point.Empty, new Size(1, 1));
+						Color c = b.GetPixel(0, 0);
+						pixel = (uint)(c.R | c.G << 8 | c.B << 16);
+					}
+				}
 				Color col = Color.FromArgb((int)(pixel & 0xFF), (int)(pixel >> 8 & 0xFF), (int)(pixel >> 16 & 0xFF));
 				this.SetCol(col);
 				this.Invalidate();

@@ -104,6 +104,10 @@ namespace DXStudio.Gadgets
         // Method to format the Rich Text Box control for printing
         public int Print(int charFrom, int charTo, PrintPageEventArgs e)
         {
+            // Mono's rich text box answers no EM_FORMATRANGE, so there the plain text is drawn.
+            if (Type.GetType("Mono.Runtime") != null)
+                return PrintText(charFrom, charTo, e);
+
             // The dimensions of the region to render to in twips (1/1440 of an inch)
             RECT rectToPrint;
             // PrintPageEventArgs bounds are in hundredths of an inch, and EM_FORMATRANGE expects
@@ -165,6 +169,29 @@ namespace DXStudio.Gadgets
 
             //  Return last + 1 character printer
             return res.ToInt32();
+        }
+
+        // Draws whole lines of the plain text from charFrom while they fit inside the margins, and
+        // returns the index of the first character not drawn.
+        private int PrintText(int charFrom, int charTo, PrintPageEventArgs e)
+        {
+            string text = this.Text;
+            float y = e.MarginBounds.Top;
+            float lineheight = this.Font.GetHeight(e.Graphics);
+            int pos = charFrom;
+            using (Brush brush = new SolidBrush(this.ForeColor))
+            {
+                while (pos < charTo && y + lineheight <= e.MarginBounds.Bottom)
+                {
+                    int end = text.IndexOf('\n', pos);
+                    if (end < 0 || end > charTo)
+                        end = charTo;
+                    e.Graphics.DrawString(text.Substring(pos, end - pos).Replace("\t", "    "), this.Font, brush, e.MarginBounds.Left, y);
+                    y += lineheight;
+                    pos = end + 1;
+                }
+            }
+            return Math.Min(pos, charTo);
         }
         #endregion
 

@@ -272,10 +272,11 @@ namespace DXStudio.Gadgets
 		}
 
 		/// <summary>
-		/// Commits any changes.
+		/// Commits any changes: the list is rebuilt from Items.
 		/// </summary>
 		public void CommitChanges( )
 		{
+			EndUpdate( );
 		}
 
 		/// <summary>

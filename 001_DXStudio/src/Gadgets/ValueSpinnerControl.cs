@@ -522,6 +522,12 @@ namespace DXStudio.Gadgets
                 // The text is normalised through the Value getter, which resolves operators and
                 // clamps, before listeners are told.
                 this.textBox1.Text = this.Value.ToString();
+                // Called from outside ValueString, the getter above has already reported the
+                // value through ValueString's own call; it is not reported twice.
+                if (this.textBox1.Text == this.lastvalue)
+                {
+                    return;
+                }
                 this.systemchanging = true;
                 this.OnValueChanged(EventArgs.Empty);
                 this.systemchanging = false;

@@ -5,11 +5,8 @@ using System.Windows.Forms;
 using ICSharpCode.SharpZipLib.Zip;
 using System.Resources;
 using System.Web.Services.Protocols;
-using ResourceBrowser;
 using System.Xml.Schema;
 using System.Security.Cryptography;
-using WWSDK;
-using FontInfo;
 using DXStudio.Own3D;
 using System.Management;
 namespace DXStudio.Instruments

@@ -67,6 +67,11 @@ namespace DXStudio.Instruments
         /// SelectedIndexChanged ignores the index changes caused by the rebuild.
         /// </summary>
         private bool systemchanging = false;
+        /// <summary>
+        /// The index chosen before the last change, put back when an add from "[add...]" is
+        /// cancelled.
+        /// </summary>
+        private int lastindex = -1;
 
         protected override void Dispose(bool disposing)
         {
@@ -292,6 +297,7 @@ namespace DXStudio.Instruments
                 if ((allownone) && (comboBoxBitmap.Items.Count > 0))
                     comboBoxBitmap.SelectedIndex = 0;
 
+            lastindex = comboBoxBitmap.SelectedIndex;
             comboBoxBitmap.EndUpdate();
             
             systemchanging = false;
@@ -338,7 +344,7 @@ namespace DXStudio.Instruments
 
             // With AllowAdd the last entry is "[add...]". After a successful add, Count-2 selects
             // the last object entry just before it. That assignment fires this handler again, so
-            // listeners can be notified twice. They are also notified when the add is cancelled.
+            // listeners can be notified twice.
             if ((allowadd) && (comboBoxBitmap.SelectedIndex == (comboBoxBitmap.Items.Count-1)))
             {
                 if (((SceneEdit2DForm)se).sceneBitmaps1.BitmapAdd(false) == true)
@@ -346,7 +352,17 @@ namespace DXStudio.Instruments
                     RefreshResources();
                     comboBoxBitmap.SelectedIndex = (comboBoxBitmap.Items.Count - 2);
                 }
+                else
+                {
+                    // A cancelled add puts back the previous choice, so "[add...]" is never
+                    // reported as a bitmap.
+                    systemchanging = true;
+                    comboBoxBitmap.SelectedIndex = lastindex;
+                    systemchanging = false;
+                    return;
+                }
             }
+            lastindex = comboBoxBitmap.SelectedIndex;
 
             if (dr != null)
                 dr(this, e);
@@ -356,7 +372,7 @@ namespace DXStudio.Instruments
         {
             ((SceneEdit2DForm)se).sceneBitmaps1.BitmapAdd(false);
             RefreshResources();
-            this.comboBoxBitmap.SelectedIndex = comboBoxBitmap.Items.Count - 1;
+            this.comboBoxBitmap.SelectedIndex = comboBoxBitmap.Items.Count - (allowadd ? 2 : 1);
             if (ds != null)
                 ds(this, e);
         }

@@ -11,7 +11,6 @@ using System.Xml.XPath;
 using DevComponents.DotNetBar;
 
 using DXStudio.Gadgets;
-using DXStudio.SceneryEditors;
 
 namespace DXStudio.Instruments
 {

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Threading;
 using System.Xml;
 using System.Collections.Generic;
-using RTE;
 using DXStudio.Own3D;
 using System.Xml.XPath;
 
@@ -671,9 +670,10 @@ namespace DXStudio.Instruments
             {
                 comboBoxFont.SelectedIndex = selind;
             }
-            systemchanging = false;
-
+            // Still set while the fields are read back, so the spinners' read does not count
+            // as an edit.
             ConvertTextToRTF();
+            systemchanging = false;
 
             // Single Line is only offered for 2D scene editors.
             checkBoxSingleLine.Visible = se.GetType() == typeof(SceneEdit2DForm);

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Xml;
 using DXStudio.Gadgets;
-using DXStudio.Player;
 
 namespace DXStudio.Instruments
 {
@@ -352,7 +351,7 @@ namespace DXStudio.Instruments
                     node = se.SceneWorld.EditKeyframeNode(node1, true, "billboard");
                     XmlRW.SetPropString(node, "billboard", billboard);
 
-                    node = se.SceneWorld.EditKeyframeNode(node1, true, "color");
+                    node = se.SceneWorld.EditKeyframeNode(node1, true, "colour");
                     XmlRW.SetColourProperty(node, "colour", lightcolour);
                 }
             }

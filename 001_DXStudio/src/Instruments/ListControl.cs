@@ -7,7 +7,6 @@ using System.Xml;
 using System.Xml.XPath;
 
 using DevComponents.DotNetBar;
-using WWSDK;
 
 namespace DXStudio.Instruments
 {
@@ -682,8 +681,10 @@ namespace DXStudio.Instruments
 			}
 			if (comboBoxFont.Items.Count > 0) comboBoxFont.SelectedIndex = selected;
 			
-			systemchanging = false;
+			// Still set while the fields are read back, so the spinners' read does not count
+			// as an edit.
 			ConvertTextToRTF();
+			systemchanging = false;
 		}
 		
 		private void GetFields()

@@ -62,6 +62,7 @@ namespace DXStudio.Instruments
         private PropertyControl propertyControl1;
         private XPPanel xpPanelList;
         private ListControl listControl1;
+        private XPPanel xpPanelURL;
         private SuperTooltip superTooltip1;
         /// <summary>
         /// Maps an object type to its panels. One panel is usually listed under many types. Entries
@@ -117,7 +118,10 @@ namespace DXStudio.Instruments
 
         private void buttonURLTest_Click(object sender, EventArgs e)
         {
-            new IE();
+            this.GetNodes();
+            string url = string.Empty;
+            XmlRW.GetStringProperty(this.objnode, "url", ref url);
+            new IE().Run(url);
         }
 
         private void checkBoxObjectKeyframeEdit_CheckedChanged(object sender, EventArgs e)
@@ -129,7 +133,7 @@ namespace DXStudio.Instruments
                 // once after the loop rather than once per object.
                 for (int i = 0; (i < this.se.Som.Selection.Count); i++)
                 {
-                    DXStudio.Instruments.ObjectInfo info1 = this.se.sceneworld.SelectionInfo(i);
+                    DXStudio.ObjectInfo info1 = this.se.sceneworld.SelectionInfo(i);
                     if ((info1 != null))
                     {
                         this.se.sceneworld.EditSequences(this.se, info1.id, this.checkBoxEditSequences.Checked);
@@ -167,24 +171,18 @@ namespace DXStudio.Instruments
                 for (int i = 0; (i < this.se.Som.Selection.Count); i++)
                 {
                     XmlNode objnode1;
-                    DXStudio.Instruments.ObjectInfo info1 = this.se.sceneworld.SelectionInfo(i);
+                    DXStudio.ObjectInfo info1 = this.se.sceneworld.SelectionInfo(i);
                     XmlNode node2 = XmlRW.FastGetNode(this.se.MemPack.Root, ("descendant::object[attribute::id=\"" + info1.id + "\"]"));
                     // propname picks which property is written. Only the control value for that
                     // property is copied to all selected objects.
                     if ((nodechanged || string.Equals(propname, "opacity")))
                     {
-                        objnode1 = this.se.SceneWorld.EditKeyframeNode(node2, true, new string[]
-					{
-						"opacity"
-					});
+                        objnode1 = this.se.SceneWorld.EditKeyframeNode(node2, true, "opacity");
                         XmlRW.SetFloatProperty(objnode1, "opacity", this.valueSliderOpacity.Value);
                     }
                     if ((nodechanged || string.Equals(propname, "visible")))
                     {
-                        objnode1 = this.se.SceneWorld.EditKeyframeNode(node2, true, new string[]
-					{
-						"visible"
-					});
+                        objnode1 = this.se.SceneWorld.EditKeyframeNode(node2, true, "visible");
                         XmlRW.SetBooleanProperty(objnode1, "visible", this.checkBoxVisible.Checked);
                     }
                 }
@@ -215,12 +213,12 @@ namespace DXStudio.Instruments
         /// </summary>
         private void GetNodes()
         {
-            DXStudio.Instruments.ObjectInfo info1 = this.se.sceneworld.SelectionInfo(0);
+            DXStudio.ObjectInfo info1 = this.se.sceneworld.SelectionInfo(0);
             if ((info1 != null))
             {
                 string str1 = info1.id;
                 this.objnode = this.se.MemPack.Root.SelectSingleNode(("descendant::object[attribute::id=\"" + str1 + "\"]"));
-                this.ninit = this.se.SceneWorld.EditKeyframeNode(this.objnode, false, new string[0]);
+                this.ninit = this.se.SceneWorld.EditKeyframeNode(this.objnode, false, "");
             }
         }
 
@@ -598,7 +596,7 @@ namespace DXStudio.Instruments
                                 this.systemchanging = true;
                                 for (int i = 0; (i < this.se.Som.Selection.Count); i++)
                                 {
-                                    DXStudio.Instruments.ObjectInfo info = this.se.sceneworld.SelectionInfo(i);
+                                    DXStudio.ObjectInfo info = this.se.sceneworld.SelectionInfo(i);
                                     if ((info != null))
                                     {
                                         XmlNode node = XmlRW.FastGetNode(this.se.MemPack.Root, ("descendant::object[attribute::id=\"" + info.id + "\"]"));
@@ -672,13 +670,13 @@ namespace DXStudio.Instruments
                                 }
                                 if ((this.se.Som.Selection.Count > 0))
                                 {
-                                    DXStudio.Instruments.ObjectInfo info2 = this.se.sceneworld.SelectionInfo(0);
+                                    DXStudio.ObjectInfo info2 = this.se.sceneworld.SelectionInfo(0);
                                     if ((info2 != null))
                                     {
                                         this.textBoxWorldObjectName.Text = info2.id;
                                         this.textBoxWorldObjectType.Text = info2.type;
                                         XmlNode node4 = XmlRW.FastGetNode(this.se.MemPack.Root, ("descendant::object[attribute::id=\"" + info2.id + "\"]"));
-                                        XmlNode node5 = this.se.sceneworld.EditKeyframeNode(node4, false, new string[0]);
+                                        XmlNode node5 = this.se.sceneworld.EditKeyframeNode(node4, false, "");
                                         XPathNavigator navigator = node4.CreateNavigator();
                                         // Counts only the direct sequence children of the object's
                                         // node, for the button caption.
@@ -709,25 +707,22 @@ namespace DXStudio.Instruments
                                 // Opacity still shows the first object's value.
                                 if ((this.se.Som.Selection.Count > 1))
                                 {
-                                    DXStudio.Instruments.ObjectInfo info3 = this.se.SceneWorld.SelectionInfo(0);
+                                    DXStudio.ObjectInfo info3 = this.se.SceneWorld.SelectionInfo(0);
                                     if ((info3 != null))
                                     {
                                         XmlNode node6 = XmlRW.FastGetNode(this.se.MemPack.Root, ("descendant::object[attribute::id=\"" + info3.id + "\"]"));
-                                        XmlNode node7 = this.se.SceneWorld.EditKeyframeNode(node6, false, new string[0]);
+                                        XmlNode node7 = this.se.SceneWorld.EditKeyframeNode(node6, false, "");
                                         for (int n = 1; (n < this.se.Som.Selection.Count); n++)
                                         {
-                                            DXStudio.Instruments.ObjectInfo info4 = this.se.SceneWorld.SelectionInfo(n);
+                                            DXStudio.ObjectInfo info4 = this.se.SceneWorld.SelectionInfo(n);
                                             if ((info4 != null))
                                             {
                                                 XmlNode node8 = XmlRW.FastGetNode(this.se.MemPack.Root, ("descendant::object[attribute::id=\"" + info4.id + "\"]"));
                                                 // Reuses the ninit field as a scratch node for each
                                                 // compared object. After the loop it holds the last
                                                 // selected object's node, not the first's.
-                                                this.ninit = this.se.sceneworld.EditKeyframeNode(node8, false, new string[0]);
-                                                if (((this.ninit != null) && !(XmlRW.NodePropertiesEqual(node7, this.ninit, new string[]
-											{
-												"visible"
-											}))))
+                                                this.ninit = this.se.sceneworld.EditKeyframeNode(node8, false, "");
+                                                if (((this.ninit != null) && !(XmlRW.NodePropertiesEqual(node7, this.ninit, "visible"))))
                                                 {
                                                     this.checkBoxVisible.CheckState = CheckState.Indeterminate;
                                                 }
@@ -779,6 +774,23 @@ namespace DXStudio.Instruments
                 // With Dock Top, the control at the front of the z-order docks last. This puts the
                 // property panel below all the designer panels.
                 this.propertyControl1.BringToFront();
+                // The web settings of a webbrowser object: its address, set and tried here.
+                this.xpPanelURL = new XPPanel();
+                this.xpPanelURL.AutoSize = true;
+                this.xpPanelURL.Dock = DockStyle.Top;
+                Button buttonURLTest = new Button();
+                buttonURLTest.Dock = DockStyle.Top;
+                buttonURLTest.Text = "Test URL";
+                buttonURLTest.Click += new EventHandler(this.buttonURLTest_Click);
+                Button buttonURLSet = new Button();
+                buttonURLSet.Dock = DockStyle.Top;
+                buttonURLSet.Text = "Set URL...";
+                buttonURLSet.Click += new EventHandler(this.buttonURLSet_Click);
+                this.xpPanelURL.Controls.Add(buttonURLTest);
+                this.xpPanelURL.Controls.Add(buttonURLSet);
+                this.xpPanelEverything.Controls.Add(this.xpPanelURL);
+                this.xpPanelURL.BringToFront();
+                this.allpanels.Add(this.xpPanelURL);
                 this.allpanels.Add(this.xpPanelPropId);
                 this.allpanels.Add(this.xpPanelPropType);
                 this.allpanels.Add(this.xpPanelPropSequences);
@@ -859,6 +871,10 @@ namespace DXStudio.Instruments
                 this.SetTypeHasPanel("control", this.xpPanelOpacity);
                 this.SetTypeHasPanel("control", this.propertyControl1);
                 this.SetTypeHasPanel("control", this.xpPanelEffects);
+                this.SetTypeHasPanel("webbrowser", this.xpPanelPropId);
+                this.SetTypeHasPanel("webbrowser", this.xpPanelPropType);
+                this.SetTypeHasPanel("webbrowser", this.xpPanelPropSequences);
+                this.SetTypeHasPanel("webbrowser", this.xpPanelURL);
                 this.setup = true;
             }
         }

@@ -9,7 +9,6 @@ using DXStudioPlayerDLLLib;
 
 using DXStudio;
 using DXStudio.Gadgets;
-using WWSDK;
 
 namespace DXStudio.Instruments
 {
@@ -256,6 +255,13 @@ namespace DXStudio.Instruments
                     SetTypeHasPanel("", xpPanelRendering);
                     SetTypeHasPanel("", effects1);
                     SetTypeHasPanel("", xpPanelAttachSound);
+                    SetTypeHasPanel("", xpPanelPRT);
+
+                    SetTypeHasPanel("hbterrain", xpPanelPropId);
+                    SetTypeHasPanel("hbterrain", xpPanelPropType);
+                    SetTypeHasPanel("hbterrain", terrainPropertiesControl1);
+                    SetTypeHasPanel("hbterrain", xpPanelVisibility);
+                    SetTypeHasPanel("hbterrain", xpPanelSequences);
 
                     SetTypeHasPanel("group",xpPanelPropId);
                     SetTypeHasPanel("group",xpPanelPropType);
@@ -640,7 +646,7 @@ namespace DXStudio.Instruments
                         
                                 if (physicsControl1.Visible)
                                 {
-                                    performlayout |= physicsControl1.RefreshData(selnodexml, ninit);
+                                    performlayout |= physicsControl1.RefreshData(ninit, ninit);
                                 }
 
                                 // Force relayout if insert/removal of controls

@@ -147,9 +147,10 @@ namespace DXStudio.Instruments
 				comboBoxFont.SelectedIndex = findex;
 			}
 
-			systemchanging = false;
-
+			// Still set while the fields are read back, so the spinners' read does not count
+			// as an edit.
 			ConvertTextToRTF();
+			systemchanging = false;
 		}
 
 		/// <summary>

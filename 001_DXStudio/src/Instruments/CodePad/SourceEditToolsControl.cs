@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using DXStudio.Docs;
-using DXStudio.Docs.Actions;
 
 namespace DXStudio.Instruments.CodePad
 {

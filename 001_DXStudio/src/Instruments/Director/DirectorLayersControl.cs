@@ -218,7 +218,7 @@ namespace DXStudio.Instruments.Director
 				Node temp = new Node();
 				temp.Text = id;
 				temp.ContextMenu = treeViewLayers.ContextMenu;
-				temp.Image = Properties.Resources.layers_24;
+				temp.Image = global::DXStudio.Properties.Resources.layers_24;
 				temp.CheckBoxVisible = true;
 				// A "hidden" value of "yes", in any case, shows the layer as unchecked. A missing
 				// or other value shows it as checked, meaning visible.
@@ -352,7 +352,7 @@ namespace DXStudio.Instruments.Director
 			if (systemchanging) return;
 			if (DXStudioRootForm.Instance.initializing) return;
 
-			XmlNode layer = XmlRW.FastGetNode(director.pck.Root, "child::layer[attribute::id=\"" + director.sellayerid + "\"]");
+			XmlNode layer = XmlRW.FastGetNode(director.pck.Root, "child::layer[attribute::id=\"" + e.Cell.Parent.Text + "\"]");
 			if (layer != null)
 			{
 				// A checked box means visible, so "hidden" is stored as its inverse.

@@ -7,8 +7,6 @@ using System.Windows.Forms;
 using System.Xml;
 using System.Xml.XPath;
 using DXStudio.Gadgets;
-using DXStudio.Helpers;
-using DXStudio.Stuff;
 
 namespace DXStudio.Instruments.Director
 {

@@ -587,6 +587,9 @@ namespace DXStudio.Instruments.ObjectProperties3D
             XmlRW.GetFloatProperty(keyframeNode, "camera.dofDistance", ref dofDistance);
             XmlRW.GetFloatProperty(keyframeNode, "camera.dofRange", ref dofRange);
             XmlRW.GetFloatProperty(keyframeNode, "camera.dofBlur", ref dofBlur);
+            float fov = 45.0f;
+            XmlRW.GetFloatProperty(keyframeNode, "fov", ref fov);
+            this.FOV = fov;
             this.DOFEnable = dofEnable;
             this.DOFRange = dofRange;
             this.DOFDistance = dofDistance;

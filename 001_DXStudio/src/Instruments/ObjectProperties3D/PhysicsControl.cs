@@ -4,9 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Xml;
-using WWSDK;
 
-using WW;
 
 namespace DXStudio.Instruments.ObjectProperties3D
 {

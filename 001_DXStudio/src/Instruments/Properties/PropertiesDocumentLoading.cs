@@ -53,20 +53,20 @@ namespace DXStudio.Instruments.Properties
             this.radioButtonLoadCustomBackgroundImage = new System.Windows.Forms.RadioButton();
             this.colorSwatchLoadCustomBackgroundSolid = new DXStudio.Gadgets.ColorSwatchControl();
             this.radioButtonLoadCustomBackgroundSolid = new System.Windows.Forms.RadioButton();
-            this.resourcePickerLoadCustomBackgroundImage = new DXStudio.Instruments.Properties.ResourcePickerControl();
+            this.resourcePickerLoadCustomBackgroundImage = new DXStudio.Instruments.ResourcePickerControl();
             this.checkBoxLoadCustomLogo = new System.Windows.Forms.CheckBox();
             this.panelLoadShowLogo = new System.Windows.Forms.Panel();
             this.radioButtonLoadLogoNone = new System.Windows.Forms.RadioButton();
             this.radioButtonLoadLogoImage = new System.Windows.Forms.RadioButton();
-            this.resourcePickerLoadLogoImage = new DXStudio.Instruments.Properties.ResourcePickerControl();
+            this.resourcePickerLoadLogoImage = new DXStudio.Instruments.ResourcePickerControl();
             this.checkBoxLoadCustomProgress = new System.Windows.Forms.CheckBox();
             this.panelCustomLoading = new System.Windows.Forms.Panel();
             this.checkBoxLoadShowVersion = new System.Windows.Forms.CheckBox();
             this.panelLoadProgress = new System.Windows.Forms.Panel();
             this.radioButtonLoadProgressNone = new System.Windows.Forms.RadioButton();
             this.radioButtonLoadProgressImages = new System.Windows.Forms.RadioButton();
-            this.resourcePickerControlLoadProgressFull = new DXStudio.Instruments.Properties.ResourcePickerControl();
-            this.resourcePickerControlLoadProgressEmpty = new DXStudio.Instruments.Properties.ResourcePickerControl();
+            this.resourcePickerControlLoadProgressFull = new DXStudio.Instruments.ResourcePickerControl();
+            this.resourcePickerControlLoadProgressEmpty = new DXStudio.Instruments.ResourcePickerControl();
             this.panelLoadCustomBackground.SuspendLayout();
             this.panelLoadShowLogo.SuspendLayout();
             this.panelCustomLoading.SuspendLayout();
@@ -158,7 +158,7 @@ namespace DXStudio.Instruments.Properties
             this.resourcePickerLoadCustomBackgroundImage.AllowNone = false;
             this.resourcePickerLoadCustomBackgroundImage.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
                         | System.Windows.Forms.AnchorStyles.Right)));
-            this.resourcePickerLoadCustomBackgroundImage.Filter = DXStudio.Instruments.Properties.ResourcePickerControl.ResourceFilter.Images;
+            this.resourcePickerLoadCustomBackgroundImage.Filter = DXStudio.Instruments.ResourcePickerControl.ResourceFilter.Images;
             this.resourcePickerLoadCustomBackgroundImage.Location = new System.Drawing.Point(8, 72);
             this.resourcePickerLoadCustomBackgroundImage.MinimumSize = new System.Drawing.Size(120, 90);
             this.resourcePickerLoadCustomBackgroundImage.Name = "resourcePickerLoadCustomBackgroundImage";
@@ -217,7 +217,7 @@ namespace DXStudio.Instruments.Properties
             this.resourcePickerLoadLogoImage.AllowNone = false;
             this.resourcePickerLoadLogoImage.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
                         | System.Windows.Forms.AnchorStyles.Right)));
-            this.resourcePickerLoadLogoImage.Filter = DXStudio.Instruments.Properties.ResourcePickerControl.ResourceFilter.Images;
+            this.resourcePickerLoadLogoImage.Filter = DXStudio.Instruments.ResourcePickerControl.ResourceFilter.Images;
             this.resourcePickerLoadLogoImage.Location = new System.Drawing.Point(8, 45);
             this.resourcePickerLoadLogoImage.MinimumSize = new System.Drawing.Size(120, 90);
             this.resourcePickerLoadLogoImage.Name = "resourcePickerLoadLogoImage";
@@ -303,7 +303,7 @@ namespace DXStudio.Instruments.Properties
             this.resourcePickerControlLoadProgressFull.AllowNone = false;
             this.resourcePickerControlLoadProgressFull.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
                         | System.Windows.Forms.AnchorStyles.Right)));
-            this.resourcePickerControlLoadProgressFull.Filter = DXStudio.Instruments.Properties.ResourcePickerControl.ResourceFilter.Images;
+            this.resourcePickerControlLoadProgressFull.Filter = DXStudio.Instruments.ResourcePickerControl.ResourceFilter.Images;
             this.resourcePickerControlLoadProgressFull.Location = new System.Drawing.Point(3, 140);
             this.resourcePickerControlLoadProgressFull.MinimumSize = new System.Drawing.Size(120, 90);
             this.resourcePickerControlLoadProgressFull.Name = "resourcePickerControlLoadProgressFull";
@@ -317,7 +317,7 @@ namespace DXStudio.Instruments.Properties
             this.resourcePickerControlLoadProgressEmpty.AllowNone = false;
             this.resourcePickerControlLoadProgressEmpty.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
                         | System.Windows.Forms.AnchorStyles.Right)));
-            this.resourcePickerControlLoadProgressEmpty.Filter = DXStudio.Instruments.Properties.ResourcePickerControl.ResourceFilter.Images;
+            this.resourcePickerControlLoadProgressEmpty.Filter = DXStudio.Instruments.ResourcePickerControl.ResourceFilter.Images;
             this.resourcePickerControlLoadProgressEmpty.Location = new System.Drawing.Point(3, 44);
             this.resourcePickerControlLoadProgressEmpty.MinimumSize = new System.Drawing.Size(120, 90);
             this.resourcePickerControlLoadProgressEmpty.Name = "resourcePickerControlLoadProgressEmpty";

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using Director;
 using DXStudio.Gadgets;
 
 namespace DXStudio.Instruments.Properties
@@ -29,6 +28,9 @@ namespace DXStudio.Instruments.Properties
 
 		private void checkBoxWindowMask_CheckedChanged(object sender, EventArgs e)
 		{
+			// RefreshData showing the stored state neither asks for a mask nor removes one.
+			if (systemchanging)
+				return;
 			if (checkBoxWindowMask.Checked == false)
 			{
 				// Unchecking removes the mask data from the package at once, not at commit time.

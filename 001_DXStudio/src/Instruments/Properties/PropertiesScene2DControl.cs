@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Xml;
 using System.Xml.XPath;
-using BrilaLia;
 using DXStudio.Gadgets;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;

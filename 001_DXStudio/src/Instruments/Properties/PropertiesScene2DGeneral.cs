@@ -3,10 +3,8 @@ using System.Windows.Forms;
 using System.Drawing.Imaging;
 using System.Xml;
 using System.Xml.XPath;
-using DXStudio.ResourceManagers;
 using DevComponents.DotNetBar;
 using System.IO;
-using WWSDK;
 
 namespace DXStudio.Instruments.Properties
 {

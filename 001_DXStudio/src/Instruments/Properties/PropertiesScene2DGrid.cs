@@ -54,7 +54,7 @@ namespace DXStudio.Instruments.Properties
 			// Push the on-screen values into gridconfig first, when ShouldCommit allows it, so the
 			// registry gets what the user sees rather than the last committed state.
 			this.CommitData();
-			Own3D.GridConfig2D cd = ((Own3D.World2D)this.world).gridconfig;
+			GridConfig2D cd = ((World2D)this.world).gridconfig;
 			cd.SaveRegistry();
 			Utils.ShowMessageBox("Current grid settings have been saved as the default for new documents.", "Grid Settings Saved", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 		}
@@ -63,7 +63,7 @@ namespace DXStudio.Instruments.Properties
 			// Only gridconfig and the controls are reset here. CommitData is not called, so no
 			// ChangedDoc entry is raised for a factory load.
 			this.RefreshDataBegin();
-			Own3D.GridConfig2D cd = ((Own3D.World2D)this.world).gridconfig;
+			GridConfig2D cd = ((World2D)this.world).gridconfig;
 			cd.LoadFactory();
 			this.checkBoxSnapGrid.Checked = cd.SnapGrid;
 			this.checkBoxSnapEdges.Checked = cd.SnapEdge;
@@ -83,7 +83,7 @@ namespace DXStudio.Instruments.Properties
 		public override void RefreshData()
 		{
 			this.RefreshDataBegin();
-			Own3D.GridConfig2D cd = ((Own3D.World2D)this.world).gridconfig;
+			GridConfig2D cd = ((World2D)this.world).gridconfig;
 			this.checkBoxSnapGrid.Checked = cd.SnapGrid;
 			this.checkBoxSnapEdges.Checked = cd.SnapEdge;
 			this.checkBoxSnapRotations.Checked = cd.SnapRotation;
@@ -99,7 +99,7 @@ namespace DXStudio.Instruments.Properties
 		{
 			if(this.ShouldCommit())
 			{
-				Own3D.GridConfig2D cd = ((Own3D.World2D)this.world).gridconfig;
+				GridConfig2D cd = ((World2D)this.world).gridconfig;
 				cd.SnapGrid = this.checkBoxSnapGrid.Checked;
 				cd.SnapEdge = this.checkBoxSnapEdges.Checked;
 				cd.SnapRotation = this.checkBoxSnapRotations.Checked;
@@ -111,6 +111,7 @@ namespace DXStudio.Instruments.Properties
 				// float noise.
 				cd.EdgeRange = (int)this.valueSpinnerEdgeRange.Value;
 				cd.RotationAngle = this.angleEntrySnapRotation.Angle;
+				cd.Save(this.world.pck.Root);
 				this.world.ChangedDoc("Set Grid Scene Properties");
 			}
 		}

@@ -33,7 +33,7 @@ namespace DXStudio.Instruments.Properties
             this.radioButtonBackgroundNone = new System.Windows.Forms.RadioButton();
             this.radioButtonBackgroundSolid = new System.Windows.Forms.RadioButton();
             this.panelBackgroundImage = new System.Windows.Forms.Panel();
-            this.resourcePickerBackgroundImage = new DXStudio.Instruments.Properties.ResourcePickerControl();
+            this.resourcePickerBackgroundImage = new DXStudio.Instruments.ResourcePickerControl();
             this.panelBackgroundEnvironment = new System.Windows.Forms.Panel();
             this.comboBoxBackgroundEnvironment = new System.Windows.Forms.ComboBox();
             this.panelBackgroundColourGroup = new System.Windows.Forms.Panel();
@@ -112,7 +112,7 @@ namespace DXStudio.Instruments.Properties
             // resourcePickerBackgroundImage
             // 
             this.resourcePickerBackgroundImage.AllowNone = false;
-            this.resourcePickerBackgroundImage.Filter = DXStudio.Instruments.Properties.ResourcePickerControl.ResourceFilter.Images;
+            this.resourcePickerBackgroundImage.Filter = DXStudio.Instruments.ResourcePickerControl.ResourceFilter.Images;
             this.resourcePickerBackgroundImage.Location = new System.Drawing.Point(0, 0);
             this.resourcePickerBackgroundImage.Name = "resourcePickerBackgroundImage";
             this.resourcePickerBackgroundImage.Resource = "";

@@ -320,7 +320,7 @@ namespace DXStudio.Instruments.Properties
 
             // A DDS map has one source file. Otherwise six face files are listed in the order +X,
             // -X, +Y, -Y, +Z, -Z, and face 0 (+X) supplies the thumbnail.
-            if (xenv.maptype == XEnvironment.Maptype.DDS)
+            if (xenv.maptype == XEnvironmentMapType.CubeMapDDS)
             {
                 sEnvSrc = xenv.cubemapddssrc;
 

@@ -1,9 +1,7 @@
 using System;
 using System.Drawing;
-using WWSDK;
 using System.Xml;
 using System.Windows.Forms;
-using DXStudio.Forms;
 using System.Data;
 using DevComponents.DotNetBar;
 using ICSharpCode.SharpZipLib.Zip;

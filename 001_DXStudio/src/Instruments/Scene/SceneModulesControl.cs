@@ -3,13 +3,11 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Xml.XPath;
 using System.Xml;
-using WWSDK;
 using System.Drawing;
 using System.Collections.Generic;
 using System.IO;
 using DevComponents.DotNetBar;
 using DXStudio.Gadgets;
-using DXStudio.Forms;
 
 namespace DXStudio.Instruments.Scene {
     /// <summary>
@@ -76,7 +74,7 @@ namespace DXStudio.Instruments.Scene {
             XPathNodeIterator xpni = xpn.Select("descendant::moduledef");
             while (xpni.MoveNext()) {
                 string defid = xpni.Current.GetAttribute("id", "");
-                Gadgets.ModuleInfo info = new Gadgets.ModuleInfo();
+                ModuleInfo info = new ModuleInfo();
                 info.se = se;
                 info.id = defid;
                 // The stock module bitmap stays when there is no definition, no pack entry or no
@@ -144,7 +142,7 @@ namespace DXStudio.Instruments.Scene {
         public void SelectDef(String defid) {
             int cnt = 0;
             // Ids are compared exactly; with no match the current selection is left as it is.
-            foreach (Gadgets.ModuleInfo mi in listBoxDefinitions.Items) {
+            foreach (ModuleInfo mi in listBoxDefinitions.Items) {
                 if (mi.id == defid) {
                     listBoxDefinitions.SelectedIndex = cnt;
                     break;
@@ -194,7 +192,7 @@ namespace DXStudio.Instruments.Scene {
                 return;
             }
             // get the id of the currently selected item
-            string defid = ((Gadgets.ModuleInfo)listBoxDefinitions.SelectedItem).id;
+            string defid = ((ModuleInfo)listBoxDefinitions.SelectedItem).id;
             // get the control def
             ModuleDef cd = se.SceneWorld.FindModuleDef(defid);
             if (cd == null) {
@@ -360,7 +358,7 @@ namespace DXStudio.Instruments.Scene {
             }
 
             // get the id of the currently selected item
-            string defid = ((Gadgets.ModuleInfo)listBoxDefinitions.SelectedItem).id;
+            string defid = ((ModuleInfo)listBoxDefinitions.SelectedItem).id;
             // get the control def
             ModuleDef cd = se.SceneWorld.FindModuleDef(defid);
             if (cd == null) {
@@ -396,7 +394,7 @@ namespace DXStudio.Instruments.Scene {
             sfd.DefaultExt = "dxmodule";
             sfd.Filter = "Module Files (*.dxmodule)|*.dxmodule";
 
-            string filename = (listBoxDefinitions.SelectedItem as Gadgets.ModuleInfo).src;
+            string filename = (listBoxDefinitions.SelectedItem as ModuleInfo).src;
             // The display file name is also the default name offered in the save dialog.
             sfd.FileName = filename;
             if (sfd.ShowDialog(this) != DialogResult.OK) {
@@ -416,7 +414,7 @@ namespace DXStudio.Instruments.Scene {
                 return;
             }
 
-            string filename = (listBoxDefinitions.SelectedItem as Gadgets.ModuleInfo).src;
+            string filename = (listBoxDefinitions.SelectedItem as ModuleInfo).src;
 
             MemoryPackEntry mpe = se.SceneWorld.pck.Find(filename);
             if (mpe == null) { 
@@ -444,7 +442,7 @@ namespace DXStudio.Instruments.Scene {
                 return;
             }
 
-            string filename = (listBoxDefinitions.SelectedItem as Gadgets.ModuleInfo).src;
+            string filename = (listBoxDefinitions.SelectedItem as ModuleInfo).src;
 
             MemoryPackEntry mpe = se.SceneWorld.pck.Find(filename);
             if (mpe == null) {

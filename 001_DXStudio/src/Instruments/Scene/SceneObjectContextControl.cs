@@ -3,9 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
-using VikingEngine.LDM;
-using VikingEngine.LDM.DataComponent;
-using VikingEngine.LDM.Delegates;
 
 namespace DXStudio.Instruments.Scene
 {

@@ -6,7 +6,6 @@ using System.Collections;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Xml.XPath;
-using WWLib;
 using System.Collections.Generic;
 
 namespace DXStudio.Instruments.Scene
@@ -320,7 +319,7 @@ namespace DXStudio.Instruments.Scene
 						newnode.StyleSelected = elementStyleFolderSel;
 						// Folders draw a resource image in place of an image-list entry.
 						newnode.ImageIndex = -1;
-						newnode.Image = Properties.Resources.folder_24;
+						newnode.Image = DXStudio.Properties.Resources.folder_24;
 					}
 
 					// Icon order is keyframe, then script, then lookat. NodeClick finds icons by

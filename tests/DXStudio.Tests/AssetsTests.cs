@@ -1,0 +1,214 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml;
+using DevComponents.DotNetBar;
+using DXStudio;
+using Xunit;
+
+namespace DXStudio.Tests
+{
+	// The asset editors as the 3D scene editor opens them, on a scene holding a mesh pack.
+	public class AssetsTests
+	{
+		const string MeshHeader = "<dxmesh version=\"3.0\"><frame name=\"body\" matrix=\"1 0 0 0 0 1 0 0 0 0 1 0 0 0 0 1\"/>"
+			+ "<material id=\"paint\"><map type=\"diffuse\" src=\"\"/></material></dxmesh>";
+
+		static string scenename;
+
+		static SceneEdit3DForm OpenScene()
+		{
+			DXStudioRootForm root = DXStudioRootForm.Instance;
+			if (root.sourceedit == null)
+			{
+				root.sourceedit = new SourceEditForm();
+				root.sourceedit.Link();
+			}
+			MemoryPack mesh = new MemoryPack();
+			mesh.Header = MeshHeader;
+			byte[] meshdata;
+			Assert.True(mesh.SaveToFile(out meshdata));
+			MemoryPack scene = new MemoryPack();
+			scene.Header = "<dxscene version=\"3.0\" type=\"3d\" width=\"640\" height=\"480\"><objectdef id=\"box\" src=\"box.dxmesh\"/>"
+				+ "<object id=\"box_1\" type=\"box\"><init/></object></dxscene>";
+			scene.AddFile("box.dxmesh", meshdata);
+			byte[] data;
+			Assert.True(scene.SaveToFile(out data));
+			MemoryPack doc = root.CreatePack("#");
+			doc.showprogress = false;
+			// a scene of its own, so no editor of another test is found for it
+			scenename = "scene_" + Guid.NewGuid().ToString("N");
+			doc.Header = "<dxstudio version=\"3.0\"><scene id=\"" + scenename + "\" src=\"" + scenename + ".dxscene\"/></dxstudio>";
+			doc.AddFile(scenename + ".dxscene", data);
+
+			root.ResourceEditBegin("#" + scenename + ".dxscene");
+			EditorInfo ei = root.FindEditor(root.FindMemoryPack("#" + scenename + ".dxscene"));
+			SceneEdit3DForm se = Assert.IsType<SceneEdit3DForm>(ei.control);
+			se.SceneWorld.BuildObjectDefs();
+			return se;
+		}
+
+		static object Field(object o, string name)
+		{
+			return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+		}
+
+		static void SetField(object o, string name, object value)
+		{
+			o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(o, value);
+		}
+
+		// the floating editors the scene's world keeps open (editmaterials, editanimations...)
+		static object Editor(SceneEdit3DForm se, string list)
+		{
+			return ((System.Collections.ArrayList)typeof(WorldBase).GetProperty(list, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(se.SceneWorld))[0];
+		}
+
+		static void Call(object o, string method)
+		{
+			o.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, new object[] { o, EventArgs.Empty });
+		}
+
+		// what the scene editor's update timer does with edits its floating editors commit
+		static void SceneTimerTick(SceneEdit3DForm se)
+		{
+			se.GetType().GetMethod("timerUpdate_Tick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(se, new object[] { se, EventArgs.Empty });
+		}
+
+		static XmlNode MeshRoot()
+		{
+			return DXStudioRootForm.Instance.FindMemoryPack("#" + scenename + ".dxscene\\box.dxmesh").Root;
+		}
+
+		[Fact]
+		public void TerrainGeneratorWritesASizedHillyHeightMapIntoTheTerrain()
+		{
+			SceneEdit3DForm se = OpenScene();
+			se.ItemClick(new ButtonItem("Terrain", "Terrain"), EventArgs.Empty);
+			XmlNode terrain = se.MemPack.Root.SelectSingleNode("descendant::object[attribute::type=\"hbterrain\"]");
+			se.Som.SelectionSet(XmlRW.GetAString(terrain, "id"));
+
+			TerrainGeneratorForm tg = new TerrainGeneratorForm();
+			tg.Link(se);
+			SetField(tg, "random", new Random(11));
+			// not a power of two
+			((Gadgets.ValueSpinnerControl)Field(tg, "vsTerrainSize")).Value = 100;
+			tg.cbModeSelect.SelectedIndex = 2;
+			Call(tg, "btnOK_Click");
+
+			string resname = XmlRW.GetAString(terrain, "terraindef");
+			MemoryPack tp = new MemoryPack();
+			Assert.True(tp.LoadFromFile(se.MemPack.ReadFile(resname)));
+			Assert.Equal(100, XmlRW.GetAInt(tp.Root.SelectSingleNode("child::settings/child::generation"), "terrainSize"));
+			using (Bitmap hm = new Bitmap(new MemoryStream(tp.ReadFile("hm.png"))))
+			{
+				Assert.Equal(100, hm.Width);
+				Assert.Equal(100, hm.Height);
+				int low = 255, high = 0;
+				for (int x = 0; x < hm.Width; x++)
+					for (int y = 0; y < hm.Height; y++)
+					{
+						low = Math.Min(low, hm.GetPixel(x, y).R);
+						high = Math.Max(high, hm.GetPixel(x, y).R);
+					}
+				Assert.True(high - low > 50);
+			}
+		}
+
+		[Fact]
+		public void MaterialCommittedThroughTheEditorIsInTheMesh()
+		{
+			SceneEdit3DForm se = OpenScene();
+			se.DoEditMaterials("box");
+			Form me = (Form)Editor(se, "editmaterials");
+			Application.DoEvents();
+
+			((Gadgets.ColorSwatchControl)Field(me, "colorSwatchControlDiffuse")).Color = Color.FromArgb(200, 40, 10);
+			Call(me, "anyControlChanged");
+			Call(me, "buttonOK_Click");
+			SceneTimerTick(se);
+
+			DXMaterial m;
+			XmlRW.GetAMaterial(MeshRoot().SelectSingleNode("child::material"), out m);
+			Assert.Equal(Color.FromArgb(200, 40, 10).ToArgb(), m.DiffuseColor.ToArgb());
+			Assert.Equal("Edit Materials in 'box'", se.MemPack.UndoText);
+		}
+
+		[Fact]
+		public void KeyframeAddedThroughTheAnimationEditorIsInTheAnimationXml()
+		{
+			SceneEdit3DForm se = OpenScene();
+			se.Som.SelectionSet("box_1");
+			se.DoEditAnimations();
+			EditAnimationsForm ea = (EditAnimationsForm)Editor(se, "editanimations");
+			Call(ea, "buttonAnimationAdd_Click");
+
+			// the key dialog answers with a position key
+			EventHandler answer = null;
+			answer = delegate
+			{
+				foreach (Form f in Application.OpenForms)
+				{
+					if (f is KeyframeAddForm && f.Visible)
+					{
+						Application.Idle -= answer;
+						((CheckBox)Field(f, "checkBoxPosition")).Checked = true;
+						((Control)Field(f, "buttonOK")).Focus();
+						Call(f, "buttonOK_Click");
+						f.DialogResult = DialogResult.OK;
+						return;
+					}
+				}
+			};
+			Application.Idle += answer;
+			Call(ea, "menuItemKeyframeAdd_Click");
+			SceneTimerTick(se);
+
+			XmlNode anim = MeshRoot().SelectSingleNode("child::animation");
+			Assert.NotNull(anim);
+			Assert.Equal("anim_1", XmlRW.GetAString(anim, "id"));
+			Assert.Contains("keyframe", anim.InnerXml);
+		}
+
+		[Fact]
+		public void ShiftDraggedKeyMovesToTheDropTime()
+		{
+			SceneEdit3DForm se = OpenScene();
+			se.Som.SelectionSet("box_1");
+			se.DoEditAnimations();
+			EditAnimationsForm ea = (EditAnimationsForm)Editor(se, "editanimations");
+			Call(ea, "buttonAnimationAdd_Click");
+			ObjectDef3D od = (ObjectDef3D)se.SceneWorld.FindObjectDef("box");
+			XGroupAnimation ga = od.AnimController.GetXAnimationSetById("anim_1").CreateGroupAnimation(string.Empty);
+			ga.SetPositionKey(0f, new DXStudio.Own3D.Vector3(1, 2, 3));
+
+			// a Shift drag from the key at 0 s let go at 0.5 s
+			ea.edittime = 0f;
+			Type dragmode = ea.GetType().GetNestedType("DragMode", BindingFlags.NonPublic);
+			SetField(ea, "dragmode", Enum.Parse(dragmode, "MoveKey"));
+			SetField(ea, "ghosttime", 0.5f);
+			ea.GetType().GetMethod("CommitCopyMove", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(ea, null);
+
+			ga = od.AnimController.GetXAnimationSetById("anim_1").GetGroupAnimation(string.Empty);
+			Assert.Single(ga.keyframes);
+			XKeyframe k = (XKeyframe)ga.keyframes[0];
+			Assert.True(XKeyframe.SameTime(0.5f, k.time));
+			Assert.Equal(2f, k.pos.Y);
+		}
+
+		[Fact]
+		public void ParticleDialogOkForANewIdWritesTheDefinition()
+		{
+			SceneEdit3DForm se = OpenScene();
+			ParticlePropertiesForm pf = new ParticlePropertiesForm(se, "spark");
+			Call(pf, "EffectConfig_Load");
+			Call(pf, "buttonOK_Click");
+
+			XmlNode def = se.MemPack.Root.SelectSingleNode("descendant::particledef[attribute::id=\"spark\"]");
+			Assert.NotNull(def);
+			Assert.Equal("Normal", XmlRW.GetAString(def, "combine"));
+		}
+	}
+}

@@ -1,0 +1,214 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.Odbc;
+using System.IO;
+using System.Windows.Forms;
+using System.Xml;
+using Xunit;
+
+namespace DXStudio.Tests
+{
+	// Data sources and data sets as the Director's panes make them, against a SQLite file reached
+	// through ODBC (unixodbc with the SQLite3 driver), and the dialogs the data set dialog opens.
+	public class DataTests
+	{
+		// A SQLite file with a table of two rows, made through the ODBC driver itself.
+		static string MakeDatabase()
+		{
+			string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".db");
+			using (OdbcConnection conn = new OdbcConnection("Driver=SQLite3;Database=" + path))
+			{
+				conn.Open();
+				new OdbcCommand("CREATE TABLE staff (name TEXT, sales INTEGER)", conn).ExecuteNonQuery();
+				foreach (object[] row in new object[][] { new object[] { "ann", 12 }, new object[] { "bob", 7 } })
+				{
+					OdbcCommand insert = new OdbcCommand("INSERT INTO staff (name, sales) VALUES (?, ?)", conn);
+					insert.Parameters.AddWithValue("name", row[0]);
+					insert.Parameters.AddWithValue("sales", row[1]);
+					insert.ExecuteNonQuery();
+				}
+			}
+			return path;
+		}
+
+		// Answers the first dialog of type T that the program opens while open() runs.
+		static void Answer<T>(Action open, Action<T> answer) where T : Form
+		{
+			bool answered = false, over = false;
+			DXStudioRootForm.Instance.BeginInvoke((MethodInvoker)delegate
+			{
+				foreach (Form f in new ArrayList(Application.OpenForms))
+				{
+					if (f is T && f.Modal && !answered && !over)
+					{
+						answered = true;
+						answer((T)f);
+					}
+				}
+			});
+			open();
+			over = true;
+			Assert.True(answered, typeof(T).Name + " was not shown");
+		}
+
+		static T Find<T>(Form form, string name) where T : Control
+		{
+			return (T)form.Controls.Find(name, true)[0];
+		}
+
+		// A new document with the database added as a data source through the Data Sources pane.
+		static DirectorForm NewDocumentWithSource(string database)
+		{
+			DXStudioRootForm root = DXStudioRootForm.Instance;
+			if (!root.Visible)
+			{
+				root.Configure(new string[0]);
+				root.hidewelcome = true;
+				root.hideautowizardnewscene = true;
+				root.loadlastdocument = false;
+				root.Show();
+				Application.DoEvents();
+			}
+			root.SetNothingChanged();
+			root.ResetNew();
+			Application.DoEvents();
+			DirectorForm director = root.director;
+			Answer<DataSourceForm>(director.directorDataSources1.DataSourceAdd, delegate(DataSourceForm f)
+			{
+				f.ConnectionName = "sales";
+				f.ConnectionType = "oledb";
+				f.ConnectionString = "Driver=SQLite3;Database=" + database;
+				f.DialogResult = DialogResult.OK;
+			});
+			return director;
+		}
+
+		[Fact]
+		public void TheDataSetDialogListsTheTablesAndPutsThePickedOneInTheDataSet()
+		{
+			string database = MakeDatabase();
+			DirectorForm director = NewDocumentWithSource(database);
+
+			List<string> tables = new List<string>();
+			Answer<DataSetForm>(director.directorDataSets1.DataSetAdd, delegate(DataSetForm f)
+			{
+				Find<RadioButton>(f, "radioButtonAutoFill").Checked = true;
+				Answer<TableListForm>(Find<Button>(f, "buttonPickTable").PerformClick, delegate(TableListForm t)
+				{
+					ListBox list = Find<ListBox>(t, "listBoxTables");
+					foreach (object item in list.Items)
+						tables.Add(item.ToString());
+					list.SelectedItem = "staff";
+					t.DialogResult = DialogResult.OK;
+				});
+				Find<Button>(f, "buttonOK").PerformClick();
+			});
+			File.Delete(database);
+
+			Assert.Equal(new string[] { "staff" }, tables);
+			XmlNode dataset = director.pck.Root.SelectSingleNode("child::dataset");
+			Assert.Equal("sales", XmlRW.GetAString(dataset, "datasourceid"));
+			Assert.Equal("SELECT * FROM staff", XmlRW.GetAString(dataset, "sql"));
+			Assert.Equal("autofill", XmlRW.GetAString(dataset, "content"));
+		}
+
+		[Fact]
+		public void TheQueryOfTheDataSetDialogReturnsTheRowsOfTheDatabase()
+		{
+			string database = MakeDatabase();
+			DirectorForm director = NewDocumentWithSource(database);
+			DataSetForm form = new DataSetForm(director);
+			form.DataSetName = "best";
+			form.Content = "autofill";
+			form.DataConnectionName = "sales";
+			form.DataSQL = "SELECT name FROM staff WHERE sales > 10";
+			form.Show();
+
+			DataTable rows = null;
+			Answer<ExecuteSQLForm>(Find<Button>(form, "buttonExecute").PerformClick, delegate(ExecuteSQLForm x)
+			{
+				rows = ((DataSet)x.dataGridResults.DataSource).Tables["Table"];
+				x.Close();
+			});
+			form.Close();
+			File.Delete(database);
+
+			Assert.Single(rows.Rows);
+			Assert.Equal("ann", rows.Rows[0]["name"]);
+		}
+
+		[Fact]
+		public void ADataSetCallingAProcedureOpensWithoutConnectingAndKeepsItsEntry()
+		{
+			DirectorForm director = NewDocumentWithSource(Path.Combine(Path.GetTempPath(), "missing", "none.db"));
+			DataSetForm form = new DataSetForm(director);
+			form.DataSetName = "monthly";
+			form.Content = "autofill";
+			form.DataConnectionName = "sales";
+			form.DataSQL = "monthly_sales 2024";
+
+			// a message box or any other dialog opened while the form loads is closed and counted
+			int dialogs = 0;
+			EventHandler idle = delegate
+			{
+				foreach (Form f in new ArrayList(Application.OpenForms))
+					if (f != form && f.Modal) { dialogs++; f.Close(); }
+			};
+			Application.Idle += idle;
+			try
+			{
+				form.Show();
+				Application.DoEvents();
+			}
+			finally
+			{
+				Application.Idle -= idle;
+			}
+
+			Assert.Equal(0, dialogs);
+			Assert.False(form.IsDisposed);
+			Assert.True(form.Visible);
+			Assert.Equal("monthly_sales 2024", Find<TextBox>(form, "textBoxStatement").Text);
+			form.Close();
+		}
+
+		[Fact]
+		public void ColumnMappingReadsTheColumnsOfTheChosenDataSet()
+		{
+			string database = MakeDatabase();
+			DirectorForm director = NewDocumentWithSource(database);
+			XmlNode dataset = director.pck.Root.OwnerDocument.CreateElement("dataset");
+			XmlRW.SetAString(dataset, "id", "staffdata");
+			XmlRW.SetAString(dataset, "datasourceid", "sales");
+			XmlRW.SetAString(dataset, "sql", "SELECT * FROM staff");
+			director.pck.Root.AppendChild(dataset);
+
+			DataMappingEditForm form = new DataMappingEditForm(director);
+			form.type = "table";
+			form.datatable = "staffdata";
+			form.schema = SceneDataEditForm.defaultschema;
+			form.Show();
+
+			List<string> sourcecolumns = new List<string>();
+			Answer<DataColumnMappingEditForm>(Find<Button>(form, "buttonSetColumnMapping").PerformClick, delegate(DataColumnMappingEditForm m)
+			{
+				ComboBox value = null;
+				foreach (Control c in Find<Panel>(m, "panelMaps").Controls)
+					value = c as ComboBox ?? value;
+				foreach (object item in value.Items)
+					sourcecolumns.Add(item.ToString());
+				value.SelectedItem = "sales";
+				Find<Button>(m, "buttonOK").PerformClick();
+			});
+			form.Close();
+			File.Delete(database);
+
+			Assert.Equal(new string[] { "(not mapped)", "name", "sales" }, sourcecolumns);
+			ColumnMap map = (ColumnMap)Assert.Single(form.columnmaps);
+			Assert.Equal("value", map.scenecolumn);
+			Assert.Equal("sales", map.datacolumn);
+		}
+	}
+}

@@ -1,0 +1,164 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml;
+using DXStudio.Instruments.Properties;
+using Xunit;
+
+namespace DXStudio.Tests
+{
+	// The document jobs as the main window does them: a new document in the Director, scenes added
+	// the way the New Scene Wizard adds them, layers, undo through the Edit menu, saving and
+	// opening, the document's property pages and the unused-resource scan.
+	public class DirectorTests
+	{
+		static DirectorForm NewDocument()
+		{
+			DXStudioRootForm root = DXStudioRootForm.Instance;
+			if (!root.Visible)
+			{
+				root.Configure(new string[0]);
+				root.hidewelcome = true;
+				root.hideautowizardnewscene = true;
+				root.loadlastdocument = false;
+				root.Show();
+				Application.DoEvents();
+			}
+			root.SetNothingChanged();
+			root.ResetNew();
+			Application.DoEvents();
+			return root.director;
+		}
+
+		// what the wizard's "Create a new 2D/3D scene" does with the name typed
+		static void AddNewScene(DirectorForm director, AddMode mode, string name)
+		{
+			GenericAddForm add = new GenericAddForm(director.pck, mode);
+			add.createnew = true;
+			add.newfilename = name;
+			add.DoAdd();
+		}
+
+		static List<string> Ids(XmlNode root, string element)
+		{
+			List<string> ids = new List<string>();
+			foreach (XmlNode n in root.SelectNodes("child::" + element))
+				ids.Add(XmlRW.GetAString(n, "id") + "/" + XmlRW.GetAString(n, element == "layer" ? "sceneid" : "src"));
+			return ids;
+		}
+
+		[Fact]
+		public void ANewDocumentWithTwoScenesAndALayerComesBackFromItsFile()
+		{
+			DXStudioRootForm root = DXStudioRootForm.Instance;
+			DirectorForm director = NewDocument();
+			AddNewScene(director, AddMode.AddScene2D, "menu");
+			AddNewScene(director, AddMode.AddScene3D, "world");
+			director.directorLayers1.LayerAdd("world");
+			List<string> scenes = Ids(director.pck.Root, "scene");
+			List<string> layers = Ids(director.pck.Root, "layer");
+			Assert.Equal(new string[] { "menu/menu.dxscene", "world/world.dxscene" }, scenes);
+			Assert.Single(layers);
+
+			string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".dxstudio");
+			Assert.True(root.SaveFile(path, false, true));
+			Assert.Equal(path, root.currentfilename);
+			Assert.True(root.OpenFile(path));
+			File.Delete(path);
+
+			director = root.director;
+			Assert.Equal(scenes, Ids(director.pck.Root, "scene"));
+			Assert.Equal(layers, Ids(director.pck.Root, "layer"));
+			Assert.True(director.GetSceneInfoFull("menu").Is2D);
+			Assert.False(director.GetSceneInfoFull("world").Is2D);
+			Assert.IsType<World3D>(root.FindMemoryPack("#world.dxscene").World);
+			Assert.Equal(2, director.directorScenes1.listBoxScenes.Items.Count);
+		}
+
+		[Fact]
+		public void UndoFromTheEditMenuTakesBackTheLayerJustAdded()
+		{
+			DirectorForm director = NewDocument();
+			AddNewScene(director, AddMode.AddScene3D, "world");
+			int before = director.pck.Root.SelectNodes("child::layer").Count;
+			director.directorLayers1.LayerAdd("world");
+			Assert.Equal(before + 1, director.pck.Root.SelectNodes("child::layer").Count);
+
+			DXStudioRootForm.Instance.MenuClick("Undo");
+			Assert.Equal(before, director.pck.Root.SelectNodes("child::layer").Count);
+			Assert.Equal(1, director.pck.Root.SelectNodes("child::scene").Count);
+		}
+
+		[Fact]
+		public void TheVisibilityBoxHidesTheLayerItBelongsTo()
+		{
+			DirectorForm director = NewDocument();
+			AddNewScene(director, AddMode.AddScene2D, "menu");
+			director.directorLayers1.LayerAdd("menu");
+			director.directorLayers1.LayerAdd("menu");
+			XmlNodeList layers = director.pck.Root.SelectNodes("child::layer");
+			string first = XmlRW.GetAString(layers[0], "id");
+			string second = XmlRW.GetAString(layers[1], "id");
+			Assert.Equal(second, director.sellayerid);
+
+			DevComponents.AdvTree.AdvTree tree = (DevComponents.AdvTree.AdvTree)director.directorLayers1.Controls.Find("treeViewLayers", true)[0];
+			tree.Nodes[0].Checked = false;
+
+			Assert.True(XmlRW.GetABool(XmlRW.FastGetNode(director.pck.Root, "child::layer[attribute::id=\"" + first + "\"]"), "hidden"));
+			Assert.False(XmlRW.GetABool(XmlRW.FastGetNode(director.pck.Root, "child::layer[attribute::id=\"" + second + "\"]"), "hidden"));
+		}
+
+		[Fact]
+		public void ADocumentPageWritesItsPropertyIntoTheDocument()
+		{
+			DirectorForm director = NewDocument();
+			PropertiesDocumentGeneral page = new PropertiesDocumentGeneral();
+			page.RefreshData();
+			page.Controls.Find("textBoxGeneralSummary", true)[0].Text = "A tour of the castle";
+			page.CommitData();
+
+			Assert.Equal("A tour of the castle", XmlRW.FastGetNode(director.pck.Root, "child::summary").InnerText);
+			Assert.True(director.pck.UndoAvailable);
+		}
+
+		[Fact]
+		public void AnalyzeResourcesOffersOnlyWhatNothingRefersTo()
+		{
+			DirectorForm director = NewDocument();
+			AddNewScene(director, AddMode.AddScene2D, "menu");
+			MemoryPack doc = director.pck;
+			MemoryPack scene = DXStudioRootForm.Instance.FindMemoryPack("#menu.dxscene");
+			doc.AddFile("stray.txt", new byte[] { 1, 2, 3 });
+			doc.AddFile("logo.png", new byte[] { 4, 5, 6 });
+			XmlNode def = scene.Root.OwnerDocument.CreateElement("objectdef");
+			XmlRW.SetAString(def, "id", "logo");
+			XmlRW.SetAString(def, "src", "..\\logo.png");
+			scene.Root.AppendChild(def);
+			scene.CommitXml();
+
+			List<string> offered = null;
+			DXStudioRootForm.Instance.BeginInvoke((MethodInvoker)delegate
+			{
+				foreach (Form f in Application.OpenForms)
+				{
+					ResourceManagerForm rm = f as ResourceManagerForm;
+					if (rm != null)
+					{
+						offered = new List<string>();
+						foreach (MemoryPackEntry mpe in rm.Resources)
+							offered.Add(mpe.FullSrc);
+						rm.Close();
+					}
+				}
+			});
+			DXStudioRootForm.Instance.MenuClick("buttonItemAnalyze");
+
+			Assert.NotNull(offered);
+			Assert.Contains("#stray.txt", offered);
+			Assert.DoesNotContain("#logo.png", offered);
+			Assert.DoesNotContain("#menu.dxscene", offered);
+		}
+	}
+}

@@ -1,0 +1,126 @@
+using System;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml;
+using DevComponents.DotNetBar;
+using DXStudio;
+using DXStudio.Instruments;
+using Xunit;
+
+namespace DXStudio.Tests
+{
+    // The 3D scene editor as the main window opens it for a scene of the document.
+    public class Scene3DTests
+    {
+        static SceneEdit3DForm OpenScene()
+        {
+            DXStudioRootForm root = DXStudioRootForm.Instance;
+            // what the main window's Load makes before any editor opens
+            if (root.sourceedit == null)
+            {
+                root.sourceedit = new SourceEditForm();
+                root.sourceedit.Link();
+            }
+            MemoryPack scene = new MemoryPack();
+            scene.Header = "<dxscene version=\"3.0\" type=\"3d\" width=\"640\" height=\"480\"></dxscene>";
+            byte[] data;
+            Assert.True(scene.SaveToFile(out data));
+            MemoryPack doc = root.CreatePack("#");
+            doc.showprogress = false;
+            doc.Header = "<dxstudio version=\"3.0\"><scene id=\"scene_1\" src=\"scene_1.dxscene\"/></dxstudio>";
+            doc.AddFile("scene_1.dxscene", data);
+
+            root.ResourceEditBegin("#scene_1.dxscene");
+            EditorInfo ei = root.FindEditor(root.FindMemoryPack("#scene_1.dxscene"));
+            Assert.NotNull(ei);
+            return Assert.IsType<SceneEdit3DForm>(ei.control);
+        }
+
+        static void Click(SceneEdit3DForm se, string item)
+        {
+            se.ItemClick(new ButtonItem(item, item), EventArgs.Empty);
+        }
+
+        static XmlNode ObjectOfType(SceneEdit3DForm se, string type)
+        {
+            return se.MemPack.Root.SelectSingleNode("descendant::object[attribute::type=\"" + type + "\"]");
+        }
+
+        static object Field(object o, string name)
+        {
+            return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+        }
+
+        [Fact]
+        public void LightAndCameraAddedThroughTheEditorAreObjectsOfTheScene()
+        {
+            SceneEdit3DForm se = OpenScene();
+
+            Click(se, "Light");
+            Click(se, "Camera");
+
+            XmlNode light = ObjectOfType(se, "light");
+            XmlNode camera = ObjectOfType(se, "camera");
+            Assert.NotNull(light);
+            Assert.NotNull(camera);
+            Assert.NotEqual(XmlRW.GetAString(light, "id"), XmlRW.GetAString(camera, "id"));
+            // the document the main window saves holds them too
+            Assert.Contains("type=\"light\"", se.MemPack.Header);
+            Assert.True(se.MemPack.UndoAvailable);
+        }
+
+        [Fact]
+        public void LightPanelCommitWritesIntoTheObjectsInitNode()
+        {
+            SceneEdit3DForm se = OpenScene();
+            Click(se, "Light");
+            XmlNode light = ObjectOfType(se, "light");
+
+            se.op.RefreshData(true);
+            LightPropertiesControl panel = (LightPropertiesControl)Field(se.op, "lightProperties1");
+            panel.Link(se);
+            ComboBox type = (ComboBox)Field(panel, "comboBoxType");
+            type.SelectedItem = "spot";
+
+            XmlNode init = light.SelectSingleNode("child::init");
+            Assert.Equal("spot", XmlRW.GetPropString(init, "light.type", string.Empty));
+            Assert.Equal("Edit Light Settings", se.MemPack.UndoText);
+        }
+
+        [Fact]
+        public void CutThenPastedObjectsGetNewUniqueIds()
+        {
+            SceneEdit3DForm se = OpenScene();
+            Click(se, "Light");
+            string id = XmlRW.GetAString(ObjectOfType(se, "light"), "id");
+
+            se.Som.SelectionSet(id);
+            se.DoCut();
+            Assert.Null(ObjectOfType(se, "light"));
+
+            se.DoPaste(0);
+            se.DoPaste(0);
+            XmlNodeList lights = se.MemPack.Root.SelectNodes("descendant::object[attribute::type=\"light\"]");
+            Assert.Equal(2, lights.Count);
+            Assert.NotEqual(XmlRW.GetAString(lights[0], "id"), XmlRW.GetAString(lights[1], "id"));
+        }
+
+        [Fact]
+        public void CameraPanelEditKeepsTheStoredFieldOfView()
+        {
+            SceneEdit3DForm se = OpenScene();
+            Click(se, "Camera");
+            XmlNode init = ObjectOfType(se, "camera").SelectSingleNode("child::init");
+            XmlRW.SetFloatProperty(init, "fov", 60f);
+
+            se.op.RefreshData(true);
+            DXStudio.Instruments.ObjectProperties3D.CameraControl panel = (DXStudio.Instruments.ObjectProperties3D.CameraControl)Field(se.op, "uxCameraControl");
+            panel.Link(se);
+            CheckBox mouselook = (CheckBox)Field(panel, "checkBoxMouseLook");
+            mouselook.Checked = !mouselook.Checked;
+
+            Assert.Equal("Edit Camera Settings", se.MemPack.UndoText);
+            Assert.Equal(60f, XmlRW.GetPropFloat(init, "camera.fovVertical", 0f));
+        }
+    }
+}

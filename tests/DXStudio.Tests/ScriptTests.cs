@@ -1,0 +1,94 @@
+using System;
+using System.Windows.Forms;
+using System.Xml;
+using Xunit;
+
+namespace DXStudio.Tests
+{
+    // The script editor (CodePad): validating, committing a window into the document, find and replace.
+    public class ScriptTests
+    {
+        const string SceneSrc = "#/scripttest.dxscene";
+
+        static SourceEditForm NewCodePad()
+        {
+            DXStudioRootForm.Instance.Configure(new string[0]);
+            return new SourceEditForm();
+        }
+
+        // A scene pack of the open document holding one object, as the scene editors see it.
+        static WorldBase NewScene()
+        {
+            MemoryPack scene = DXStudioRootForm.Instance.CreatePack(SceneSrc);
+            scene.showprogress = false;
+            scene.Header = "<dxscene version=\"3.0\" type=\"2d\" width=\"640\" height=\"480\"><object id=\"button_1\" type=\"text\"/></dxscene>";
+            return scene.World;
+        }
+
+        [Fact]
+        public void ValidateGivesTheLineAndPositionOfASyntaxError()
+        {
+            SourceEditForm sedit = NewCodePad();
+            SourceEditWindowForm sew = new SourceEditWindowForm();
+            sew.Link(sedit, "#");
+
+            Script script = new Script(sew, "var a = 1;\nfunction f() {\n  return a +;\n}\n");
+            string coloured;
+            Assert.False(script.Validate(out coloured));
+            Assert.Single(script.scripterrors);
+            Assert.EndsWith(" at line 3, position 13", script.scripterrors[0].Description);
+
+            Assert.True(new Script(sew, "var a = 1;\nfunction f() { return a; }\n").Validate(out coloured));
+            sedit.Dispose();
+        }
+
+        [Fact]
+        public void CommittingAnObjectScriptWindowWritesTheObjectsScript()
+        {
+            SourceEditForm sedit = NewCodePad();
+            WorldBase world = NewScene();
+            sedit.LinkObject(world, "button_1");
+            SourceEditWindowForm sew = sedit.ActiveSEW;
+            Assert.Equal(SceneSrc + "?object=button_1", sew.fullsrc);
+
+            sew.TextSource.Text = "function onClick()\n{\n\tscene.play();\n}\n";
+            Assert.True(sew.Changed);
+            sew.Commit();
+
+            string script = string.Empty;
+            XmlRW.LoadScript(world.FindObjectNode("button_1"), ref script);
+            Assert.Equal("function onClick()\n{\n\tscene.play();\n}\n", script.Replace("\r\n", "\n"));
+            Assert.False(sew.Changed);
+            sedit.RemoveAllWindows();
+            sedit.Dispose();
+        }
+
+        [Fact]
+        public void ReplaceAllChangesEveryWholeWordMatchInTheWindow()
+        {
+            SourceEditForm sedit = NewCodePad();
+            WorldBase world = NewScene();
+            sedit.LinkObject(world, "button_1");
+            SourceEditWindowForm sew = sedit.ActiveSEW;
+            sew.TextSource.Text = "var count = 0;\ncount = count + 1; // Count the counter\n";
+
+            FindReplaceForm frf = new FindReplaceForm(sedit, true);
+            frf.FindText = "count";
+            frf.Controls["textBoxReplace"].Text = "total";
+            ((CheckBox)frf.Controls["checkBoxMatchWord"]).Checked = true;
+            Assert.Equal(4, frf.ReplaceAll());
+            Assert.Equal("var total = 0;\ntotal = total + 1; // total the counter\n", sew.TextSource.Text);
+
+            ((CheckBox)frf.Controls["checkBoxMatchCase"]).Checked = true;
+            frf.FindText = "total";
+            sew.TextSource.Select(0, 0);
+            Assert.Equal(FindResult.Found, frf.FindNext());
+            Assert.Equal(4, sew.TextSource.SelectionStart);
+            Assert.Equal(5, sew.TextSource.SelectionLength);
+
+            frf.Dispose();
+            sedit.RemoveAllWindows();
+            sedit.Dispose();
+        }
+    }
+}
