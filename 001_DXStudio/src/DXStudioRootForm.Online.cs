@@ -120,15 +120,16 @@ namespace DXStudio
 		}
 
 		/// <summary>
-		/// Registers the player's control with the system (its component registrar), so that
-		/// Visual Studio lists it among the COM components for its toolbox.
+		/// Registers the player's control (the player library of the interop types) with the
+		/// system through its component registrar, so that Visual Studio lists it among the COM
+		/// components for its toolbox.
 		/// </summary>
 		private void RegisterPlayerControl()
 		{
 			try
 			{
 				CompRegClass registrar = new CompRegClass();
-				registrar.Attach(playerpath);
+				registrar.Attach(Path.Combine(playerpath, "DXStudioPlayerDLL.dll"));
 				registrar.RegisterAll();
 			}
 			catch (Exception ex)

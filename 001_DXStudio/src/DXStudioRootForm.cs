@@ -52,6 +52,7 @@ namespace DXStudio
 			this.BuildAVI = new DevComponents.DotNetBar.ButtonItem();
 			this.BuildSidebarGadget = new DevComponents.DotNetBar.ButtonItem();
 			this.buttonItemAnalyze = new DevComponents.DotNetBar.ButtonItem();
+			this.BatchEdit = new DevComponents.DotNetBar.ButtonItem();
 			this.Preferences = new DevComponents.DotNetBar.ButtonItem();
 			this.MenuPreview = new DevComponents.DotNetBar.ButtonItem();
 			this.buttonItemDebug = new DevComponents.DotNetBar.ButtonItem();
@@ -387,6 +388,7 @@ namespace DXStudio
 																					this.BuildHTML,
 																					this.buttonItem2,
 																					this.buttonItemAnalyze,
+																					this.BatchEdit,
 																					this.Preferences,
 																					this.MenuPreview,
 																					this.buttonItemDebug});
@@ -442,6 +444,11 @@ namespace DXStudio
 			this.buttonItemAnalyze.Name = "buttonItemAnalyze";
 			this.buttonItemAnalyze.Text = "Analyze Resources";
 			this.buttonItemAnalyze.Click += new System.EventHandler(this.buttonItemAnalyze_Click);
+			// 
+			// BatchEdit
+			// 
+			this.BatchEdit.Name = "BatchEdit";
+			this.BatchEdit.Text = "&Batch Edit Files...";
 			// 
 			// Preferences
 			// 
@@ -1211,6 +1218,7 @@ namespace DXStudio
 		private DevComponents.DotNetBar.ButtonItem BuildAVI;
 		private DevComponents.DotNetBar.ButtonItem BuildSidebarGadget;
 		private DevComponents.DotNetBar.ButtonItem buttonItemAnalyze;
+		private DevComponents.DotNetBar.ButtonItem BatchEdit;
 		private DevComponents.DotNetBar.ButtonItem Preferences;
 		private DevComponents.DotNetBar.ButtonItem MenuPreview;
 		private DevComponents.DotNetBar.ButtonItem buttonItemDebug;
@@ -3535,6 +3543,12 @@ namespace DXStudio
 					return;
 				case "Preview":
 					DoPreview(false);
+					return;
+				case "ListAllInstalledEffects":
+					new EffectsInstalledForm().ShowDialog(this);
+					return;
+				case "BatchEdit":
+					new DXBatchEditForm().ShowDialog(this);
 					return;
 			}
 

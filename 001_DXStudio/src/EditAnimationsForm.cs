@@ -175,9 +175,14 @@ namespace DXStudio
             id = thisid;
             // Owned by the main window, so it stays above it and closes with it.
             this.Owner = DXStudioRootForm.Instance;
-            ((SceneEdit3DForm)se).SceneMeshes.SelFrameChanged += delegate(object a, EventArgs b) { RefreshProperties(); };
+            ((SceneEdit3DForm)se).SceneMeshes.SelFrameChanged += SceneMeshes_SelFrameChanged;
 
 		}
+
+        private void SceneMeshes_SelFrameChanged(object sender, EventArgs e)
+        {
+            RefreshProperties();
+        }
 
         public void GetMeshInfo()
         {
@@ -1316,6 +1321,7 @@ namespace DXStudio
         private void EditAnimations_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
             playing = false;
+            ((SceneEdit3DForm)se).SceneMeshes.SelFrameChanged -= SceneMeshes_SelFrameChanged;
 
             if (se.SceneWorld.editanimations.Contains(this))
                 se.SceneWorld.editanimations.Remove(this);

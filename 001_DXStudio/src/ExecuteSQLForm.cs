@@ -433,6 +433,11 @@ namespace DXStudio
 
 				for (int i=1; i<lines.Length; i++)
 				{
+					// The empty line after a final line break is no row (a one-cell row would break
+					// the column sort below).
+					if (lines[i].Length == 0)
+						continue;
+
 					string[] cols = lines[i].Split(',');
 
 					string s1 = cols[0];

@@ -287,9 +287,9 @@ namespace DXStudio
 			this.groupBoxColour.Location = new System.Drawing.Point(8, 8);
 			this.groupBoxColour.Size = new System.Drawing.Size(520, 130);
 			this.groupBoxColour.Text = "Colour";
+			// percent, held in the diffuse alpha
 			this.valueSliderOpacity.Min = 0F;
-			this.valueSliderOpacity.Max = 1F;
-			this.valueSliderOpacity.DecimalPlaces = 2;
+			this.valueSliderOpacity.Max = 100F;
 			this.valueSliderOpacity.Location = new System.Drawing.Point(12, 20);
 			this.valueSliderOpacity.Size = new System.Drawing.Size(490, 30);
 			this.valueSliderOpacity.ValueChanged += new System.EventHandler(this.anyControlChanged);

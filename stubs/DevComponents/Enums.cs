@@ -17,7 +17,7 @@ namespace DevComponents.DotNetBar
     public enum eButtonColor { Blue, BlueOrb, BlueWithBackground, Flat, Office2007WithBackground, OrangeWithBackground }
     public enum eButtonStyle { Default, ImageAndText, TextOnlyAlways }
     public enum eCheckBoxPosition { Right }
-    public enum eCheckBoxStyle { RadioButton }
+    public enum eCheckBoxStyle { CheckBox, RadioButton }
     public enum eColorSchemePart { BarBackground, BarBackground2, BarDockedBorder, ItemPressedBackground, ItemPressedBorder, ItemText, MenuText, Orange, PanelBackground, PanelBackground2, PanelBorder, PanelText, Yellow }
     public enum eCornerType { Rounded }
     public enum eDockSide { Bottom, Document, Right, Top }

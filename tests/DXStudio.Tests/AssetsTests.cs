@@ -21,10 +21,15 @@ namespace DXStudio.Tests
 		static SceneEdit3DForm OpenScene()
 		{
 			DXStudioRootForm root = DXStudioRootForm.Instance;
-			if (root.sourceedit == null)
+			// shown, so the scene editor's update timer does its work
+			if (!root.Visible)
 			{
-				root.sourceedit = new SourceEditForm();
-				root.sourceedit.Link();
+				root.Configure(new string[0]);
+				root.hidewelcome = true;
+				root.hideautowizardnewscene = true;
+				root.loadlastdocument = false;
+				root.Show();
+				Application.DoEvents();
 			}
 			MemoryPack mesh = new MemoryPack();
 			mesh.Header = MeshHeader;
@@ -47,6 +52,7 @@ namespace DXStudio.Tests
 			EditorInfo ei = root.FindEditor(root.FindMemoryPack("#" + scenename + ".dxscene"));
 			SceneEdit3DForm se = Assert.IsType<SceneEdit3DForm>(ei.control);
 			se.SceneWorld.BuildObjectDefs();
+			Application.DoEvents();
 			return se;
 		}
 
@@ -95,6 +101,7 @@ namespace DXStudio.Tests
 			SetField(tg, "random", new Random(11));
 			// not a power of two
 			((Gadgets.ValueSpinnerControl)Field(tg, "vsTerrainSize")).Value = 100;
+			Call(tg, "vsTerrainSize_ValueChanged");
 			tg.cbModeSelect.SelectedIndex = 2;
 			Call(tg, "btnOK_Click");
 
@@ -128,6 +135,7 @@ namespace DXStudio.Tests
 			((Gadgets.ColorSwatchControl)Field(me, "colorSwatchControlDiffuse")).Color = Color.FromArgb(200, 40, 10);
 			Call(me, "anyControlChanged");
 			Call(me, "buttonOK_Click");
+
 			SceneTimerTick(se);
 
 			DXMaterial m;
@@ -186,6 +194,7 @@ namespace DXStudio.Tests
 
 			// a Shift drag from the key at 0 s let go at 0.5 s
 			ea.edittime = 0f;
+			ea.RefreshProperties();
 			Type dragmode = ea.GetType().GetNestedType("DragMode", BindingFlags.NonPublic);
 			SetField(ea, "dragmode", Enum.Parse(dragmode, "MoveKey"));
 			SetField(ea, "ghosttime", 0.5f);
@@ -209,6 +218,63 @@ namespace DXStudio.Tests
 			XmlNode def = se.MemPack.Root.SelectSingleNode("descendant::particledef[attribute::id=\"spark\"]");
 			Assert.NotNull(def);
 			Assert.Equal("Normal", XmlRW.GetAString(def, "combine"));
+		}
+
+		[Fact]
+		public void PropertyWrittenWhileEditingSequencesGoesIntoTheKeyframeAtTheEditTime()
+		{
+			SceneEdit3DForm se = OpenScene();
+			se.Som.SelectionSet("box_1");
+			se.DoEditSequences();
+			EditSequencesForm es = (EditSequencesForm)Editor(se, "editkeyframes");
+			es.edittime = 0.5f;
+
+			XmlNode obj = se.MemPack.Root.SelectSingleNode("descendant::object[attribute::id=\"box_1\"]");
+			XmlNode k = se.SceneWorld.EditKeyframeNode(obj, true, "position");
+			XmlRW.SetVectorProperty(k, "position", new DXStudio.Own3D.Vector3(4, 5, 6));
+			se.ChangedDoc("Move");
+
+			XmlNode key = obj.SelectSingleNode("child::sequence[attribute::id=\"" + es.editsequence + "\"]/child::keyframe");
+			Assert.True(XKeyframe.SameTime(0.5f, XmlRW.GetAFloat(key, "time")));
+			DXStudio.Own3D.Vector3 pos = new DXStudio.Own3D.Vector3(0, 0, 0);
+			XmlRW.GetVectorProperty(key, "pos", ref pos);
+			Assert.Equal(5f, pos.Y);
+			// the object's own init is untouched
+			Assert.Null(obj.SelectSingleNode("child::init/child::prop[attribute::id=\"pos\"]"));
+		}
+
+		[Fact]
+		public void EffectSettingsShowTheParametersTheEffectPackDeclares()
+		{
+			OpenScene();
+			MemoryPack fx = new MemoryPack();
+			fx.Header = "<dxeffect id=\"glow\" fx=\"glow.fx\"><category type=\"Object3D\"/>"
+				+ "<param id=\"strength\" type=\"float\" friendlyname=\"Strength\" uiwidget=\"slider\" uimin=\"0\" uimax=\"4\" value=\"2\"/></dxeffect>";
+			fx.AddFile("glow.fx", System.Text.Encoding.ASCII.GetBytes("float strength = 2;"));
+			string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".dxeffect");
+			Assert.True(fx.SaveToFile(file));
+			MemoryPack installed = new MemoryPack();
+			Assert.True(installed.LoadFromFile(file));
+			EffectProfile ep = new EffectProfile();
+			ep.pp = DXStudioRootForm.LoadPluginInfo(installed, file);
+			ep.id = ep.pp.id;
+			EffectInstance ei = new EffectInstance();
+			ei.ep = ep;
+
+			FXPropertiesForm form = new FXPropertiesForm();
+			form.Link(ei, null);
+			form.RefreshData();
+			File.Delete(file);
+
+			Gadgets.ValueSliderControl slider = null;
+			foreach (Control row in ((Control)Field(form, "panelShortcuts")).Controls)
+				foreach (Control c in row.Controls)
+					if (c is Gadgets.ValueSliderControl)
+						slider = (Gadgets.ValueSliderControl)c;
+			Assert.NotNull(slider);
+			Assert.Equal("strength", ((EffectProperty)slider.Tag).id);
+			Assert.Equal(2f, slider.Value);
+			Assert.Equal(4f, slider.Max);
 		}
 	}
 }

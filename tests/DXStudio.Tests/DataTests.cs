@@ -140,6 +140,34 @@ namespace DXStudio.Tests
 		}
 
 		[Fact]
+		public void ATextFileSourceReadsTheDocumentsCsvInTheOrderOfItsStatement()
+		{
+			DirectorForm director = NewDocumentWithSource("unused.db");
+			director.pck.AddFile("staff.csv", System.Text.Encoding.UTF8.GetBytes("name,sales\r\n\"ann\",12\r\nbob,7\r\ncy,30\r\n"));
+			ExecuteSQLForm form = new ExecuteSQLForm(director);
+			form.ConnectionType = "textfile";
+			form.SQL = "SELECT * FROM staff.csv ORDER BY sales DESC";
+			Exception error = null;
+			System.Threading.ThreadExceptionEventHandler onerror = delegate(object s, System.Threading.ThreadExceptionEventArgs e) { error = e.Exception; };
+			Application.ThreadException += onerror;
+			try
+			{
+				form.Show();
+			}
+			finally
+			{
+				Application.ThreadException -= onerror;
+			}
+
+			List<string> rows = new List<string>();
+			foreach (ListViewItem item in form.listViewResults.Items)
+				rows.Add(item.Text + "," + item.SubItems[1].Text);
+			form.Close();
+			Assert.Null(error);
+			Assert.Equal(new string[] { "cy,30", "ann,12", "bob,7" }, rows);
+		}
+
+		[Fact]
 		public void ADataSetCallingAProcedureOpensWithoutConnectingAndKeepsItsEntry()
 		{
 			DirectorForm director = NewDocumentWithSource(Path.Combine(Path.GetTempPath(), "missing", "none.db"));

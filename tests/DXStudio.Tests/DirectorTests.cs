@@ -120,7 +120,7 @@ namespace DXStudio.Tests
 			page.CommitData();
 
 			Assert.Equal("A tour of the castle", XmlRW.FastGetNode(director.pck.Root, "child::summary").InnerText);
-			Assert.True(director.pck.UndoAvailable);
+			Assert.Equal("Set General Document Properties", director.pck.UndoText);
 		}
 
 		[Fact]

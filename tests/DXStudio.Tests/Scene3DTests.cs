@@ -15,23 +15,27 @@ namespace DXStudio.Tests
         static SceneEdit3DForm OpenScene()
         {
             DXStudioRootForm root = DXStudioRootForm.Instance;
-            // what the main window's Load makes before any editor opens
-            if (root.sourceedit == null)
+            if (!root.Visible)
             {
-                root.sourceedit = new SourceEditForm();
-                root.sourceedit.Link();
+                root.Configure(new string[0]);
+                root.hidewelcome = true;
+                root.hideautowizardnewscene = true;
+                root.loadlastdocument = false;
+                root.Show();
+                Application.DoEvents();
             }
+            root.SetNothingChanged();
+            root.ResetNew();
+            Application.DoEvents();
+
             MemoryPack scene = new MemoryPack();
             scene.Header = "<dxscene version=\"3.0\" type=\"3d\" width=\"640\" height=\"480\"></dxscene>";
             byte[] data;
             Assert.True(scene.SaveToFile(out data));
-            MemoryPack doc = root.CreatePack("#");
-            doc.showprogress = false;
-            doc.Header = "<dxstudio version=\"3.0\"><scene id=\"scene_1\" src=\"scene_1.dxscene\"/></dxstudio>";
-            doc.AddFile("scene_1.dxscene", data);
+            root.director.pck.AddFile("scene_3d.dxscene", data);
 
-            root.ResourceEditBegin("#scene_1.dxscene");
-            EditorInfo ei = root.FindEditor(root.FindMemoryPack("#scene_1.dxscene"));
+            root.ResourceEditBegin("#scene_3d.dxscene");
+            EditorInfo ei = root.FindEditor(root.FindMemoryPack("#scene_3d.dxscene"));
             Assert.NotNull(ei);
             return Assert.IsType<SceneEdit3DForm>(ei.control);
         }

@@ -104,8 +104,26 @@ namespace DXStudio.Gadgets
 
 			Graphics g = e.Graphics;
 
+			// The swatch is the material's diffuse map from the scene, or else its diffuse colour
+			// (whose alpha is the opacity) over the transparency pattern.
+			if (mat != null && mat.DiffuseSrc.Length > 0 && w.pck != null)
+			{
+				MemoryPackEntry mpe = w.pck.Find(mat.DiffuseSrc);
+				if (mpe != null)
+					bitmap = ImageUtils.LoadBitmap(mpe.Data);
+			}
+			if (bitmap == null && mat != null)
+			{
+				DXStudioRootForm.Instance.FillTransparent(g, 0, 0, width, height);
+				using (SolidBrush brush = new SolidBrush(mat.DiffuseColor))
+					g.FillRectangle(brush, 0, 0, width, height);
+			}
+
 			if (bitmap != null)
-				g.DrawImage(bitmap, 0, 0);
+			{
+				g.DrawImage(bitmap, 0, 0, width, height);
+				bitmap.Dispose();
+			}
 		}
 
 		private void panelMaterial_Click(object sender, System.EventArgs e)

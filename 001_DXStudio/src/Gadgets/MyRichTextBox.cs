@@ -424,12 +424,30 @@ namespace DXStudio.Gadgets
                     int linenumberswidth = picLineNumbers.Width = (int)Math.Max(48, g.MeasureString((this.Lines.Length + 1).ToString(), this.Font).Width + 12);
                     // The text starts at the margin's width, so the PictureBox docked on the left
                     // does not cover it.
-                    NativeMethods.SetFormattingRectangle(this, new Point(linenumberswidth, 0), this.ClientSize);
+                    SetTextLeft(linenumberswidth);
                 }
             }
             else
             {
-                NativeMethods.SetFormattingRectangle(this, new Point(0, 0), this.ClientSize);
+                SetTextLeft(0);
+            }
+        }
+        // Starts the text at left: by the formatting rectangle, or, as Mono's rich text box takes no
+        // EM_SETRECTNP, by the left margin of Mono's text document.
+        private void SetTextLeft(int left)
+        {
+            if (Type.GetType("Mono.Runtime") == null)
+            {
+                NativeMethods.SetFormattingRectangle(this, new Point(left, 0), this.ClientSize);
+                return;
+            }
+            System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+            object document = typeof(TextBoxBase).GetField("document", flags).GetValue(this);
+            System.Reflection.FieldInfo margin = document.GetType().GetField("left_margin", flags);
+            if ((int)margin.GetValue(document) != left)
+            {
+                margin.SetValue(document, left);
+                this.Invalidate();
             }
         }
         // draws the line numbers in the line number control
