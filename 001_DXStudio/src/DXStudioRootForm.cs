@@ -1299,8 +1299,6 @@ namespace DXStudio
 		private DevComponents.DotNetBar.Controls.WarningBox warningBox1;
 		private System.Windows.Forms.Timer timerFocusCheck;
 		private System.Windows.Forms.Timer timerSqueek;
-		private System.Drawing.SizeF AutoScaleDimensions;
-		private System.Drawing.Size ClientSize;
 
 		#endregion
 
@@ -3149,8 +3147,8 @@ namespace DXStudio
 		{
 			ResourceManagerForm rm = new ResourceManagerForm();
 			rm.Resources = UnusedResources();
-			if (rm.ShowDialog(this) != DialogResult.OK)
-				return;
+			// what was removed or marked before the rest was ignored still counts
+			rm.ShowDialog(this);
 			List<MemoryPack> changed = new List<MemoryPack>();
 			foreach (MemoryPackEntry mpe in rm.Marks)
 			{

@@ -33,15 +33,6 @@ namespace DXStudio
 					return true;
 				}
 
-				byte[] delays = null;
-				try
-				{
-					delays = gif.GetPropertyItem(PropertyTagFrameDelay).Value;
-				}
-				catch (ArgumentException)
-				{
-				}
-
 				MemoryPack sprite = new MemoryPack();
 				sprite.Header = "<dxsprite version='2.2'/>";
 				XmlNode root = sprite.Root;
@@ -57,11 +48,20 @@ namespace DXStudio
 					XmlRW.SetAString(imagenode, "src", image);
 					root.AppendChild(imagenode);
 
-					// the delays are in hundredths of a second, four bytes per frame
+					// the delays are in hundredths of a second, four bytes for each frame (or, from
+					// some decoders, just the active frame's)
 					float duration = 0.1f;
-					if (delays != null && delays.Length >= (i + 1) * 4)
+					byte[] delays = null;
+					try
 					{
-						int delay = BitConverter.ToInt32(delays, i * 4);
+						delays = gif.GetPropertyItem(PropertyTagFrameDelay).Value;
+					}
+					catch (ArgumentException)
+					{
+					}
+					if (delays != null && delays.Length >= 4)
+					{
+						int delay = BitConverter.ToInt32(delays, delays.Length >= (i + 1) * 4 ? i * 4 : 0);
 						if (delay > 0)
 							duration = delay / 100.0f;
 					}
