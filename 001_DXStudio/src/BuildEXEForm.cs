@@ -99,9 +99,11 @@ namespace DXStudio
 				XmlRW.GetBooleanProperty(node, "includeplayersetup", ref includesetup);
 				checkBoxIncludePlayerSetup.Checked = includesetup;
 
+                filename = String.Empty;
                 XmlRW.GetStringSrcProperty(node, "customicon", ref filename);
                 resourcePickerControlIcon.Resource = filename;
 
+                filename = String.Empty;
                 XmlRW.GetStringSrcProperty(node, "splash", ref filename);
                 resourcePickerControlSplash.Resource = filename;
             }
@@ -139,7 +141,7 @@ namespace DXStudio
             XmlRW.SetStringSrcProperty(node, "customicon", resourcePickerControlIcon.Resource);
             XmlRW.SetStringSrcProperty(node, "splash", resourcePickerControlSplash.Resource);
 
-            director.ChangedDoc("Store Build HTML Settings");
+            director.ChangedDoc("Store Build EXE Settings");
 		}
 
 		private void DoBuild()
@@ -206,6 +208,7 @@ namespace DXStudio
 			catch
 			{
 				Utils.ShowMessageBox("Could not load '" + playerpath + "'", "System File Not Found", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return;
 			}
 
 			Cursor.Current = Cursors.WaitCursor;
@@ -231,19 +234,26 @@ namespace DXStudio
 				try
 				{
 					// Any existing target is overwritten, and the cached EXE is removed
-					// afterwards. If the copy or the delete throws, the method carries on to the
-					// icon step.
+					// afterwards. If the copy or the delete throws, the build counts as failed.
 					System.IO.File.Copy(newexepath, exepath, true);
 					System.IO.File.Delete(newexepath); //delete the source exe
 				}
 				catch (Exception )
 				{
+					success = false;
 				}
 			}
 
+			if (!success)
+			{
+				Cursor.Current = Cursors.Default;
+				Utils.ShowMessageBox("The player did not build '" + exepath + "'.", "Build EXE Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return;
+			}
+
             // installpath is joined by plain concatenation rather than Path.Combine, so it must
-            // end with a path separator; the same holds for playerpath. The icon step runs whether
-            // or not the build step succeeded.
+            // end with a path separator; the same holds for playerpath. The icon step runs only
+            // after a successful build.
             string iconFilePath = DXStudioRootForm.Instance.installpath + @"res\dxstudioplayer.ico"; ;
 		    if (resourcePickerControlIcon.Resource.Length > 0 &&
                 DXStudioRootForm.Instance.FeatureAvailable("change the player icon", Edition.Pro))
@@ -278,6 +288,7 @@ namespace DXStudio
 			catch
 			{
 				Utils.ShowMessageBox("Could not load '" + changeiconpath + "'", "System File Not Found", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return;
 			}
 
 			Cursor.Current = Cursors.WaitCursor;

@@ -260,9 +260,7 @@ namespace DXStudio
 			{
 				this.panelResize.Enabled = false;
 			}
-			// The cast binds to the duration alone, so it is cut to whole seconds before the
-			// multiply: 2.5 s at 10 fps shows 20, not 25.
-			this.textBoxTotal.Text = ((int)this.valueSpinnerDuration.Value * this.valueSpinnerFPS.Value).ToString();
+			this.textBoxTotal.Text = ((int)(this.valueSpinnerDuration.Value * this.valueSpinnerFPS.Value)).ToString();
 		}
 
 		private string GenSample(int index)

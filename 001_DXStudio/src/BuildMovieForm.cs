@@ -331,7 +331,7 @@ namespace DXStudio
 			// saveFileDialog1
 			// 
 			this.saveFileDialog1.DefaultExt = "avi";
-			this.saveFileDialog1.Filter = "AVI files|*.avi|Animted GIF files|*.gif";
+			this.saveFileDialog1.Filter = "AVI files|*.avi|Animated GIF files|*.gif";
 			this.saveFileDialog1.Title = "Select file to write movie to...";
 			// 
 			// labelColMax
@@ -791,7 +791,7 @@ namespace DXStudio
 
             string ts=
 				"<dxstudioconfig version=\"1.0\">\r\n" +
-				"\t<document value=\"" + assetname + "\"/>\r\n" +
+				"\t<document value=\"" + System.Security.SecurityElement.Escape(assetname) + "\"/>\r\n" +
 				"\t<buildmovie>\r\n" +
 				"\t\t<file value=\"" + System.Security.SecurityElement.Escape(textBoxOutputFile.Text) + "\"/>\r\n" +
 				"\t\t<start value=\"" + valueSpinnerStart.Value.ToString() + "\"/>\r\n" +

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
@@ -308,8 +307,7 @@ namespace DXStudio
             string htmldoc = string.Empty;
             string xmldoc = string.Empty;
 
-            // A template that cannot be read leaves its text empty. An empty xmldoc makes LoadXml
-            // below throw.
+            // A template that cannot be read stops the build.
             try
             {
                 using (StreamReader sr = File.OpenText(gadgethtmlin))
@@ -324,8 +322,10 @@ namespace DXStudio
                     sr.Close();
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                BuildError("Could not read the gadget templates: " + ex.Message);
+                return;
             }
 
             // generate thumbnail
@@ -349,8 +349,10 @@ namespace DXStudio
                 }
                 extra.Add(gadgethtmlout);
             }
-            catch
+            catch (Exception ex)
             {
+                BuildError("Could not write '" + gadgethtmlout + "': " + ex.Message);
+                return;
             }
 
             XmlDocument gadgetdoc = new System.Xml.XmlDocument();
@@ -364,28 +366,30 @@ namespace DXStudio
             gadgetdoc.SelectSingleNode("/gadget/copyright").InnerText = uxCopyrightTextBox.Text;
             gadgetdoc.SelectSingleNode("/gadget/description").InnerText = uxDescriptionTextBox.Text;
 
-            // add custom icons
-            if (uxCustomIconsCheckBox.Checked)
+            // add custom icons (the checkbox may come checked from stored settings, so the
+            // edition is checked again here)
+            if (uxCustomIconsCheckBox.Checked && DXStudioRootForm.Instance.FeatureAvailable("Custom Icons", Edition.Pro))
             {
                 if (!string.IsNullOrEmpty(uxCustomGadgetIconResourcePicker.Resource))
                 {
-                    // The resource name is used three times: as the src in gadget.xml, as a path
-                    // relative to the current directory for the scaled image, and through
-                    // GetFileName as the zip entry name.
-                    gadgetdoc.SelectSingleNode("/gadget/icons/icon").Attributes.GetNamedItem("src").Value = uxCustomGadgetIconResourcePicker.Resource;
-                    MemoryPackEntry iconentry = DXStudioRootForm.Instance.FindMemoryPackEntry(director, uxCustomGadgetIconResourcePicker.Resource);
+                    // The resource's file name is the src in gadget.xml and the zip entry name; the
+                    // scaled image is written under that name to the cache folder.
+                    string iconout = Path.Combine(DXStudioRootForm.Instance.cachepath, Path.GetFileName(uxCustomGadgetIconResourcePicker.Resource));
+                    gadgetdoc.SelectSingleNode("/gadget/icons/icon").Attributes.GetNamedItem("src").Value = Path.GetFileName(iconout);
+                    MemoryPackEntry iconentry = DXStudioRootForm.Instance.FindMemoryPackEntry(director.pck, uxCustomGadgetIconResourcePicker.Resource);
                     // FindMemoryPackEntry must find the resource. GenerateCustomIcon dereferences
                     // the entry.
-                    GenerateCustomIcon(iconentry, uxCustomGadgetIconResourcePicker.Resource);
-                    extra.Add(uxCustomGadgetIconResourcePicker.Resource);
+                    GenerateCustomIcon(iconentry, iconout);
+                    extra.Add(iconout);
                 }
 
                 if (!string.IsNullOrEmpty(uxCustomAuthorLogoResourcePicker.Resource))
                 {
-                    gadgetdoc.SelectSingleNode("/gadget/author/logo").Attributes.GetNamedItem("src").Value = uxCustomAuthorLogoResourcePicker.Resource;
-                    MemoryPackEntry logoentry = DXStudioRootForm.Instance.FindMemoryPackEntry(director, uxCustomAuthorLogoResourcePicker.Resource);
-                    GenerateCustomIcon(logoentry, uxCustomAuthorLogoResourcePicker.Resource);
-                    extra.Add(uxCustomAuthorLogoResourcePicker.Resource);
+                    string logoout = Path.Combine(DXStudioRootForm.Instance.cachepath, Path.GetFileName(uxCustomAuthorLogoResourcePicker.Resource));
+                    gadgetdoc.SelectSingleNode("/gadget/author/logo").Attributes.GetNamedItem("src").Value = Path.GetFileName(logoout);
+                    MemoryPackEntry logoentry = DXStudioRootForm.Instance.FindMemoryPackEntry(director.pck, uxCustomAuthorLogoResourcePicker.Resource);
+                    GenerateCustomIcon(logoentry, logoout);
+                    extra.Add(logoout);
                 }
             }
 
@@ -399,15 +403,17 @@ namespace DXStudio
                 }
                 extra.Add(gadgetxmlout);
             }
-            catch
+            catch (Exception ex)
             {
+                BuildError("Could not write '" + gadgetxmlout + "': " + ex.Message);
+                return;
             }
 
             // write out gadget zip file
             try
             {
-                // File.Create overwrites an existing gadget. Any failure while zipping is
-                // swallowed, as are the write failures above.
+                // File.Create overwrites an existing gadget. A failure while zipping stops the
+                // build.
                 using (FileStream outstr = File.Create(output))
                 {
                     string[] files = extra.ToArray();
@@ -443,20 +449,29 @@ namespace DXStudio
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                BuildError("Could not write '" + output + "': " + ex.Message);
+                return;
             }
 
             // clean up
             File.Delete(documentout);
             // File.Delete does nothing for a missing file, so the document copy above is deleted
-            // even in URL mode, where it was never written.
-            File.Delete(gadgethtmlout);
-            File.Delete(gadgetxmlout);
-            File.Delete(thumbnout);
+            // even in URL mode, where it was never written. The other files are those zipped.
+            foreach (string file in extra)
+                File.Delete(file);
 
             // announce sucess
             this.DialogResult = DialogResult.OK;
+        }
+
+        /// <summary>
+        /// Tells the user why the build stopped; the dialog stays open.
+        /// </summary>
+        private void BuildError(string message)
+        {
+            Utils.ShowMessageBox(message, "Build Sidebar Gadget Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 
         /// <summary>
@@ -561,11 +576,8 @@ namespace DXStudio
             // early.
             SaveRegistry();
 
+            // DoBuild sets OK, which closes the dialog, only when the gadget was written.
             DoBuild();
-
-            this.DialogResult = DialogResult.OK;
-
-            this.Close();
         }
 
         protected override void Dispose(bool disposing)

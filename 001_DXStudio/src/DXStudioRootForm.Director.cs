@@ -11,7 +11,8 @@ namespace DXStudio
 
 	/// <summary>
 	/// The root form's part of the Director's jobs: watching the files of a document worked on
-	/// unpacked, and changing a sound resource between WAV and Ogg Vorbis.
+	/// unpacked, keeping references right when a file is renamed, and changing a sound resource
+	/// between WAV and Ogg Vorbis.
 	/// </summary>
 	public partial class DXStudioRootForm
 	{
@@ -91,15 +92,24 @@ namespace DXStudio
 			string newname = Path.GetFileNameWithoutExtension(name) + ext;
 			Utils.MakeFileNameUnique(pck, ref newname);
 			pck.AddFile(newname, data);
-			RenameReferences(pck.Root, name, newname);
+			RenameFileReferences(pck, name, newname);
+			pck.Remove(name);
+			pck.ChangedDoc("Convert Sound To " + ext.Substring(1).ToUpper());
+		}
+
+		/// <summary>
+		/// Points the references to a file of the pack at its new name: those of the pack itself
+		/// and, as "..\name", those of the packs inside it.
+		/// </summary>
+		private void RenameFileReferences(MemoryPack pck, string oldname, string newname)
+		{
+			RenameReferences(pck.Root, oldname, newname);
 			foreach (MemoryPackEntry sub in pck.Contents)
 			{
 				MemoryPack subpack = sub.IsZIP ? FindMemoryPack(sub.FullSrc) : null;
-				if (subpack != null && subpack.Root != null && RenameReferences(subpack.Root, "..\\" + name, "..\\" + newname))
-					subpack.ChangedDoc("Convert Sound");
+				if (subpack != null && subpack.Root != null && RenameReferences(subpack.Root, "..\\" + oldname, "..\\" + newname))
+					subpack.ChangedDoc("Rename Resource");
 			}
-			pck.Remove(name);
-			pck.ChangedDoc("Convert Sound To " + ext.Substring(1).ToUpper());
 		}
 
 		private static bool RenameReferences(XmlNode root, string oldname, string newname)

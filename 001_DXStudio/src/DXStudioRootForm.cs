@@ -2027,6 +2027,8 @@ namespace DXStudio
 			newpack.AddFile(newname, dirhint, data, date);
 			if (marked && !move)
 				Utils.MarkUsed(newpack, newname);
+			if (!move)
+				RenameFileReferences(oldpack, oldname, newname);
 
 			if (sourceedit != null)
 				sourceedit.NotifyRename(oldfullsrc, newfullsrc);

@@ -130,9 +130,9 @@ namespace DXStudio
 
 		private void DebuggerForm_FormClosed(object sender, FormClosedEventArgs e)
 		{
-			// the run is left to go on as a plain preview
+			// closing the debugger ends the debug run
 			if (Running)
-				player.StandardInput.Close();
+				player.Kill();
 			player = null;
 		}
 

@@ -1806,9 +1806,9 @@ namespace DXStudio
 				XmlRW.SetAString(xn, "sceneid", newname);
 			}
 
-			// The resource file is always renamed to the new id plus ".dxscene", whatever its old
-			// name was. Scene "start" with src "intro_old.dxscene" ends up as "start.dxscene".
-			string newsrc = newname + ".dxscene";
+			// The resource file is renamed to the new id, keeping its extension. Scene "start" with
+			// src "intro_old.dxscene" ends up as "start.dxscene".
+			string newsrc = newname + System.IO.Path.GetExtension(src);
 			DXStudioRootForm.Instance.RenameResource("#" + src, "#" + newsrc, false, false);
 
 			ChangedDoc("Rename Scene");

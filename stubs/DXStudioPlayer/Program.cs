@@ -9,6 +9,10 @@
 // effect's parameter list; with no effect compiler here it answers only from the effect pack's own
 // header (header.xml beside the unpacked effect file): its <param> elements go into
 // "<effect file>.dxeffectinfo".
+// Builds: with no renderer it makes no EXE, frames or movie. "document" /BuildEXE [/IncludePlayerSetup:"setup"]
+// [/Splash:"bitmap"] writes on standard error what it was asked and exits with 1, writing no EXE. A
+// config holding <buildsequence> or <buildmovie> opens like a preview; the window lists what was asked
+// and that nothing was written, and the program then exits with 1.
 
 namespace DXStudioPlayer
 {
@@ -27,14 +31,32 @@ namespace DXStudioPlayer
         {
             string file = null;
             bool debug = false;
+            bool buildexe = false;
+            string setup = null;
+            string splash = null;
             foreach (string arg in args)
             {
                 if (arg.StartsWith("/EffectInfo:", StringComparison.OrdinalIgnoreCase))
                     return WriteEffectInfo(arg.Substring("/EffectInfo:".Length).Trim('"'));
                 if (string.Equals(arg, "/debug", StringComparison.OrdinalIgnoreCase))
                     debug = true;
+                else if (string.Equals(arg, "/BuildEXE", StringComparison.OrdinalIgnoreCase))
+                    buildexe = true;
+                else if (arg.StartsWith("/IncludePlayerSetup:", StringComparison.OrdinalIgnoreCase))
+                    setup = arg.Substring("/IncludePlayerSetup:".Length).Trim('"');
+                else if (arg.StartsWith("/Splash:", StringComparison.OrdinalIgnoreCase))
+                    splash = arg.Substring("/Splash:".Length).Trim('"');
                 else if (file == null)
                     file = arg;
+            }
+
+            if (buildexe)
+            {
+                Console.Error.WriteLine("Player: asked to build an EXE from '" + file + "'"
+                    + (setup != null ? ", bundling the player setup '" + setup + "'" : string.Empty)
+                    + (splash != null ? ", with the splash bitmap '" + splash + "'" : string.Empty)
+                    + ". No EXE was made: this stand-in has no renderer to pack.");
+                return 1;
             }
 
             Application.EnableVisualStyles();
@@ -43,7 +65,7 @@ namespace DXStudioPlayer
             if (debug)
                 form.ListenForDebugger();
             Application.Run(form);
-            return 0;
+            return form.ExitCode;
         }
 
         /// <summary>
@@ -75,6 +97,11 @@ namespace DXStudioPlayer
         private readonly ListBox listBoxDocument = new ListBox();
         private readonly ListBox listBoxBreakpoints = new ListBox();
         private readonly List<string> breakpoints = new List<string>();
+
+        /// <summary>
+        /// 1 once a build was asked for, as no output is made; otherwise 0.
+        /// </summary>
+        public int ExitCode;
 
         public PlayerForm()
         {
@@ -108,6 +135,8 @@ namespace DXStudioPlayer
                     XmlElement document = config.DocumentElement["document"];
                     if (document != null)
                         file = document.GetAttribute("value");
+                    AskedToBuild(config.DocumentElement["buildsequence"], "an image sequence");
+                    AskedToBuild(config.DocumentElement["buildmovie"], "a movie");
                 }
                 ShowDocument(file);
             }
@@ -115,6 +144,26 @@ namespace DXStudioPlayer
             {
                 listBoxDocument.Items.Add("Cannot open '" + file + "': " + e.Message);
             }
+        }
+
+        /// <summary>
+        /// Lists the settings of a build element of the config (each child's value or state) and
+        /// says that nothing was written.
+        /// </summary>
+        private void AskedToBuild(XmlElement build, string what)
+        {
+            if (build == null)
+                return;
+            List<string> settings = new List<string>();
+            foreach (XmlNode n in build.ChildNodes)
+            {
+                XmlElement e = n as XmlElement;
+                if (e != null)
+                    settings.Add(e.Name + " " + (e.HasAttribute("value") ? e.GetAttribute("value") : e.GetAttribute("state")));
+            }
+            listBoxDocument.Items.Add("Asked to build " + what + ": " + string.Join(", ", settings.ToArray()) + ".");
+            listBoxDocument.Items.Add("Nothing was written: this stand-in has no renderer.");
+            ExitCode = 1;
         }
 
         private void ShowDocument(string file)

@@ -92,6 +92,18 @@ namespace DXStudio.Tests
 		}
 
 		[Fact]
+		public void RenamingASceneFileInTheResourcesPaneKeepsTheSceneOnIt()
+		{
+			DirectorForm director = NewDocument();
+			AddNewScene(director, AddMode.AddScene3D, "world");
+			director.fileResources1.DoRename("world.dxscene", "castle.dxscene");
+
+			Assert.Null(director.pck.Find("world.dxscene"));
+			Assert.Equal("castle.dxscene", director.GetSceneInfoFull("world").src);
+			Assert.NotNull(DXStudioRootForm.Instance.FindMemoryPack("#castle.dxscene").World);
+		}
+
+		[Fact]
 		public void TheVisibilityBoxHidesTheLayerItBelongsTo()
 		{
 			DirectorForm director = NewDocument();

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Windows.Forms;
 using System.Xml;
 using Xunit;
@@ -64,6 +65,25 @@ namespace DXStudio.Tests
         }
 
         [Fact]
+        public void MembersAfterADotComeFromTheReferenceDatabase()
+        {
+            SourceEditForm sedit = NewCodePad();
+            WorldBase world = NewScene();
+            sedit.LinkObject(world, "button_1");
+
+            // a variable set from scene is taken as a scene
+            string script = "var s = scene;\ns.";
+            string partial;
+            string[] items = sedit.GetValidItems(script, script.Length, false, out partial);
+            Assert.Contains(items, i => i.StartsWith("objects//"));
+            Assert.Contains(items, i => i.StartsWith("renderToResource(resourceName, width, height)//"));
+            Assert.Empty(sedit.GetValidItems("var s", 5, false, out partial));
+            Assert.Equal("s", partial);
+            sedit.RemoveAllWindows();
+            sedit.Dispose();
+        }
+
+        [Fact]
         public void ReplaceAllChangesEveryWholeWordMatchInTheWindow()
         {
             SourceEditForm sedit = NewCodePad();
@@ -89,6 +109,18 @@ namespace DXStudio.Tests
             frf.Dispose();
             sedit.RemoveAllWindows();
             sedit.Dispose();
+        }
+
+        [Fact]
+        public void ADebugRunKeepsThePlayerProgramUntilTheDebuggerCloses()
+        {
+            DXStudioRootForm root = DXStudioRootForm.Instance;
+            root.Configure(new string[0]);
+            root.DoLaunchPreview(Path.Combine(Path.Combine(root.installpath, "res"), "welcome.dxstudio"), true);
+            Assert.True(root.IsDebugging);
+            root.debugger.BreakpointAddRuntime("#,3");
+            root.debugger.Close();
+            Assert.False(root.IsDebugging);
         }
     }
 }

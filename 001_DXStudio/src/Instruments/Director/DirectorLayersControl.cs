@@ -314,6 +314,9 @@ namespace DXStudio.Instruments.Director
 			}
 
 			XmlRW.SetAString(node, "id", convertednewname);
+			// the renamed layer stays the selected one
+			if (director.sellayerid == oldname)
+				director.sellayerid = convertednewname;
 
 			director.ChangedDoc("Rename Layer");
 		}
