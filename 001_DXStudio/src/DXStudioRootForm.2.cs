@@ -221,7 +221,7 @@ namespace DXStudio
 				addEntry( typeof(DataSourceForm), "05817232-c9da-4bb4-853c-449156291627" );
 				addEntry( typeof(DataValueEditorForm), "80c0daaf-94da-4445-a5ab-c3ea67e35d2b" );
 				addEntry( typeof(DebuggerForm), "7e47ca82-d2ac-4174-afa1-8c0f579a79a4" );
-				// not in the project: addEntry( typeof(DebuggerWatchForm), "367449da-b4e9-49c4-9fcd-b68dfeecd2f7" );
+				addEntry( typeof(DebuggerWatchForm), "367449da-b4e9-49c4-9fcd-b68dfeecd2f7" );
 				addEntry( typeof(DirectorForm), "377f2dcc-c51d-4bed-91bc-11dc92014d07" );
 				// not in the project: addEntry( typeof(DirectorPropertiesCustomMenuEditForm), "238af5b1-0f2e-4de7-8e7d-26bb4444545f" );
 				addEntry( typeof(DirectorPropertiesCustomMenuForm), "b65c469a-ab54-44e5-8f73-c8fbe2c519c7" );

@@ -3108,7 +3108,7 @@ namespace DXStudio
 				return;
 			}
 			warningBox1.Text = warnings[0].title;
-			warningBox1.OptionsText = warnings[0].type == DXWarningType.Unused ? "Solve..." : "Upgrade...";
+			warningBox1.OptionsText = warnings[0].type != DXWarningType.JustText ? "Solve..." : "Upgrade...";
 			splitContainer1.Panel2Collapsed = false;
 		}
 
@@ -3123,6 +3123,14 @@ namespace DXStudio
 				DXWarning warning = new DXWarning();
 				warning.type = DXWarningType.Unused;
 				warning.title = "<b>Unused Resources</b> - some resources do not appear to be referenced. ";
+				warnings.Add(warning);
+			}
+			warnings.RemoveAll(delegate(DXWarning w) { return w.type == DXWarningType.Duplicates; });
+			if (DuplicateResources().Count > 0)
+			{
+				DXWarning warning = new DXWarning();
+				warning.type = DXWarningType.Duplicates;
+				warning.title = "<b>Duplicate Resources</b> - some resources hold the same data as others. ";
 				warnings.Add(warning);
 			}
 			RefreshWarning();
@@ -3145,10 +3153,39 @@ namespace DXStudio
 			return unused;
 		}
 
+		/// <summary>
+		/// Resources used (or marked used) whose data another resource of the same pack holds too,
+		/// each with the one kept in its place. Those marked used are kept. Scenes are not counted.
+		/// </summary>
+		private Dictionary<MemoryPackEntry, MemoryPackEntry> DuplicateResources()
+		{
+			Dictionary<MemoryPackEntry, MemoryPackEntry> duplicates = new Dictionary<MemoryPackEntry, MemoryPackEntry>();
+			foreach (MemoryPack mp in AllPacks)
+			{
+				if (mp.FullSrc != "#" && mp.World == null)
+					continue;
+				List<MemoryPackEntry> kept = new List<MemoryPackEntry>();
+				foreach (MemoryPackEntry mpe in mp.Contents)
+				{
+					MemoryPack sub = FindMemoryPack(mpe.FullSrc);
+					if (mpe.Name.ToLower() == MemoryPack.HeaderFilename || mpe.ReferenceCount == 0 || (sub != null && sub.World != null))
+						continue;
+					MemoryPackEntry same = kept.Find(delegate(MemoryPackEntry k) { return k.CRC == mpe.CRC && k.DataLength == mpe.DataLength; });
+					if (same == null)
+						kept.Add(mpe);
+					else if (!mp.IsMarkUsed(mpe.Name))
+						duplicates[mpe] = same;
+				}
+			}
+			return duplicates;
+		}
+
 		private void AnalyzeResources()
 		{
 			ResourceManagerForm rm = new ResourceManagerForm();
 			rm.Resources = UnusedResources();
+			Dictionary<MemoryPackEntry, MemoryPackEntry> duplicates = DuplicateResources();
+			rm.Resources.AddRange(duplicates.Keys);
 			// what was removed or marked before the rest was ignored still counts
 			rm.ShowDialog(this);
 			List<MemoryPack> changed = new List<MemoryPack>();
@@ -3164,6 +3201,9 @@ namespace DXStudio
 				MemoryPack mp = mpe.MemoryPack;
 				if (FindEditor(mp, mpe.Name) != null)
 					continue;
+				// what referred to a duplicate refers to the copy kept
+				if (duplicates.ContainsKey(mpe))
+					RenameFileReferences(mp, mpe.Name, duplicates[mpe].Name);
 				mp.Remove(mpe.Name);
 				if (!changed.Contains(mp))
 					changed.Add(mp);
@@ -3832,7 +3872,7 @@ namespace DXStudio
 		{
 			if (warnings.Count == 0)
 				return;
-			if (warnings[0].type == DXWarningType.Unused)
+			if (warnings[0].type != DXWarningType.JustText)
 				AnalyzeResources();
 			else
 				new IE().Run("http://www.vendor.example/");

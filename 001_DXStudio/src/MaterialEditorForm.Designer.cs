@@ -239,11 +239,11 @@ namespace DXStudio
 			this.buttonCancel.Size = new System.Drawing.Size(75, 23);
 			this.buttonCancel.Text = "Cancel";
 			this.buttonCancel.Click += new System.EventHandler(this.buttonCancel_Click);
+			this.panelExButtons.Dock = System.Windows.Forms.DockStyle.Bottom;
+			this.panelExButtons.Size = new System.Drawing.Size(780, 40);
 			this.panelExButtons.Controls.Add(this.buttonOK);
 			this.panelExButtons.Controls.Add(this.buttonApply);
 			this.panelExButtons.Controls.Add(this.buttonCancel);
-			this.panelExButtons.Dock = System.Windows.Forms.DockStyle.Bottom;
-			this.panelExButtons.Size = new System.Drawing.Size(780, 40);
 			// 
 			// Basic tab: colours, opacity, reflection
 			// 

@@ -151,6 +151,7 @@ namespace DXStudio
 			panelDockContainer13.Controls.Add(fileResources1);
 
 			sceneObjectContextControl1 = new SceneObjectContextControl();
+			sceneObjectContextControl1.Size = new Size(0, 0);
 			Controls.Add(sceneObjectContextControl1);
 
 			// The layout manager is a further tab of the properties bar, "dcLayoutManager".

@@ -154,14 +154,13 @@ namespace DXStudioPlayer
         {
             if (build == null)
                 return;
-            List<string> settings = new List<string>();
+            listBoxDocument.Items.Add("Asked to build " + what + ":");
             foreach (XmlNode n in build.ChildNodes)
             {
                 XmlElement e = n as XmlElement;
                 if (e != null)
-                    settings.Add(e.Name + " " + (e.HasAttribute("value") ? e.GetAttribute("value") : e.GetAttribute("state")));
+                    listBoxDocument.Items.Add("    " + e.Name + ": " + (e.HasAttribute("value") ? e.GetAttribute("value") : e.GetAttribute("state")));
             }
-            listBoxDocument.Items.Add("Asked to build " + what + ": " + string.Join(", ", settings.ToArray()) + ".");
             listBoxDocument.Items.Add("Nothing was written: this stand-in has no renderer.");
             ExitCode = 1;
         }

@@ -126,9 +126,9 @@ namespace DevComponents.DotNetBar
 			}
 		}
 
-		internal ButtonItem FindShortcut(eShortcut key)
+		internal ButtonItem FindShortcut(eShortcut key, bool hidden)
 		{
-			return root.FindShortcut(key);
+			return root.FindShortcut(key, hidden);
 		}
 
 		protected override void SetVisibleCore(bool value)

@@ -367,15 +367,16 @@ namespace DevComponents.DotNetBar
 			return null;
 		}
 
-		// finds a visible, enabled button at any depth that has the given shortcut
-		internal ButtonItem FindShortcut(eShortcut key)
+		// finds an enabled button at any depth that has the given shortcut; a hidden one only when asked,
+		// as a hidden menu item's shortcut still works in Windows Forms
+		internal ButtonItem FindShortcut(eShortcut key, bool hidden)
 		{
 			foreach (BaseItem item in subItems)
 			{
 				ButtonItem button = item as ButtonItem;
-				if (button != null && button.Visible && button.Enabled && button.Shortcuts.Contains(key))
+				if (button != null && (button.Visible || hidden) && button.Enabled && button.Shortcuts.Contains(key))
 					return button;
-				ButtonItem found = item.FindShortcut(key);
+				ButtonItem found = item.FindShortcut(key, hidden);
 				if (found != null)
 					return found;
 			}

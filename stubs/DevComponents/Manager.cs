@@ -206,13 +206,17 @@ namespace DevComponents.DotNetBar
 		{
 			if (autoDispatchShortcuts.Contains(key) && (focused is TextBox || focused is ComboBox))
 				return false;
-			foreach (Bar bar in bars)
+			// visible items first, then hidden ones
+			for (int pass = 0; pass < 2; pass++)
 			{
-				ButtonItem item = bar.FindShortcut(key);
-				if (item != null)
+				foreach (Bar bar in bars)
 				{
-					item.RaiseClick();
-					return true;
+					ButtonItem item = bar.FindShortcut(key, pass == 1);
+					if (item != null)
+					{
+						item.RaiseClick();
+						return true;
+					}
 				}
 			}
 			return false;

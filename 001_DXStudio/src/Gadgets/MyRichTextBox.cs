@@ -433,7 +433,7 @@ namespace DXStudio.Gadgets
             }
         }
         // Starts the text at left: by the formatting rectangle, or, as Mono's rich text box takes no
-        // EM_SETRECTNP, by the left margin of Mono's text document.
+        // EM_SETRECTNP, by the left margin of Mono's text document, which is then laid out again.
         private void SetTextLeft(int left)
         {
             if (Type.GetType("Mono.Runtime") == null)
@@ -447,6 +447,7 @@ namespace DXStudio.Gadgets
             if ((int)margin.GetValue(document) != left)
             {
                 margin.SetValue(document, left);
+                typeof(TextBoxBase).GetMethod("CalculateDocument", flags).Invoke(this, null);
                 this.Invalidate();
             }
         }
