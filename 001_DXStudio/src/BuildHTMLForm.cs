@@ -179,18 +179,21 @@ namespace DXStudio
 			//
 			// labelOutput
 			//
+			this.labelOutput.Name = "labelOutput";
 			this.labelOutput.Location = new System.Drawing.Point(8, 12);
 			this.labelOutput.Size = new System.Drawing.Size(80, 16);
 			this.labelOutput.Text = "Output File:";
 			//
 			// textBoxOutputFile
 			//
+			this.textBoxOutputFile.Name = "textBoxOutputFile";
 			this.textBoxOutputFile.Location = new System.Drawing.Point(88, 10);
 			this.textBoxOutputFile.ReadOnly = true;
 			this.textBoxOutputFile.Size = new System.Drawing.Size(264, 20);
 			//
 			// buttonBrowse
 			//
+			this.buttonBrowse.Name = "buttonBrowse";
 			this.buttonBrowse.Location = new System.Drawing.Point(358, 9);
 			this.buttonBrowse.Size = new System.Drawing.Size(64, 22);
 			this.buttonBrowse.Text = "Browse...";
@@ -198,6 +201,7 @@ namespace DXStudio
 			//
 			// buttonOK
 			//
+			this.buttonOK.Name = "buttonOK";
 			this.buttonOK.Location = new System.Drawing.Point(270, 8);
 			this.buttonOK.Size = new System.Drawing.Size(72, 22);
 			this.buttonOK.Text = "Build";
@@ -206,12 +210,14 @@ namespace DXStudio
 			// buttonCancel
 			//
 			this.buttonCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+			this.buttonCancel.Name = "buttonCancel";
 			this.buttonCancel.Location = new System.Drawing.Point(350, 8);
 			this.buttonCancel.Size = new System.Drawing.Size(72, 22);
 			this.buttonCancel.Text = "Cancel";
 			//
 			// panelEx1
 			//
+			this.panelEx1.Name = "panelEx1";
 			this.panelEx1.Controls.Add(this.buttonOK);
 			this.panelEx1.Controls.Add(this.buttonCancel);
 			this.panelEx1.Dock = System.Windows.Forms.DockStyle.Bottom;
@@ -231,6 +237,7 @@ namespace DXStudio
 			this.MinimizeBox = false;
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+			this.Name = "BuildHTMLForm";
 			this.Text = "Build HTML";
 			this.Load += new System.EventHandler(this.BuildHTML_Load);
 			this.panelEx1.ResumeLayout(false);

@@ -324,7 +324,7 @@ namespace DXStudio
             }
             catch (Exception ex)
             {
-                BuildError("Could not read the gadget templates: " + ex.Message);
+                BuildError("Could not read the gadget templates: " + ex.Message, extra);
                 return;
             }
 
@@ -351,7 +351,7 @@ namespace DXStudio
             }
             catch (Exception ex)
             {
-                BuildError("Could not write '" + gadgethtmlout + "': " + ex.Message);
+                BuildError("Could not write '" + gadgethtmlout + "': " + ex.Message, extra);
                 return;
             }
 
@@ -405,7 +405,7 @@ namespace DXStudio
             }
             catch (Exception ex)
             {
-                BuildError("Could not write '" + gadgetxmlout + "': " + ex.Message);
+                BuildError("Could not write '" + gadgetxmlout + "': " + ex.Message, extra);
                 return;
             }
 
@@ -451,7 +451,7 @@ namespace DXStudio
             }
             catch (Exception ex)
             {
-                BuildError("Could not write '" + output + "': " + ex.Message);
+                BuildError("Could not write '" + output + "': " + ex.Message, extra);
                 return;
             }
 
@@ -467,10 +467,13 @@ namespace DXStudio
         }
 
         /// <summary>
-        /// Tells the user why the build stopped; the dialog stays open.
+        /// Removes the files made so far and tells the user why the build stopped; the dialog stays
+        /// open.
         /// </summary>
-        private void BuildError(string message)
+        private void BuildError(string message, List<string> made)
         {
+            foreach (string file in made)
+                File.Delete(file);
             Utils.ShowMessageBox(message, "Build Sidebar Gadget Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 

@@ -8,7 +8,7 @@ using System.Drawing;
 namespace DXStudio
 {
     /// <summary>
-    /// Lists resources that appear unreferenced. The caller fills Resources. Each entry ends up in
+    /// Lists resources that appear unreferenced or duplicated. The caller fills Resources. Each entry ends up in
     /// Removes or Marks, or stays in Resources if the dialog is ignored.
     /// </summary>
     public class ResourceManagerForm : System.Windows.Forms.Form
@@ -60,7 +60,7 @@ namespace DXStudio
             this.uxTitleLabel.Name = "uxTitleLabel";
             this.uxTitleLabel.Size = new System.Drawing.Size(375, 13);
             this.uxTitleLabel.TabIndex = 0;
-            this.uxTitleLabel.Text = "The following resources no longer appear to be referenced by this document...";
+            this.uxTitleLabel.Text = "The following resources appear to be unreferenced or duplicates of others...";
             // 
             // uxResourcesListView
             // 

@@ -169,11 +169,12 @@ namespace DXStudio
 		public static void MakeNameUnique(MemoryPack pck, NameType type, ref string id)
 		{
 			id = StringUtils.Legalize(id);
+			string element = NameElement(type);
 			if (id.Length == 0)
 			{
-				id = "_";
+				// no name given: the kind's own, as "layer_1"
+				id = element == null ? "_" : element + "_1";
 			}
-			string element = NameElement(type);
 			if (element == null || pck == null || pck.Root == null)
 			{
 				return;
