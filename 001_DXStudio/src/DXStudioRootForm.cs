@@ -3040,7 +3040,8 @@ namespace DXStudio
 					{
 						ScriptInfo si = new ScriptInfo();
 						si.fullsrc = mpe.FullSrc;
-						si.script = Utils.GetStringFromBytes(mpe.Data);
+						// a new script file is a single zero byte: its text ends there
+						si.script = Utils.GetStringFromBytes(mpe.Data).TrimEnd('\0');
 						scriptinfos.Add(si);
 					}
 				}
@@ -3708,7 +3709,14 @@ namespace DXStudio
 
 		private void buttonItemDebug_Click(object sender, EventArgs e)
 		{
-			DoPreview(true);
+			// while debugging, F5 continues instead of starting another run
+			if (IsDebugging)
+			{
+				BreakpointAddTemp(string.Empty);
+				DebugContinue();
+			}
+			else
+				DoPreview(true);
 		}
 
 		private void buttonItemTroubleshooter_Click(object sender, EventArgs e)

@@ -16,5 +16,11 @@ namespace DXStudio
 		public Image img;
 		[NonSerialized]
 		public SceneEditBaseForm se;
+
+		// a list shows the id as the entry's name
+		public override string ToString()
+		{
+			return id;
+		}
 	}
 }

@@ -110,6 +110,7 @@ namespace DXStudio
 					case AddMode.AddBitmap:
 					case AddMode.AddMaterial:
 					case AddMode.AddLibrary:
+					case AddMode.AddParticle:
 						return info.AllowNew;
 				}
 				return false;
@@ -342,6 +343,10 @@ namespace DXStudio
 					name = pck.DoNewLibrary(newfilename.Length > 0 ? newfilename + ".dxlibrary" : string.Empty);
 					return name.Length > 0;
 				case AddMode.AddMaterial:
+					return true;
+				case AddMode.AddParticle:
+					// a definition only, its properties and frames are set in the particle dialog
+					name = string.Empty;
 					return true;
 				default:
 					return false;

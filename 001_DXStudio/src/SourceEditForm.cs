@@ -858,7 +858,10 @@ namespace DXStudio
             // Lines are shown 1-based, while GetLineFromCharIndex counts from 0.
             gl.gotoline = textSource.GetLineFromCharIndex(textSource.SelectionStart) + 1;
             gl.maxline = textSource.GetLineFromCharIndex(textSource.Text.Length) + 1;
-            if (gl.ShowDialog(this) != System.Windows.Forms.DialogResult.OK) return;
+            System.Windows.Forms.DialogResult result = gl.ShowDialog(this);
+            // Under Mono no control has the focus once the dialog has closed.
+            textSource.Focus();
+            if (result != System.Windows.Forms.DialogResult.OK) return;
 
             GotoLine(gl.gotoline);
         }

@@ -388,7 +388,7 @@ namespace DXStudio
 						else
 						{
 							objectDef.DefaultScript = s;
-							objectDef.Changed();
+							objectDef.Save();
 						}
 
 						// Clear the scripts of all instances of the object def so they use the default script.
@@ -445,7 +445,7 @@ namespace DXStudio
 									XmlRW.SortChildren(animNode, "time");
 								}
 								XmlRW.SaveScript(keyframeNode, s);
-								objectDef.Changed();
+								objectDef.Save();
 								world.ChangedDoc("Edit Animation Keyframe Script");
 							}
 						}
@@ -618,6 +618,9 @@ namespace DXStudio
 			sedit.StopUpdateTimer();
 			sedit.StopValidateTimer();
 			mousedown = true;
+			// Under Mono a click gives the text no focus back once another window has had it.
+			if (!textSource.Focused)
+				textSource.Focus();
 		}
 
 		//------------------------------------------------------------------------
@@ -726,7 +729,8 @@ namespace DXStudio
 		private void textSource_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
 			if (e.KeyChar == '\r')
-				IncreaseIndent();
+				// After the line break is in: Mono's text box puts it in after this event.
+				BeginInvoke(new MethodInvoker(IncreaseIndent));
 			else if (e.KeyChar == '}')
 				DecreaseIndent();
 		}

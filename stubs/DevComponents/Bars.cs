@@ -239,6 +239,8 @@ namespace DevComponents.DotNetBar
 			}
 			List<DockContainerItem> docks = DockItems();
 			DockContainerItem selected = SelectedDockItem;
+			// a tab chosen from the overflow list: the list closes before its items go (Mono leaves it open)
+			tabs.OverflowButton.HideDropDown();
 			tabs.Items.Clear();
 			foreach (DockContainerItem item in docks)
 			{

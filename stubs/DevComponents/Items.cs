@@ -231,7 +231,7 @@ namespace DevComponents.DotNetBar
 		{
 			ToolStripSplitButton split = v as ToolStripSplitButton;
 			if (split != null)
-				split.ButtonClick += delegate { OnViewClick(); };
+				split.ButtonClick += delegate { split.HideDropDown(); OnViewClick(); };
 			else
 				v.Click += delegate { OnViewClick(); };
 			v.MouseDown += delegate { pressed = this; SuperTooltip.HideTooltip(); };
@@ -247,7 +247,7 @@ namespace DevComponents.DotNetBar
 			}
 		}
 
-		// keeps a menu open when the clicked item says so
+		// keeps a menu open when the item clicked in it says so
 		internal static void HookMenu(ToolStripDropDown menu)
 		{
 			menu.Opening += delegate { pressed = null; };
@@ -256,7 +256,7 @@ namespace DevComponents.DotNetBar
 			menu.Closing += delegate(object s, ToolStripDropDownClosingEventArgs e)
 			{
 				if ((e.CloseReason == ToolStripDropDownCloseReason.ItemClicked || e.CloseReason == ToolStripDropDownCloseReason.CloseCalled)
-					&& pressed != null && !pressed.AutoCollapseOnClick)
+					&& pressed != null && !pressed.AutoCollapseOnClick && pressed.view != null && pressed.view.Owner == menu)
 					e.Cancel = true;
 			};
 		}
@@ -649,7 +649,7 @@ namespace DevComponents.DotNetBar
 		public TextBox TextBox { get { return box.TextBox; } }
 		public string ControlText { get { return box.Text; } set { box.Text = value; } }
 		public string Caption { get { return caption.Text; } set { caption.Text = value; } }
-		public int TextBoxWidth { get { return box.Width; } set { box.Size = new Size(value, box.Height); } }
+		public int TextBoxWidth { get { return box.Width; } set { box.TextBox.Width = value; } }
 		public Color WatermarkColor { get; set; }
 
 		internal override void AddViews(List<ToolStripItem> list, bool inMenu)

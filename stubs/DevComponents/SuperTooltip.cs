@@ -102,6 +102,9 @@ namespace DevComponents.DotNetBar
 			Entry entry;
 			if (!entries.TryGetValue(component, out entry) || entry.Info == null)
 				return;
+			// Mono's ToolTip shows only over a control inside a form (a bar just taken off its form has none)
+			if (!(host.TopLevelControl is Form))
+				return;
 			SuperTooltip owner = entry.Owner;
 			SuperTooltipEventArgs e = new SuperTooltipEventArgs(component);
 			if (owner.BeforeTooltipDisplay != null)
@@ -126,7 +129,8 @@ namespace DevComponents.DotNetBar
 			tipBold = new Font(tipFont, FontStyle.Bold);
 			tipMinimum = owner.MinimumTooltipSize;
 			tipHost = host;
-			tip.Show(tipInfo.HeaderText.Length > 0 ? tipInfo.HeaderText : " ", host, at);
+			// gone after a while, as a dialog opened meanwhile keeps the pointer from leaving
+			tip.Show(tipInfo.HeaderText.Length > 0 ? tipInfo.HeaderText : " ", host, at, tip.AutoPopDelay);
 		}
 
 		internal static void HideTooltip()

@@ -11,7 +11,7 @@ namespace DXStudio.Tests
 {
 	// The document jobs as the main window does them: a new document in the Director, scenes added
 	// the way the New Scene Wizard adds them, layers, undo through the Edit menu, saving and
-	// opening, the document's property pages and the unused-resource scan.
+	// opening, the document's property pages and the unused and duplicate resource scan.
 	public class DirectorTests
 	{
 		static DirectorForm NewDocument()
@@ -60,7 +60,7 @@ namespace DXStudio.Tests
 			List<string> scenes = Ids(director.pck.Root, "scene");
 			List<string> layers = Ids(director.pck.Root, "layer");
 			Assert.Equal(new string[] { "menu/menu.dxscene", "world/world.dxscene" }, scenes);
-			Assert.Single(layers);
+			Assert.Equal(new string[] { "layer_1/world" }, layers);
 
 			string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".dxstudio");
 			Assert.True(root.SaveFile(path, false, true));
@@ -171,6 +171,42 @@ namespace DXStudio.Tests
 			Assert.Contains("#stray.txt", offered);
 			Assert.DoesNotContain("#logo.png", offered);
 			Assert.DoesNotContain("#menu.dxscene", offered);
+		}
+
+		[Fact]
+		public void AnalyzeResourcesRemovesADuplicateAndPointsItsUsersAtTheCopyKept()
+		{
+			DirectorForm director = NewDocument();
+			MemoryPack doc = director.pck;
+			doc.AddFile("a.png", new byte[] { 4, 5, 6 });
+			doc.AddFile("b.png", new byte[] { 4, 5, 6 });
+			foreach (string src in new string[] { "a.png", "b.png" })
+			{
+				XmlNode n = doc.Root.OwnerDocument.CreateElement("thumbnail");
+				XmlRW.SetAString(n, "src", src);
+				doc.Root.AppendChild(n);
+			}
+			doc.CommitXml();
+
+			List<string> offered = new List<string>();
+			DXStudioRootForm.Instance.BeginInvoke((MethodInvoker)delegate
+			{
+				foreach (Form f in Application.OpenForms)
+				{
+					ResourceManagerForm rm = f as ResourceManagerForm;
+					if (rm != null)
+					{
+						foreach (MemoryPackEntry mpe in rm.Resources)
+							offered.Add(mpe.FullSrc);
+						((Button)rm.Controls.Find("uxRemoveButton", true)[0]).PerformClick();
+					}
+				}
+			});
+			DXStudioRootForm.Instance.MenuClick("buttonItemAnalyze");
+
+			Assert.Equal(new string[] { "#b.png" }, offered);
+			Assert.Null(doc.Find("b.png"));
+			Assert.Equal(2, doc.Root.SelectNodes("child::thumbnail[attribute::src=\"a.png\"]").Count);
 		}
 	}
 }

@@ -118,6 +118,24 @@ namespace DXStudio.Tests
         }
 
         [Fact]
+        public void ListItemsTypedOnePerLineAreJoinedWithBreaks()
+        {
+            SceneEdit2DForm se = OpenScene();
+            DXStudioRootForm.Instance.MenuClick("List");
+            TextBox box = Find<TextBox>(Find<DXStudio.Instruments.ListControl>(se.op, null), "textBoxItems");
+            box.Focus();
+            // Enter in Mono's text box types a lone "\n"
+            box.Text = "one\ntwo";
+            string text = string.Empty;
+            for (int i = 0; i < 100 && text != "one<br>two"; i++)
+            {
+                Pump(50);
+                XmlRW.GetStringProperty(Objects(se, "list")[0].SelectSingleNode("child::init"), "text", ref text);
+            }
+            Assert.Equal("one<br>two", text);
+        }
+
+        [Fact]
         public void GridSettingsAreKeptWithTheSceneAndUndone()
         {
             SceneEdit2DForm se = OpenScene();

@@ -126,5 +126,35 @@ namespace DXStudio.Tests
             Assert.Equal("Edit Camera Settings", se.MemPack.UndoText);
             Assert.Equal(60f, XmlRW.GetPropFloat(init, "camera.fovVertical", 0f));
         }
+
+        [Fact]
+        public void TerrainPanelOpensForATerrainJustInserted()
+        {
+            SceneEdit3DForm se = OpenScene();
+            Click(se, "Terrain");
+            XmlNode terrain = ObjectOfType(se, "hbterrain");
+
+            // a new terrain has no terrain resource yet; the panel gives it the generator's name
+            new TerrainPropertiesControl().Link(se);
+            Assert.Equal(XmlRW.GetAString(terrain, "id") + ".dxterrain", XmlRW.GetAString(terrain, "terraindef"));
+        }
+
+        [Fact]
+        public void PhysicsPageEditsTheEngineOfTheScenesPhysicsElement()
+        {
+            SceneEdit3DForm se = OpenScene();
+            // as a new 3D scene holds it
+            XmlNode physics = se.MemPack.Root.AppendChild(se.MemPack.Root.OwnerDocument.CreateElement("physics"));
+            XmlRW.SetPropString(physics, "engine", "physx");
+
+            DXStudio.Instruments.Properties.PropertiesScene3DPhysics page = new DXStudio.Instruments.Properties.PropertiesScene3DPhysics();
+            page.LinkWorld(se.SceneWorld);
+            page.RefreshData();
+            ComboBox engine = (ComboBox)Field(page, "comboBoxEngine");
+            Assert.Equal("physx", engine.SelectedItem);
+            engine.SelectedItem = "none";
+            page.CommitData();
+            Assert.Equal("none", XmlRW.GetPropString(physics, "engine", string.Empty));
+        }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
 using Xunit;
@@ -65,6 +66,55 @@ namespace DXStudio.Tests
         }
 
         [Fact]
+        public void AnAnimationKeyframeScriptCommittedIsInTheSavedMesh()
+        {
+            SourceEditForm sedit = NewCodePad();
+            DXStudioRootForm root = DXStudioRootForm.Instance;
+            MemoryPack mesh = new MemoryPack();
+            mesh.Header = "<dxmesh version=\"3.0\"><animation id=\"anim_1\" duration=\"2\"/></dxmesh>";
+            byte[] meshdata;
+            Assert.True(mesh.SaveToFile(out meshdata));
+            MemoryPack scene = new MemoryPack();
+            scene.Header = "<dxscene version=\"3.0\" type=\"3d\" width=\"640\" height=\"480\"><objectdef id=\"box\" src=\"box.dxmesh\"/></dxscene>";
+            scene.AddFile("box.dxmesh", meshdata);
+            byte[] scenedata;
+            Assert.True(scene.SaveToFile(out scenedata));
+            MemoryPack doc = root.CreatePack("#");
+            doc.showprogress = false;
+            doc.Header = "<dxstudio version=\"3.0\"><scene id=\"anims\" src=\"anims.dxscene\"/></dxstudio>";
+            doc.AddFile("anims.dxscene", scenedata);
+
+            sedit.LinkAnimKeyframe(root.FindMemoryPack("#anims.dxscene").World, "box", "anim_1", 0.5f);
+            sedit.ActiveSEW.TextSource.Text = "var k = 1;";
+            sedit.ActiveSEW.Commit();
+            sedit.RemoveAllWindows();
+            sedit.Dispose();
+
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".dxstudio");
+            Assert.True(doc.SaveToFile(path));
+            Assert.True(root.CreatePack("#").LoadFromFile(path));
+            File.Delete(path);
+            string script = string.Empty;
+            XmlRW.LoadScript(root.FindMemoryPack("#anims.dxscene\\box.dxmesh").Root.SelectSingleNode("child::animation/child::keyframe[attribute::time=\"0.5\"]"), ref script);
+            Assert.Equal("var k = 1;", script);
+        }
+
+        [Fact]
+        public void ANewIncludeFileOpensEmpty()
+        {
+            SourceEditForm sedit = NewCodePad();
+            MemoryPack doc = DXStudioRootForm.Instance.CreatePack("#");
+            doc.showprogress = false;
+            doc.Header = "<dxstudio version=\"3.0\"/>";
+            // the script browser's Add Include File > New... starts the file as one zero byte
+            doc.AddFile("new.js", new byte[] { 0 });
+            sedit.LinkJS("#new.js");
+            Assert.Equal(string.Empty, sedit.ActiveSEW.TextSource.Text);
+            sedit.RemoveAllWindows();
+            sedit.Dispose();
+        }
+
+        [Fact]
         public void MembersAfterADotComeFromTheReferenceDatabase()
         {
             SourceEditForm sedit = NewCodePad();
@@ -121,6 +171,22 @@ namespace DXStudio.Tests
             root.debugger.BreakpointAddRuntime("#,3");
             root.debugger.Close();
             Assert.False(root.IsDebugging);
+        }
+
+        [Fact]
+        public void F5WhileDebuggingContinuesTheRunItHas()
+        {
+            DXStudioRootForm root = DXStudioRootForm.Instance;
+            root.Configure(new string[0]);
+            root.DoLaunchPreview(Path.Combine(Path.Combine(root.installpath, "res"), "welcome.dxstudio"), true);
+            FieldInfo player = typeof(DebuggerForm).GetField("player", BindingFlags.Instance | BindingFlags.NonPublic);
+            object run = player.GetValue(root.debugger);
+            root.BreakpointAddTemp("#,2");
+            typeof(DXStudioRootForm).GetMethod("buttonItemDebug_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(root, new object[] { root, EventArgs.Empty });
+            // the step's stop is dropped and the same player goes on
+            Assert.Equal(string.Empty, typeof(DXStudioRootForm).GetField("tempbreakpoint", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(root));
+            Assert.Same(run, player.GetValue(root.debugger));
+            root.debugger.Close();
         }
     }
 }

@@ -36,6 +36,8 @@ namespace DXStudio.Tests
                 Assert.True(root.nrecentfile >= 1);
                 Assert.Equal("recent.dxstudio", root.recentfile[0].filename);
             }
+            // the other tests share the window: give it back the settings it had
+            DXStudioRootForm.Instance.Configure(new string[0]);
             Directory.Delete(folder, true);
         }
 

@@ -175,6 +175,8 @@ namespace DXStudio.Instruments
 			Button b = new Button();
 			b.Text = text;
 			b.AutoSize = true;
+			// as small as its text, so the row fits a narrow object panel and leaves room for the list
+			b.AutoSizeMode = AutoSizeMode.GrowAndShrink;
 			b.Click += click;
 			return b;
 		}

@@ -190,6 +190,7 @@ namespace DXStudio.Instruments
 
 				// For example, 1 entry gives "1 file, uncompressed size: ..." and 3 entries give
 				// "3 files, ...".
+				pck.Refresh();
 				labelResourceInfo.Text						= pck.Contents.Count + " file" + (pck.Contents.Count != 1 ? "s" : "") + ", uncompressed size: " + pck.Size;
 			}
 			else

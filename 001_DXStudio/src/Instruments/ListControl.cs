@@ -748,8 +748,8 @@ namespace DXStudio.Instruments
 		private void ConvertRTFToText()
 		{
 			string plaintext = textBoxItems.Text;
-			// Only CRLF pairs become "<br>", so a lone "\n" stays in the stored text as it is.
-			text = plaintext.Replace("\r\n", "<br>");
+			// Each line break (CRLF, or the lone "\n" Mono's text box types for Enter) becomes "<br>".
+			text = plaintext.Replace("\r\n", "\n").Replace("\n", "<br>");
 		}
 		
 		private void LoadData()

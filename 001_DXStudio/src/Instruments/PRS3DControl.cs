@@ -198,7 +198,7 @@ namespace DXStudio.Instruments
 			this.vector3EntryPosition.Dock = DockStyle.Top;
 			this.vector3EntryPosition.Title = "Position";
 			this.vector3EntryPosition.ValueChanged += new EventHandler(this.vector3EntryPosition_ValueChanged);
-			this.ClientSize = new System.Drawing.Size(220, 240);
+			this.ClientSize = new System.Drawing.Size(220, 288);
 			this.Controls.Add(this.vector3EntryScale);
 			this.Controls.Add(this.vector3EntryRotation);
 			this.Controls.Add(this.vector3EntryPosition);

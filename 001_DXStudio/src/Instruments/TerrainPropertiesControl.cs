@@ -132,11 +132,19 @@ namespace DXStudio.Instruments
             XmlNode n = XmlRW.FastGetNode(se.MemPack.Root, "descendant::object[attribute::id=\"" + oi.id + "\"]");
             se.SceneWorld.EditKeyframeNode(n, false);
             String resname = XmlRW.GetAString(n, "terraindef");
-
+            // A terrain just inserted has no resource yet: it gets "<id>.dxterrain", as in the
+            // terrain generator, written on the first generate.
+            if (resname.Length == 0)
+            {
+                resname = oi.id + ".dxterrain";
+                XmlRW.SetAString(n, "terraindef", resname);
+            }
 
             //this is to load the generation settings.
             MemoryPack xp = new MemoryPack();
-            xp.LoadFromFile(se.MemPack.Find(resname).Data);
+            MemoryPackEntry terrainres = se.MemPack.Find(resname);
+            if (terrainres != null)
+                xp.LoadFromFile(terrainres.Data);
             oldDefName = resname;
 
             XmlNode settingsNode = XmlRW.FastGetNode(xp.Root, "settings/generation");

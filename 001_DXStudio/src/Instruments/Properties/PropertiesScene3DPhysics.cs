@@ -22,7 +22,7 @@ namespace DXStudio.Instruments.Properties
 		public override void RefreshData()
 		{
 			RefreshDataBegin();
-			XmlNode ini = XmlRW.FastGetNode(world.pck.Root, "child::init");
+			XmlNode ini = XmlRW.FastGetNode(world.pck.Root, "child::physics");
 			string engine = (ini != null) ? XmlRW.GetPropString(ini, "engine", "none") : "none";
 			if (!comboBoxEngine.Items.Contains(engine)) comboBoxEngine.Items.Add(engine);
 			comboBoxEngine.SelectedItem = engine;
@@ -32,10 +32,10 @@ namespace DXStudio.Instruments.Properties
 		public override void CommitData()
 		{
 			if (!ShouldCommit()) return;
-			XmlNode ini = XmlRW.FastGetNode(world.pck.Root, "child::init");
+			XmlNode ini = XmlRW.FastGetNode(world.pck.Root, "child::physics");
 			if (ini == null)
 			{
-				ini = world.pck.Root.OwnerDocument.CreateElement("init");
+				ini = world.pck.Root.OwnerDocument.CreateElement("physics");
 				world.pck.Root.AppendChild(ini);
 			}
 			XmlRW.SetPropString(ini, "engine", (string)comboBoxEngine.SelectedItem);

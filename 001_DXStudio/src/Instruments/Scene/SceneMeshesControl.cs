@@ -40,6 +40,7 @@ namespace DXStudio.Instruments.Scene
 			if (se == null || se.MemPack == null) return;
 
 			string selid = SelectedDefId;
+			FrameInfo selframe = GetSelectedFrame();
 			treeMeshes.BeginUpdate();
 			treeMeshes.Nodes.Clear();
 			XPathNodeIterator it = se.MemPack.Root.CreateNavigator().Select("child::objectdef");
@@ -57,7 +58,8 @@ namespace DXStudio.Instruments.Scene
 					AddFrames(tn.Nodes, od.RootFrame);
 				}
 				treeMeshes.Nodes.Add(tn);
-				if (odi.id == selid) treeMeshes.SelectedNode = tn;
+				// a selected subgroup stays selected
+				if (odi.id == selid) treeMeshes.SelectedNode = selframe != null && tn.Nodes.Find(selframe.Name, true).Length > 0 ? tn.Nodes.Find(selframe.Name, true)[0] : tn;
 			}
 			treeMeshes.EndUpdate();
 			UpdateMenus();
@@ -68,6 +70,7 @@ namespace DXStudio.Instruments.Scene
 			for (; fi != null; fi = fi.MyFrameSibling)
 			{
 				TreeNode tn = new TreeNode(fi.Name);
+				tn.Name = fi.Name;
 				tn.Tag = fi;
 				nodes.Add(tn);
 				if (fi.MyFrameFirstChild != null) AddFrames(tn.Nodes, fi.MyFrameFirstChild);
