@@ -1570,6 +1570,7 @@ namespace DXStudio
 
 			splitContainer1.Panel2Collapsed = true;
 			splitter1.Visible = false;
+			tabStrip1.TabItemClose += new TabStrip.UserActionEventHandler(tabStrip1_TabItemClose);
 
 			Application.AddMessageFilter(this);
 		}
@@ -2559,6 +2560,7 @@ namespace DXStudio
 			TabItem tab = new TabItem(components);
 			tab.Text = ei.control.Text;
 			tab.AttachedControl = ei.control;
+			tab.CloseButtonVisible = ei != rooteditorinfo;
 			editortabs.Add(tab);
 
 			ei.control.Dock = DockStyle.Fill;
@@ -4017,6 +4019,15 @@ namespace DXStudio
 			int i = editortabs.IndexOf(tabStrip1.SelectedTab);
 			if (i >= 0)
 				ActivateEditor(editors[i]);
+		}
+
+		// a scene editor's tab closes its editor (the Director's tab has no close button)
+		private void tabStrip1_TabItemClose(object sender, TabStripActionEventArgs e)
+		{
+			int i = editortabs.IndexOf((TabItem)sender);
+			bool cancel;
+			if (i >= 0)
+				RemoveEditor(editors[i], out cancel);
 		}
 
 		private void timer1_Tick(object sender, EventArgs e)

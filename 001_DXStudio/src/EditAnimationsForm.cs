@@ -805,6 +805,8 @@ namespace DXStudio
         private void EditAnimations_Load(object sender, System.EventArgs e)
         {
             this.Text = "Edit Animations - '" + id + "'";
+            // the saved animations and the selected one are shown from the start
+            RefreshProperties();
 
             // x = 0 lies left of the bar, so the time clamps to 0. y = 0 lies outside the key
             // band, so no key snapping happens.

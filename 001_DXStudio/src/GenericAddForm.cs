@@ -285,6 +285,13 @@ namespace DXStudio
 				XmlNode def = pck.Root.OwnerDocument.CreateElement(element);
 				XmlRW.SetAString(def, "id", id);
 				XmlRW.SetAString(def, "src", name);
+				if (createnew && mode == AddMode.AddParticle)
+				{
+					// a new particle starts with the particle defaults, as its dialog shows them
+					XParticle particle = new XParticle();
+					particle.id = id;
+					XmlRW.SetParticleProperty(def, particle);
+				}
 				pck.Root.AppendChild(def);
 				addedid = id;
 			}

@@ -228,6 +228,9 @@ namespace DXStudio
 
 		public void ChangedDoc(string action, bool sendheader)
 		{
+			// definitions marked changed are written into their packs first, as the update timer does
+			foreach (ObjectDefBase od in SceneWorld.ObjectDefs)
+				if (od.IsChanged) od.Save();
 			SceneWorld.ChangedDoc(action, sendheader);
 		}
 

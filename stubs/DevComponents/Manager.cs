@@ -112,6 +112,10 @@ namespace DevComponents.DotNetBar
 			}
 			set
 			{
+				// the sites share out their length once all sizes are in, not after each bar (which
+				// squeezed the bars set first)
+				foreach (DockSite site in Sites)
+					site.SuspendLayout();
 				foreach (string entry in (value ?? "").Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
 				{
 					string[] parts = entry.Split(',');
@@ -128,6 +132,8 @@ namespace DevComponents.DotNetBar
 							ContainerLoadControl(item, EventArgs.Empty);
 					}
 				}
+				foreach (DockSite site in Sites)
+					site.ResumeLayout(true);
 			}
 		}
 

@@ -276,5 +276,44 @@ namespace DXStudio.Tests
 			Assert.Equal(2f, slider.Value);
 			Assert.Equal(4f, slider.Max);
 		}
+
+		[Fact]
+		public void NewParticleFromTheAddDialogIsADefinitionInTheScene()
+		{
+			SceneEdit3DForm se = OpenScene();
+			GenericAddForm gaf = new GenericAddForm(se.MemPack, AddMode.AddParticle);
+			gaf.createnew = true;
+			gaf.newfilename = "smoke";
+			gaf.DoAdd();
+
+			Assert.NotNull(se.MemPack.Root.SelectSingleNode("child::particledef[attribute::id=\"smoke\"]"));
+		}
+
+		[Fact]
+		public void SubgroupStaysSelectedWhenTheMeshListIsRebuilt()
+		{
+			SceneEdit3DForm se = OpenScene();
+			se.SceneMeshes.RefreshDefs();
+			TreeView tree = (TreeView)Field(se.SceneMeshes, "treeMeshes");
+			tree.SelectedNode = tree.Nodes[0].Nodes[0];
+
+			se.SceneMeshes.RefreshDefs();
+
+			Assert.Equal("body", se.SceneMeshes.GetSelectedFrame().Name);
+		}
+
+		[Fact]
+		public void AReopenedAnimationEditorShowsTheSavedAnimationSelected()
+		{
+			SceneEdit3DForm se = OpenScene();
+			se.Som.SelectionSet("box_1");
+			se.DoEditAnimations();
+			Call(Editor(se, "editanimations"), "buttonAnimationAdd_Click");
+			SceneTimerTick(se);
+			((Form)Editor(se, "editanimations")).Close();
+
+			se.DoEditAnimations();
+			Assert.Equal("anim_1", ((ComboBox)Field(Editor(se, "editanimations"), "comboBoxAnimation")).Text);
+		}
 	}
 }

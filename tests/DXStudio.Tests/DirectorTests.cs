@@ -208,5 +208,26 @@ namespace DXStudio.Tests
 			Assert.Null(doc.Find("b.png"));
 			Assert.Equal(2, doc.Root.SelectNodes("child::thumbnail[attribute::src=\"a.png\"]").Count);
 		}
+
+		[Fact]
+		public void ClosingASceneTabClosesItsEditorSoTheSceneCanBeRenamed()
+		{
+			DXStudioRootForm root = DXStudioRootForm.Instance;
+			DirectorForm director = NewDocument();
+			AddNewScene(director, AddMode.AddScene3D, "world");
+			root.ResourceEditBegin("#world.dxscene");
+			EditorInfo ei = root.FindEditor(root.FindMemoryPack("#world.dxscene"));
+			Assert.IsType<SceneEdit3DForm>(ei.control);
+
+			// the close button on the scene editor's tab
+			System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+			List<DevComponents.DotNetBar.TabItem> tabs = (List<DevComponents.DotNetBar.TabItem>)typeof(DXStudioRootForm).GetField("editortabs", flags).GetValue(root);
+			DevComponents.DotNetBar.TabItem tab = tabs.Find(t => t.AttachedControl == ei.control);
+			typeof(DXStudioRootForm).GetMethod("tabStrip1_TabItemClose", flags).Invoke(root, new object[] { tab, new DevComponents.DotNetBar.TabStripActionEventArgs() });
+
+			Assert.Null(root.FindEditor(root.FindMemoryPack("#world.dxscene")));
+			Assert.Null(root.FindMemoryPack("#world.dxscene").ei);
+			Assert.DoesNotContain(tab, tabs);
+		}
 	}
 }

@@ -156,5 +156,46 @@ namespace DXStudio.Tests
             page.CommitData();
             Assert.Equal("none", XmlRW.GetPropString(physics, "engine", string.Empty));
         }
+
+        [Fact]
+        public void ARenamedSubgroupReachesTheSavedDocument()
+        {
+            SceneEdit3DForm se = OpenScene();
+            MemoryPack mesh = new MemoryPack();
+            mesh.Header = "<dxmesh version=\"3.0\"><frame name=\"body\" matrix=\"1 0 0 0 0 1 0 0 0 0 1 0 0 0 0 1\"/></dxmesh>";
+            byte[] data;
+            Assert.True(mesh.SaveToFile(out data));
+            se.MemPack.AddFile("box.dxmesh", data);
+            XmlRW.SetAString(se.MemPack.Root.AppendChild(se.MemPack.Root.OwnerDocument.CreateElement("objectdef")), "id", "box");
+            XmlRW.SetAString(se.MemPack.Root.SelectSingleNode("child::objectdef"), "src", "box.dxmesh");
+            se.SceneWorld.BuildObjectDefs();
+            ObjectDef3D od = (ObjectDef3D)se.SceneWorld.FindObjectDef("box");
+
+            // what FrameRename does once its dialog gives the new name
+            od.FrameRename(od.RootFrame, "hull");
+            se.ChangedDoc("Rename Subgroup");
+
+            DXStudioRootForm root = DXStudioRootForm.Instance;
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".dxstudio");
+            Assert.True(root.SaveFile(path, false, true));
+            Assert.True(root.OpenFile(path));
+            System.IO.File.Delete(path);
+            XmlNode meshroot = root.FindMemoryPack("#scene_3d.dxscene\\box.dxmesh").Root;
+            Assert.Equal("hull", XmlRW.GetAString(meshroot.SelectSingleNode("child::frame"), "name"));
+        }
+
+        [Fact]
+        public void ANewParticleHasTheParticleDefaultsTheListShows()
+        {
+            SceneEdit3DForm se = OpenScene();
+            GenericAddForm add = new GenericAddForm(se.MemPack, AddMode.AddParticle);
+            add.createnew = true;
+            add.newfilename = "smoke";
+            add.DoAdd();
+
+            XmlNode def = se.MemPack.Root.SelectSingleNode("child::particledef[attribute::id=\"smoke\"]");
+            Assert.Equal(1f, XmlRW.GetAFloat(def, "scale"));
+            Assert.Equal(1f, XmlRW.GetAFloat(def, "opacity"));
+        }
     }
 }

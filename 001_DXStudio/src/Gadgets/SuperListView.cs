@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 
@@ -9,6 +10,7 @@ namespace DXStudio.Gadgets
 	public class SuperListView : System.Windows.Forms.ListView
 	{
 		private System.ComponentModel.Container components = null;
+		private Timer labeleditwait;
 
 		public SuperListView()
 		{
@@ -20,6 +22,42 @@ namespace DXStudio.Gadgets
 			this.SetStyle(ControlStyles.ResizeRedraw | ControlStyles.AllPaintingInWmPaint, true);
 			// Without this style, OnNotifyMessage is never called.
 			this.SetStyle(ControlStyles.EnableNotifyMessage, true);
+
+			labeleditwait = new Timer(components);
+			labeleditwait.Interval = SystemInformation.DoubleClickTime;
+			labeleditwait.Tick += delegate
+			{
+				labeleditwait.Stop();
+				LabelEdit = true;
+				ListViewItem item = (ListViewItem)labeleditwait.Tag;
+				if (item.ListView == this)
+					item.BeginEdit();
+			};
+		}
+
+		// Mono starts the label edit as soon as a selected item is pressed, so the first click of a
+		// double-click opened one and took the keys after it. As on Windows, the edit waits until no
+		// double-click has followed.
+		protected override void OnMouseDown(MouseEventArgs e)
+		{
+			ListViewItem item = GetItemAt(e.X, e.Y);
+			if (LabelEdit && e.Button == MouseButtons.Left && e.Clicks == 1 && item != null && item.Selected)
+			{
+				LabelEdit = false;
+				labeleditwait.Tag = item;
+				labeleditwait.Start();
+			}
+			base.OnMouseDown(e);
+		}
+
+		protected override void OnDoubleClick(EventArgs e)
+		{
+			if (labeleditwait.Enabled)
+			{
+				labeleditwait.Stop();
+				LabelEdit = true;
+			}
+			base.OnDoubleClick(e);
 		}
 
 		protected override void OnNotifyMessage(Message m)
