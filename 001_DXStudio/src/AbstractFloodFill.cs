@@ -14,10 +14,6 @@ namespace DXStudio
 		protected int[] m_Tolerance = new int[3];
 		protected Boolean[,] PixelsChecked;
 
-		protected AbstractFloodFill()
-		{
-		}
-
 		public abstract void Fill(Bitmap bmp, Bitmap targetbmp, Point pt);
 	}
 }

@@ -86,7 +86,7 @@ namespace DXStudio
 		/// The page embeds the player control by its class id and points it at the copy of the
 		/// document, which is saved under the page's name with the .dxstudio extension.
 		/// </summary>
-		public static string BuildPage(string title, string documentfilename, Size docsize)
+		private static string BuildPage(string title, string documentfilename, Size docsize)
 		{
 			string classid = typeof(DXStudioPlayerDLLLib.DXStudioPlayerClass).GUID.ToString().ToUpper();
 			string w = docsize.Width > 0 ? docsize.Width.ToString() : "100%";

@@ -114,19 +114,10 @@ namespace DXStudio
 
 		private static bool RenameReferences(XmlNode root, string oldname, string newname)
 		{
-			bool changed = false;
-			foreach (XmlNode n in root.SelectNodes("descendant-or-self::*"))
-			{
-				foreach (XmlAttribute a in n.Attributes)
-				{
-					if (string.Equals(a.Value, oldname, StringComparison.InvariantCultureIgnoreCase))
-					{
-						a.Value = newname;
-						changed = true;
-					}
-				}
-			}
-			return changed;
+			List<XmlAttribute> found = MemoryPackEntry.FindReferences(root, oldname, true);
+			foreach (XmlAttribute a in found)
+				a.Value = newname;
+			return found.Count > 0;
 		}
 
 		// interleaved samples, -1..1

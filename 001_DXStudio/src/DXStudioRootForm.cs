@@ -1768,20 +1768,7 @@ namespace DXStudio
 			serial = string.Empty;
 			edition = Edition.Freeware;
 
-			string stored = null;
-			using (RegistryKey rk = Registry.CurrentUser.OpenSubKey(RegistryProduct))
-			{
-				if (rk != null)
-					stored = rk.GetValue("LicenseSerial") as string;
-			}
-			if (stored == null || stored.Length == 0)
-			{
-				using (RegistryKey rk = Registry.LocalMachine.OpenSubKey(RegistryProduct))
-				{
-					if (rk != null)
-						stored = rk.GetValue("LicenseSerial") as string;
-				}
-			}
+			string stored = StoredSerial();
 			if (stored == null || stored.Length == 0)
 				return;
 
@@ -1792,6 +1779,25 @@ namespace DXStudio
 
 			serial = stored;
 			edition = Edition.Pro;
+		}
+
+		/// <summary>
+		/// The serial kept for the user, else the one kept for the machine.
+		/// </summary>
+		private static string StoredSerial()
+		{
+			string stored = null;
+			foreach (RegistryKey hive in new RegistryKey[] { Registry.CurrentUser, Registry.LocalMachine })
+			{
+				using (RegistryKey rk = hive.OpenSubKey(RegistryProduct))
+				{
+					if (rk != null)
+						stored = rk.GetValue("LicenseSerial") as string;
+				}
+				if (stored != null && stored.Length > 0)
+					break;
+			}
+			return stored;
 		}
 
 		/// <summary>
@@ -1887,11 +1893,6 @@ namespace DXStudio
 			if (pck == null)
 				return FindMemoryPackEntry(src);
 			return FindMemoryPackEntry(Utils.DXPathCombine(pck.FullSrc, src));
-		}
-
-		public MemoryPackEntry FindMemoryPackEntry(DirectorForm director, string src)
-		{
-			return FindMemoryPackEntry(director.pck, src);
 		}
 
 		public MemoryPackEntry FindMemoryPackEntry(string src, MemoryPack pck)
@@ -3120,23 +3121,20 @@ namespace DXStudio
 		/// </summary>
 		public void BuildResourceInfo()
 		{
-			warnings.RemoveAll(delegate(DXWarning w) { return w.type == DXWarningType.Unused; });
-			if (UnusedResources().Count > 0)
-			{
-				DXWarning warning = new DXWarning();
-				warning.type = DXWarningType.Unused;
-				warning.title = "<b>Unused Resources</b> - some resources do not appear to be referenced. ";
-				warnings.Add(warning);
-			}
-			warnings.RemoveAll(delegate(DXWarning w) { return w.type == DXWarningType.Duplicates; });
-			if (DuplicateResources().Count > 0)
-			{
-				DXWarning warning = new DXWarning();
-				warning.type = DXWarningType.Duplicates;
-				warning.title = "<b>Duplicate Resources</b> - some resources hold the same data as others. ";
-				warnings.Add(warning);
-			}
+			SetResourceWarning(DXWarningType.Unused, UnusedResources().Count > 0, "<b>Unused Resources</b> - some resources do not appear to be referenced. ");
+			SetResourceWarning(DXWarningType.Duplicates, DuplicateResources().Count > 0, "<b>Duplicate Resources</b> - some resources hold the same data as others. ");
 			RefreshWarning();
+		}
+
+		private void SetResourceWarning(DXWarningType type, bool show, string title)
+		{
+			warnings.RemoveAll(delegate(DXWarning w) { return w.type == type; });
+			if (!show)
+				return;
+			DXWarning warning = new DXWarning();
+			warning.type = type;
+			warning.title = title;
+			warnings.Add(warning);
 		}
 
 		private List<MemoryPackEntry> UnusedResources()
@@ -3288,13 +3286,9 @@ namespace DXStudio
 		public void UpdateMenus()
 		{
 			bool doc = director != null;
-			Save.Enabled = doc;
-			FileSave.Enabled = doc;
-			SaveAs.Enabled = doc;
-			buttonWorkUnpacked.Enabled = doc;
-			foreach (ButtonItem bi in new ButtonItem[] { BuildEXE, BuildHTML, BuildImageSequence, BuildAVI, BuildSidebarGadget, buttonItemAnalyze, MenuPreview, Preview })
+			foreach (ButtonItem bi in new ButtonItem[] { Save, FileSave, SaveAs, buttonWorkUnpacked, BuildEXE, BuildHTML, BuildImageSequence, BuildAVI,
+				BuildSidebarGadget, buttonItemAnalyze, MenuPreview, Preview, buttonItemDebug })
 				bi.Enabled = doc;
-			buttonItemDebug.Enabled = doc;
 			RecentFiles.Enabled = nrecentfile > 0;
 			RemoveLicense.Enabled = serial.Length > 0;
 			Upgrade.Visible = edition != Edition.Pro;
@@ -3570,8 +3564,6 @@ namespace DXStudio
 					TutorialHome();
 					return;
 				case "ProductHome":
-					new IE().Run("http://www.vendor.example/");
-					return;
 				case "Upgrade":
 					new IE().Run("http://www.vendor.example/");
 					return;
@@ -4058,13 +4050,7 @@ namespace DXStudio
 		/// </summary>
 		private void timerSqueek_Tick(object sender, EventArgs e)
 		{
-			string stored = null;
-			using (RegistryKey rk = Registry.CurrentUser.OpenSubKey(RegistryProduct))
-			{
-				if (rk != null)
-					stored = rk.GetValue("LicenseSerial") as string;
-			}
-			if (serial.Length > 0 && stored != serial)
+			if (serial.Length > 0 && StoredSerial() != serial)
 			{
 				CheckSerial();
 				UpdateMenus();

@@ -2607,8 +2607,7 @@ namespace DXStudio
 			display.Close();
 
 			// The frame is drawn by the player control (its stand-in here) rather than by a run of
-			// the player program, which is not there.
-			string filename2 = filename;
+			// the player program on the config above: the program's stand-in draws no frames.
 			try
 			{
 				using (AxDXStudioPlayerDLLLib.AxDXStudioPlayer thumbPlayer = new AxDXStudioPlayerDLLLib.AxDXStudioPlayer())
@@ -2622,7 +2621,7 @@ namespace DXStudio
 			}
 			catch
 			{
-				Utils.ShowMessageBox("Could not load '" + filename2 + "'", "System File Not Found", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				Utils.ShowMessageBox("Could not load '" + filename + "'", "System File Not Found", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 		}
 

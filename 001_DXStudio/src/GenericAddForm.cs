@@ -23,8 +23,8 @@ namespace DXStudio
 		public bool link;
 		public bool loadlibrary;
 		public string libraryfilename = string.Empty;
-		public bool loadurl;
-		public string url = string.Empty;
+		private bool loadurl;
+		private string url = string.Empty;
 		/// <summary>
 		/// The name of the file DoAdd put in the pack, empty when nothing was added.
 		/// </summary>
@@ -32,7 +32,7 @@ namespace DXStudio
 		/// <summary>
 		/// The id of the definition DoAdd made.
 		/// </summary>
-		public string addedid = string.Empty;
+		private string addedid = string.Empty;
 		/// <summary>
 		/// Also place an object of the new definition in the scene.
 		/// </summary>
@@ -73,25 +73,12 @@ namespace DXStudio
 		}
 
 		/// <summary>
-		/// The element that defines the added content in its pack, null when only the file is kept.
+		/// The element that defines the added content in its pack, null when only the file is kept
+		/// (a material goes to its mesh).
 		/// </summary>
 		private string DefElement
 		{
-			get
-			{
-				switch (info.NameType)
-				{
-					case NameType.Scene: return "scene";
-					case NameType.SoundDef: return "sounddef";
-					case NameType.ObjectDef: return "objectdef";
-					case NameType.ParticleDef: return "particledef";
-					case NameType.PathDef: return "pathdef";
-					case NameType.ControlDef: return "controldef";
-					case NameType.ModuleDef: return "moduledef";
-					case NameType.Environment: return "environment";
-				}
-				return null;
-			}
+			get { return mode == AddMode.AddMaterial ? null : Utils.NameElement(info.NameType); }
 		}
 
 		/// <summary>
@@ -247,7 +234,7 @@ namespace DXStudio
 					name = url.Substring(url.LastIndexOf('/') + 1);
 					if (name.Length == 0)
 						name = info.GenericName.ToLower() + "." + info.DefaultExtension;
-					data = Encoding.UTF8.GetBytes("@@@@" + url);
+					DXStudioRootForm.Instance.CreateLinkFile(url, out data);
 				}
 				else
 				{

@@ -1,5 +1,4 @@
 using System;
-using System.Globalization;
 using System.Xml;
 using Microsoft.Win32;
 using DXStudio.Own3D;
@@ -10,58 +9,42 @@ namespace DXStudio
 	/// Grid and snap settings of a 2D scene. A new one starts from the factory values, then takes
 	/// the user's default saved by SaveRegistry.
 	/// </summary>
-	public class GridConfig2D
+	public class GridConfig2D : GridConfig
 	{
-		private const string RegistryPath = "Software\\Zenrerix\\DX Studio\\Editor\\2D\\Grid";
-
-		public bool SnapGrid;
 		public Vector2 Origin;
 		public Vector2 Spacing;
-		public bool SnapEdge;
 		public int EdgeRange;
-		public bool SnapRotation;
-		/// <summary>
-		/// Rotation snap step in degrees.
-		/// </summary>
-		public float RotationAngle;
 
-		public GridConfig2D()
+		public GridConfig2D() : base("Software\\Zenrerix\\DX Studio\\Editor\\2D\\Grid")
 		{
 			LoadFactory();
 			LoadRegistry();
 		}
 
-		public void LoadFactory()
+		public override void LoadFactory()
 		{
-			SnapGrid = false;
+			base.LoadFactory();
 			Origin = new Vector2(0f, 0f);
 			Spacing = new Vector2(10f, 10f);
-			SnapEdge = false;
 			EdgeRange = 15;
-			SnapRotation = false;
-			RotationAngle = 15f;
 		}
 
-		/// <summary>
-		/// Stores these settings as the default for new scenes. Flags are DWORD 0 or 1, numbers
-		/// are invariant-culture strings.
-		/// </summary>
-		public void SaveRegistry()
+		protected override void SaveRegistry(RegistryKey rk)
 		{
-			using (RegistryKey rk = Registry.CurrentUser.CreateSubKey(RegistryPath))
-			{
-				if (rk == null)
-					return;
-				rk.SetValue("SnapGrid", SnapGrid ? 1 : 0);
-				rk.SetValue("OriginX", Origin.X.ToString(CultureInfo.InvariantCulture));
-				rk.SetValue("OriginY", Origin.Y.ToString(CultureInfo.InvariantCulture));
-				rk.SetValue("SpacingX", Spacing.X.ToString(CultureInfo.InvariantCulture));
-				rk.SetValue("SpacingY", Spacing.Y.ToString(CultureInfo.InvariantCulture));
-				rk.SetValue("SnapEdge", SnapEdge ? 1 : 0);
-				rk.SetValue("EdgeRange", EdgeRange);
-				rk.SetValue("SnapRotation", SnapRotation ? 1 : 0);
-				rk.SetValue("RotationAngle", RotationAngle.ToString(CultureInfo.InvariantCulture));
-			}
+			SetFloat(rk, "OriginX", Origin.X);
+			SetFloat(rk, "OriginY", Origin.Y);
+			SetFloat(rk, "SpacingX", Spacing.X);
+			SetFloat(rk, "SpacingY", Spacing.Y);
+			rk.SetValue("EdgeRange", EdgeRange);
+		}
+
+		protected override void LoadRegistry(RegistryKey rk)
+		{
+			Origin.X = GetFloat(rk, "OriginX", Origin.X);
+			Origin.Y = GetFloat(rk, "OriginY", Origin.Y);
+			Spacing.X = GetFloat(rk, "SpacingX", Spacing.X);
+			Spacing.Y = GetFloat(rk, "SpacingY", Spacing.Y);
+			EdgeRange = Convert.ToInt32(rk.GetValue("EdgeRange", EdgeRange));
 		}
 
 		/// <summary>
@@ -103,27 +86,6 @@ namespace DXStudio
 			EdgeRange = XmlRW.GetAInt(n, "edgerange");
 			SnapRotation = XmlRW.GetABool(n, "snaprotation");
 			RotationAngle = XmlRW.GetAFloat(n, "rotationangle");
-		}
-
-		/// <summary>
-		/// Missing values keep what is set.
-		/// </summary>
-		private void LoadRegistry()
-		{
-			using (RegistryKey rk = Registry.CurrentUser.OpenSubKey(RegistryPath))
-			{
-				if (rk == null)
-					return;
-				SnapGrid = Convert.ToInt32(rk.GetValue("SnapGrid", SnapGrid ? 1 : 0)) > 0;
-				Origin.X = Convert.ToSingle(rk.GetValue("OriginX", Origin.X), CultureInfo.InvariantCulture);
-				Origin.Y = Convert.ToSingle(rk.GetValue("OriginY", Origin.Y), CultureInfo.InvariantCulture);
-				Spacing.X = Convert.ToSingle(rk.GetValue("SpacingX", Spacing.X), CultureInfo.InvariantCulture);
-				Spacing.Y = Convert.ToSingle(rk.GetValue("SpacingY", Spacing.Y), CultureInfo.InvariantCulture);
-				SnapEdge = Convert.ToInt32(rk.GetValue("SnapEdge", SnapEdge ? 1 : 0)) > 0;
-				EdgeRange = Convert.ToInt32(rk.GetValue("EdgeRange", EdgeRange));
-				SnapRotation = Convert.ToInt32(rk.GetValue("SnapRotation", SnapRotation ? 1 : 0)) > 0;
-				RotationAngle = Convert.ToSingle(rk.GetValue("RotationAngle", RotationAngle), CultureInfo.InvariantCulture);
-			}
 		}
 	}
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Text;
@@ -279,7 +280,7 @@ namespace DXStudio
 			{
 				return 0;
 			}
-			int count = CountInHeader(mp.Root, Name, includemarks);
+			int count = FindReferences(mp.Root, Name, includemarks).Count;
 			foreach (MemoryPackEntry mpe in mp.Contents)
 			{
 				if (mpe != this && mpe.IsZIP)
@@ -287,16 +288,20 @@ namespace DXStudio
 					MemoryPack sub = DXStudioRootForm.Instance.FindMemoryPack(mpe.FullSrc);
 					if (sub != null && sub.Root != null)
 					{
-						count += CountInHeader(sub.Root, "..\\" + Name, includemarks);
+						count += FindReferences(sub.Root, "..\\" + Name, includemarks).Count;
 					}
 				}
 			}
 			return count;
 		}
 
-		private static int CountInHeader(XmlNode root, string name, bool includemarks)
+		/// <summary>
+		/// The attributes of root and the elements under it whose value is name (in any case), those
+		/// of "used" marks only with includemarks.
+		/// </summary>
+		public static List<XmlAttribute> FindReferences(XmlNode root, string name, bool includemarks)
 		{
-			int count = 0;
+			List<XmlAttribute> found = new List<XmlAttribute>();
 			foreach (XmlNode n in root.SelectNodes("descendant-or-self::*"))
 			{
 				if (!includemarks && n.Name == "markused")
@@ -307,11 +312,11 @@ namespace DXStudio
 				{
 					if (string.Equals(a.Value, name, StringComparison.InvariantCultureIgnoreCase))
 					{
-						count++;
+						found.Add(a);
 					}
 				}
 			}
-			return count;
+			return found;
 		}
 
 		private static bool IsLink(byte[] d)

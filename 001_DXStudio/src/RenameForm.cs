@@ -10,7 +10,7 @@ namespace DXStudio
 	public class RenameForm : Form
 	{
 		private Label labelCaption;
-		private TextBox textBoxName;
+		protected TextBox textBoxName;
 		private Button buttonOK;
 		private Button buttonCancel;
 		private string entityoldname = string.Empty;

@@ -101,18 +101,7 @@ namespace DXStudio
             prs.Owner = DXStudioRootForm.Instance;
             prs.Link(this);
 
-            using (RegistryKey rk = Registry.CurrentUser.CreateSubKey("Software\\Zenrerix\\DX Studio\\Editor"))
-            {
-                if (rk != null)
-                {
-                    if (rk.GetValue("NoHideConsole") != null)
-                    {
-                        // Any NoHideConsole value above zero keeps the player's console visible. A
-                        // missing value leaves hideconsole true.
-                        hideconsole = (((int)rk.GetValue("NoHideConsole")) > 0) ? false : true;
-                    }
-                }
-            }
+            hideconsole = HideConsoleSetting();
 
             if (fileResources1 != null)
             {
@@ -203,21 +192,7 @@ namespace DXStudio
         }
         public void SaveWindowLayout()
         {
-            if (this.Disposing) return;
-            // Registry failures are ignored; the layout is simply not saved.
-            try
-            {
-                using (RegistryKey rk = Registry.CurrentUser.CreateSubKey(@"Software\Zenrerix\DX Studio\Editor\2D\WindowLayout"))
-                {
-                    if (rk != null)
-                    {
-                        rk.SetValue(@"_LastLayout", dotNetBarManager1.LayoutDefinition);
-                    }
-                }
-            }
-            catch
-            {
-            }
+            SaveWindowLayout(dotNetBarManager1, "2D");
         }
         public void DoEditScript()
         {
@@ -229,78 +204,13 @@ namespace DXStudio
 
             EditScript(oi.id);
         }
-        public void DoCut()
-        {
-            string cj = sceneworld.Copy();
-
-            try
-            {
-                Clipboard.SetDataObject(cj, true);
-            }
-            catch
-            {
-                Utils.ShowMessageBox("Unable to copy to the Windows clipboard - operation failed.", "Clipboard Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                // Returning here keeps the selection in the scene when the clipboard write fails,
-                // so a failed cut loses nothing.
-                return;
-            }
-
-            sceneworld.RemoveSelected();
-        }
-        public void DoCopy()
-        {
-            string cj = sceneworld.Copy();
-            try
-            {
-                Clipboard.SetDataObject(cj, true);
-            }
-            catch
-            {
-                Utils.ShowMessageBox("Unable to copy to the Windows clipboard - operation failed.", "Clipboard Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
-        }
-        public void DoPaste(int pos)
-        {
-            string cj = String.Empty;
-            IDataObject idataObject = Clipboard.GetDataObject();
-            // Only Unicode text is accepted, matching the check that enables Paste in UpdateMenus.
-            if (idataObject != null && idataObject.GetDataPresent(DataFormats.UnicodeText))
-            {
-                cj = (string)idataObject.GetData(DataFormats.UnicodeText);
-            }
-            else
-            {
-                return;
-            }
-
-            // An undo step is recorded only when Paste reports a change.
-            if (sceneworld.Paste(pos, cj))
-                ChangedDoc("Paste");
-        }
         public void ResetLayout()
         {
             Utils.ApplyLayout(dotNetBarManager1, defaultlayout, defaultlayout);
         }
         public void SetLayout(string layoutkey)
         {
-            // A key starting with "[" selects the designer default instead of a saved layout.
-            if (layoutkey.StartsWith("["))
-            {
-                ResetLayout();
-                return;
-            }
-            using (RegistryKey rk = Registry.CurrentUser.OpenSubKey(@"Software\Zenrerix\DX Studio\Editor\2D\WindowLayouts\" + layoutkey))
-            {
-                if (rk != null)
-                {
-                    string output = (string)rk.GetValue("Layout");
-                    // A missing or empty Layout value leaves the current layout unchanged.
-                    if (output != null && output.Length > 0)
-                    {
-                        Utils.ApplyLayout(dotNetBarManager1, output, defaultlayout);
-                    }
-                }
-            }
+            SetLayout(dotNetBarManager1, defaultlayout, "2D", layoutkey);
         }
         public void PopupContextMenu(Point p)
         {
@@ -324,41 +234,7 @@ namespace DXStudio
 
             ButtonItem biTop;
             ButtonItem biItem;
-            biTop = (ButtonItem)bMain.GetItem("Edit");
-            biItem = new ButtonItem("Undo", "&Undo");
-            biItem.Image = DXStudio.Properties.Resources.Undo;
-            biItem.Shortcuts.Add(eShortcut.CtrlZ);
-            biTop.SubItems.Add(biItem);
-            biItem = new ButtonItem("Redo", "&Redo");
-            biItem.Image = DXStudio.Properties.Resources.Redo;
-            biItem.Shortcuts.Add(eShortcut.CtrlY);
-            biTop.SubItems.Add(biItem);
-
-            biItem = new ButtonItem("Cut", "Cu&t");
-            biItem.BeginGroup = true;
-            biItem.Image = DXStudio.Properties.Resources.scissors_24;
-            biTop.SubItems.Add(biItem);
-            biItem = new ButtonItem("Copy", "&Copy");
-            biItem.Image = DXStudio.Properties.Resources.copy_24;
-            biTop.SubItems.Add(biItem);
-            biItem = new ButtonItem("Paste", "&Paste");
-            biItem.Image = DXStudio.Properties.Resources.paste_24;
-            biTop.SubItems.Add(biItem);
-            biItem = new ButtonItem("Duplicate", "&Duplicate");
-            biItem.BeginGroup = true;
-            biItem.Shortcuts.Add(eShortcut.CtrlD);
-            biTop.SubItems.Add(biItem);
-            biItem = new ButtonItem("Remove", "&Remove");
-            biItem.Image = DXStudio.Properties.Resources.close2_24;
-            biTop.SubItems.Add(biItem);
-
-            biItem = new ButtonItem("EditScript", "&Edit Scene Script...");
-            biItem.BeginGroup = true;
-            biItem.Image = DXStudio.Properties.Resources.script_24;
-            biTop.SubItems.Add(biItem);
-            biItem = new ButtonItem("Properties", "&Scene Properties...");
-            biItem.Image = DXStudio.Properties.Resources.gear_24;
-            biTop.SubItems.Add(biItem);
+            AddEditMenu(bMain);
 
             biTop = new ButtonItem("View", "&View");
             biItem = new ButtonItem("Overview", "&Overview");
@@ -798,81 +674,6 @@ namespace DXStudio
 
         }
 
-        internal override void UpdateMenus()
-        {
-            // The menus belong to the root form, so only the active editor may change them.
-            if (!DXStudioRootForm.Instance.EditorActive(this)) return;
-
-            if (MemPack != null)
-            {
-                if (MemPack.UndoAvailable)
-                {
-                    MenuSetText("Undo", "Undo " + MemPack.UndoText);
-                    MenuSetEnabled("Undo", true);
-                }
-                else
-                {
-                    MenuSetText("Undo", "Undo");
-                    MenuSetEnabled("Undo", false);
-                }
-
-                if (MemPack.RedoAvailable)
-                {
-                    MenuSetText("Redo", "Redo " + MemPack.RedoText);
-                    MenuSetEnabled("Redo", true);
-                }
-                else
-                {
-                    MenuSetText("Redo", "Redo");
-                    MenuSetEnabled("Redo", false);
-                }
-            }
-
-            MenuSetEnabled("EditXMLSource", true);
-            MenuSetEnabled("EditScript", true);
-
-            if (sceneworld != null)
-            {
-                // hideFloating is set on Deactivate, and while it is set keyframes are hidden.
-                if (hideFloating)
-                {
-                    sceneworld.ShowKeyframes(this, false);
-                }
-                else
-                {
-                    sceneworld.ShowKeyframes(this, true);
-                }
-            }
-
-            IDataObject idataObject = Clipboard.GetDataObject();
-
-            if (idataObject != null && idataObject.GetDataPresent(DataFormats.UnicodeText))
-            {
-                MenuSetEnabled("Paste", true);
-            }
-            else
-            {
-                MenuSetEnabled("Paste", false);
-            }
-
-            if (this.Som != null && this.Som.Selection.Count > 0)
-            {
-                MenuSetEnabled("Cut", true);
-                MenuSetEnabled("Copy", true);
-                MenuSetEnabled("Duplicate", true);
-                MenuSetEnabled("Remove", true);
-            }
-            else
-            {
-
-                MenuSetEnabled("Cut", false);
-                MenuSetEnabled("Copy", false);
-                MenuSetEnabled("Duplicate", false);
-                MenuSetEnabled("Remove", false);
-
-            }
-        }
-
         internal override void UpdateWorld(bool final)
         {
             if (systemchanging) return;
@@ -933,10 +734,6 @@ namespace DXStudio
             systemchanging = false;
         }
 
-        internal override void EditSceneProperties()
-        {
-            DXStudioRootForm.Instance.ShowProperties((SceneEditBaseForm)this);
-        }
         internal override void SuspendWorldPanels()
         {
             allowpaint = false;
@@ -1384,59 +1181,7 @@ namespace DXStudio
         /// </summary>
         public void InitLivePlayer()
         {
-            try
-            {
-                // Setup up the Player
-                axDXStudioPlayer1 = new AxDXStudioPlayerDLLLib.AxDXStudioPlayer();
-                axDXStudioPlayer1.Dock = System.Windows.Forms.DockStyle.Fill;
-                panelViewWorld.Controls.Add(axDXStudioPlayer1);
-
-                ((System.ComponentModel.ISupportInitialize)(this.axDXStudioPlayer1)).BeginInit();
-                axDXStudioPlayer1.Enabled = true;
-                axDXStudioPlayer1.Location = new System.Drawing.Point(0, 0);
-                axDXStudioPlayer1.Name = "axDXStudioPlayer1";
-                axDXStudioPlayer1.Size = new System.Drawing.Size(580, 683);
-                axDXStudioPlayer1.TabIndex = 2;
-
-                this.axDXStudioPlayer1.Load += new AxDXStudioPlayerDLLLib._IDXStudioPlayerEvents_LoadEventHandler(this.axDXStudioPlayer1_Load);
-                this.axDXStudioPlayer1.Receive += new AxDXStudioPlayerDLLLib._IDXStudioPlayerEvents_ReceiveEventHandler(this.axDXStudioPlayer1_Receive);
-
-
-                // The player is given the current file name as its embedded document, and its
-                // frame rate is capped at 30.
-                axDXStudioPlayer1.DisplaySettings = "<display frame='yes' hidecursor='no' hideconsole='no' hidecontext='yes' maxfps='30' unthrottled='no' priority='normal' syncrefresh='yes' changeresolution='no' userresize='yes' workarea='no' windowmask='no' src='' multisampling='no' only2d='no' embeddeddocument=\"" + DXStudioRootForm.Instance.currentfilename + "\"/>";
-
-                // Hide the Help and Splash for the Player
-                axDXStudioPlayer1.CustomStreamBackgroundCol = "#606060";
-                axDXStudioPlayer1.HideInactiveInfo = true;
-
-                ((System.ComponentModel.ISupportInitialize)(this.axDXStudioPlayer1)).EndInit();
-
-                // src is set after EndInit, and DoVerb(0) then activates the ActiveX control with
-                // its primary verb.
-                axDXStudioPlayer1.src = Path.Combine(DXStudioRootForm.Instance.installpath, @"res\viewport_scene2d.dxstudio");
-
-                axDXStudioPlayer1.DoVerb(0);
-            }
-            catch
-            {
-                // Something failed trying to load the player
-                if (axDXStudioPlayer1 != null)
-                {
-                    // On any failure the partly created player is removed and this editor is
-                    // closed, so no half-created player remains in the panel.
-                    if (panelViewWorld.Controls.Contains(axDXStudioPlayer1))
-                    {
-                        panelViewWorld.Controls.Remove(axDXStudioPlayer1);
-                    }
-                    axDXStudioPlayer1 = null;
-                }
-                Utils.ShowMessageBox("The DX Studio Player is not correctly installed for this editor.  Please reinstall the editor, or reinstall a version of the player to match.");
-
-                bool cancel = false;
-
-                DXStudioRootForm.Instance.RemoveEditor(this.EI, out cancel);
-            }
+            CreateLivePlayer(ref axDXStudioPlayer1, panelViewWorld, @"res\viewport_scene2d.dxstudio", axDXStudioPlayer1_Load, axDXStudioPlayer1_Receive);
         }
 
         AxDXStudioPlayerDLLLib.AxDXStudioPlayer axDXStudioPlayer1;
@@ -2281,115 +2026,7 @@ namespace DXStudio
             if (!livewindowready) return;
             if (this.pck == null) return;
 
-            byte[] headerData = null;
-            foreach (MemoryPack mpl in DXStudioRootForm.Instance.AllPacks)
-            {
-                if (mpl.FullSrc.ToLower().EndsWith(".dxlibrary"))
-                {
-                    foreach (MemoryPackEntry mpe in mpl.Contents)
-                    {
-                        // ShouldUpdate compares source, length and CRC with what was last sent, so
-                        // unchanged library resources are not pushed to the player again on every
-                        // update.
-                        if (ps.ShouldUpdate(mpe.FullSrc, mpe.DataLength, mpe.CRC))
-                        {
-                            // Library entries are sent unexpanded and keyed by their full source
-                            // path. Scene entries below are sent expanded and keyed by name only.
-                            byte[] data = mpe.DataUnexpanded;
-                            if (data != null)
-                            {
-                                s.SetResourceData(mpe.FullSrc, data, (uint)data.Length);
-                            }
-                        }
-                    }
-                }
-            }
-            // Sub-packs are committed first so the contents enumerated below include their latest
-            // data.
-            pck.CommitSubPacks(pck);
-            foreach (MemoryPackEntry mpe in pck.Contents)
-            {
-                if (mpe.Name == "header.xml")
-                {
-                    // The header goes out when the pack flags it, or on the first pass after the
-                    // player became ready, because livewindowupdated stays false until this method
-                    // completes once.
-                    if (pck.SendHeader || !livewindowupdated)
-                    {
-                        string headerString = pck.Header;
-                        // Script and sequence elements are renamed so the viewport shows the
-                        // layout without running scene logic or animations.
-                        headerString = headerString.Replace("<script>", "<dummyscript>");
-                        headerString = headerString.Replace("<script ", "<dummyscript ");
-                        headerString = headerString.Replace("</script>", "</dummyscript>");
-                        headerString = headerString.Replace("<sequence ", "<dummysequence ");
-                        headerString = headerString.Replace("</sequence>", "</dummysequence>");
-                        headerString = headerString.Replace("<prop id=\"engine\" type=\"string\" value=\"physx\" />", "<prop id=\"engine\" type=\"string\" value=\"none\" />"); // Physics engines are disabled in the viewport.
-                        // This is the same substitution for the other engine value. Only these
-                        // exact prop strings are matched, so any other spelling of the engine prop
-                        // passes through unchanged.
-                        headerString = headerString.Replace("<prop id=\"engine\" type=\"string\" value=\"bullet\" />", "<prop id=\"engine\" type=\"string\" value=\"none\" />");
-
-                        using (MemoryStream ms = new MemoryStream())
-                        {
-                            byte[] headerRawData = System.Text.Encoding.UTF8.GetBytes(headerString);
-                            // The UTF-8 byte order mark is written before the header text, so the
-                            // resource starts with the bytes EF BB BF.
-                            ms.Write(System.Text.Encoding.UTF8.GetPreamble(), 0, System.Text.Encoding.UTF8.GetPreamble().Length);
-                            ms.Write(headerRawData, 0, headerRawData.Length);
-                            try
-                            {
-                                headerData = ms.ToArray();
-                            }
-                            catch
-                            {
-                            }
-                            ms.Close();
-                        }
-                        pck.SendHeader = false;
-                    }
-                }
-                else
-                {
-                    if (ps.ShouldUpdate(mpe.FullSrc, mpe.DataLength, mpe.CRC))
-                    {
-                        byte[] data = mpe.Data;
-                        if (data != null)
-                        {
-                            s.SetResourceData(mpe.Name, data, (uint)data.Length);
-                        }
-                    }
-                }
-            }
-
-            if (headerData != null)
-            {
-                ICSharpCode.SharpZipLib.Checksum.Crc32 crc32 = new ICSharpCode.SharpZipLib.Checksum.Crc32();
-                crc32.Update(headerData);
-                uint new_crc32 = (uint)crc32.Value;
-
-                // The header is set after every other resource in this pass.
-                s.SetResourceData("header.xml", headerData, (uint)headerData.Length);
-            }
-
-            // send selection information
-
-            string selectiondata = String.Empty;
-            // Selection is sent as a comma-separated id list. An empty selection sends
-            // selectionSet('').
-            foreach (SelectedObjectInfo soi in Som.Selection)
-            {
-                if (selectiondata.Length == 0)
-                {
-                    selectiondata = soi.id;
-                }
-                else
-                {
-                    selectiondata = selectiondata + "," + soi.id;
-                }
-            }
-
-            axDXStudioPlayer1.Send("system.script.selectionSet('" + selectiondata + "')");
+            SendDocumentToPlayer(axDXStudioPlayer1, s, ps, livewindowupdated);
 
             // Update workspace colours and grid settings
             Color a = DXStudioRootForm.Instance.sct.GetColour(SystemColourType.Scene2DWorkspaceActive);

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.IO;
 using System.Windows.Forms;
-using Microsoft.Win32;
 using DevComponents.DotNetBar;
 using DXStudio.Instruments;
 using DXStudio.Instruments.Scene;
@@ -54,7 +52,6 @@ namespace DXStudio
 		string defaultlayout = string.Empty;
 		bool allowpaint = true;
 		bool hideconsole = true;
-		bool firstupdate = true;
 		private List<string> cmds = new List<string>();
 		/// <summary>
 		/// What was last handed to the player, so unchanged resources are not sent again.
@@ -78,16 +75,10 @@ namespace DXStudio
 			prs.Owner = DXStudioRootForm.Instance;
 			prs.Link(this);
 
-			using (RegistryKey rk = Registry.CurrentUser.CreateSubKey("Software\\Zenrerix\\DX Studio\\Editor"))
-			{
-				if (rk != null && rk.GetValue("NoHideConsole") != null)
-				{
-					hideconsole = (((int)rk.GetValue("NoHideConsole")) > 0) ? false : true;
-				}
-			}
+			hideconsole = HideConsoleSetting();
 
 			// The panels are made on Load; a form linked before it is shown gets them now.
-			if (op == null) CreateForms();
+			CreateForms();
 			LoadSettings();
 
 			InitDoc();
@@ -179,134 +170,18 @@ namespace DXStudio
 			layoutManager1.Link(DXStudioRootForm.Instance.director, this);
 
 			// The player is created only once; later calls keep the existing one.
-			if (axDXStudioPlayer1 == null) InitLivePlayer();
+			if (axDXStudioPlayer1 == null) CreateLivePlayer(ref axDXStudioPlayer1, panelViewWorld, @"res\viewport_scene3d.dxstudio", axDXStudioPlayer1_Load, axDXStudioPlayer1_Receive);
 		}
 
 		/// <summary>
-		/// Creates the viewport player in panelViewWorld and loads the 3D viewport document from
-		/// the install path.
-		/// </summary>
-		public void InitLivePlayer()
-		{
-			try
-			{
-				axDXStudioPlayer1 = new AxDXStudioPlayerDLLLib.AxDXStudioPlayer();
-				axDXStudioPlayer1.Dock = DockStyle.Fill;
-				panelViewWorld.Controls.Add(axDXStudioPlayer1);
-
-				((System.ComponentModel.ISupportInitialize)(axDXStudioPlayer1)).BeginInit();
-				axDXStudioPlayer1.Enabled = true;
-				axDXStudioPlayer1.Name = "axDXStudioPlayer1";
-				axDXStudioPlayer1.TabIndex = 2;
-
-				axDXStudioPlayer1.Load += new AxDXStudioPlayerDLLLib._IDXStudioPlayerEvents_LoadEventHandler(axDXStudioPlayer1_Load);
-				axDXStudioPlayer1.Receive += new AxDXStudioPlayerDLLLib._IDXStudioPlayerEvents_ReceiveEventHandler(axDXStudioPlayer1_Receive);
-
-				axDXStudioPlayer1.DisplaySettings = "<display frame='yes' hidecursor='no' hideconsole='no' hidecontext='yes' maxfps='30' unthrottled='no' priority='normal' syncrefresh='yes' changeresolution='no' userresize='yes' workarea='no' windowmask='no' src='' multisampling='no' only2d='no' embeddeddocument=\"" + DXStudioRootForm.Instance.currentfilename + "\"/>";
-				axDXStudioPlayer1.CustomStreamBackgroundCol = "#606060";
-				axDXStudioPlayer1.HideInactiveInfo = true;
-
-				((System.ComponentModel.ISupportInitialize)(axDXStudioPlayer1)).EndInit();
-
-				axDXStudioPlayer1.src = Path.Combine(DXStudioRootForm.Instance.installpath, @"res\viewport_scene3d.dxstudio");
-				axDXStudioPlayer1.DoVerb(0);
-			}
-			catch
-			{
-				if (axDXStudioPlayer1 != null)
-				{
-					if (panelViewWorld.Controls.Contains(axDXStudioPlayer1))
-					{
-						panelViewWorld.Controls.Remove(axDXStudioPlayer1);
-					}
-					axDXStudioPlayer1 = null;
-				}
-				Utils.ShowMessageBox("The DX Studio Player is not correctly installed for this editor.  Please reinstall the editor, or reinstall a version of the player to match.");
-
-				bool cancel = false;
-				DXStudioRootForm.Instance.RemoveEditor(this.EI, out cancel);
-			}
-		}
-
-		/// <summary>
-		/// Pushes the document to the viewport player as the 2D editor does: library and scene
-		/// resources that changed, the header with scripts and sequences renamed so they don't run,
-		/// then the selection and the viewport settings.
+		/// Pushes the document and the selection to the viewport player, then the viewport settings.
 		/// </summary>
 		private void SetLiveWindowData()
 		{
 			if (!livewindowready) return;
 			if (this.pck == null) return;
 
-			byte[] headerData = null;
-			foreach (MemoryPack mpl in DXStudioRootForm.Instance.AllPacks)
-			{
-				if (mpl.FullSrc.ToLower().EndsWith(".dxlibrary"))
-				{
-					foreach (MemoryPackEntry mpe in mpl.Contents)
-					{
-						if (ps.ShouldUpdate(mpe.FullSrc, mpe.DataLength, mpe.CRC))
-						{
-							byte[] data = mpe.DataUnexpanded;
-							if (data != null)
-							{
-								s.SetResourceData(mpe.FullSrc, data, (uint)data.Length);
-							}
-						}
-					}
-				}
-			}
-			pck.CommitSubPacks(pck);
-			foreach (MemoryPackEntry mpe in pck.Contents)
-			{
-				if (mpe.Name == "header.xml")
-				{
-					if (pck.SendHeader || !livewindowupdated)
-					{
-						string headerString = pck.Header;
-						headerString = headerString.Replace("<script>", "<dummyscript>");
-						headerString = headerString.Replace("<script ", "<dummyscript ");
-						headerString = headerString.Replace("</script>", "</dummyscript>");
-						headerString = headerString.Replace("<sequence ", "<dummysequence ");
-						headerString = headerString.Replace("</sequence>", "</dummysequence>");
-						// Physics engines are off in the viewport.
-						headerString = headerString.Replace("<prop id=\"engine\" type=\"string\" value=\"physx\" />", "<prop id=\"engine\" type=\"string\" value=\"none\" />");
-						headerString = headerString.Replace("<prop id=\"engine\" type=\"string\" value=\"bullet\" />", "<prop id=\"engine\" type=\"string\" value=\"none\" />");
-
-						using (MemoryStream ms = new MemoryStream())
-						{
-							byte[] headerRawData = System.Text.Encoding.UTF8.GetBytes(headerString);
-							ms.Write(System.Text.Encoding.UTF8.GetPreamble(), 0, System.Text.Encoding.UTF8.GetPreamble().Length);
-							ms.Write(headerRawData, 0, headerRawData.Length);
-							headerData = ms.ToArray();
-						}
-						pck.SendHeader = false;
-					}
-				}
-				else
-				{
-					if (ps.ShouldUpdate(mpe.FullSrc, mpe.DataLength, mpe.CRC))
-					{
-						byte[] data = mpe.Data;
-						if (data != null)
-						{
-							s.SetResourceData(mpe.Name, data, (uint)data.Length);
-						}
-					}
-				}
-			}
-
-			if (headerData != null)
-			{
-				s.SetResourceData("header.xml", headerData, (uint)headerData.Length);
-			}
-
-			string selectiondata = string.Empty;
-			foreach (SelectedObjectInfo soi in Som.Selection)
-			{
-				selectiondata = (selectiondata.Length == 0) ? soi.id : selectiondata + "," + soi.id;
-			}
-			axDXStudioPlayer1.Send("system.script.selectionSet('" + selectiondata + "')");
+			SendDocumentToPlayer(axDXStudioPlayer1, s, ps, livewindowupdated);
 
 			if (hideconsole) axDXStudioPlayer1.Send("system.consoleHide=true;");
 
@@ -334,7 +209,6 @@ namespace DXStudio
 				+ (gc.GridDrawXZ ? "true" : "false")
 				+ ");");
 
-			firstupdate = false;
 			livewindowupdated = true;
 		}
 
@@ -454,41 +328,6 @@ namespace DXStudio
 			if (livewindowready && sendchange) SetLiveWindowData();
 		}
 
-		internal override void UpdateMenus()
-		{
-			if (!DXStudioRootForm.Instance.EditorActive(this)) return;
-
-			if (MemPack != null)
-			{
-				MenuSetText("Undo", MemPack.UndoAvailable ? "Undo " + MemPack.UndoText : "Undo");
-				MenuSetEnabled("Undo", MemPack.UndoAvailable);
-				MenuSetText("Redo", MemPack.RedoAvailable ? "Redo " + MemPack.RedoText : "Redo");
-				MenuSetEnabled("Redo", MemPack.RedoAvailable);
-			}
-
-			MenuSetEnabled("EditXMLSource", true);
-			MenuSetEnabled("EditScript", true);
-
-			if (sceneworld != null)
-			{
-				sceneworld.ShowKeyframes(this, !hideFloating);
-			}
-
-			IDataObject idataObject = Clipboard.GetDataObject();
-			MenuSetEnabled("Paste", (idataObject != null) && idataObject.GetDataPresent(DataFormats.UnicodeText));
-
-			bool anysel = (Som != null) && (Som.Selection.Count > 0);
-			MenuSetEnabled("Cut", anysel);
-			MenuSetEnabled("Copy", anysel);
-			MenuSetEnabled("Duplicate", anysel);
-			MenuSetEnabled("Remove", anysel);
-		}
-
-		internal override void EditSceneProperties()
-		{
-			DXStudioRootForm.Instance.ShowProperties((SceneEditBaseForm)this);
-		}
-
 		internal override void EditGridProperties()
 		{
 			DXStudioRootForm.Instance.ShowProperties((SceneEditBaseForm)this, "PropertiesScene3DGrid");
@@ -513,44 +352,6 @@ namespace DXStudio
 		{
 			allowpaint = true;
 			panelViewWorld.ResumeLayout(true);
-		}
-
-		public void DoCut()
-		{
-			string cj = sceneworld.Copy();
-			try
-			{
-				Clipboard.SetDataObject(cj, true);
-			}
-			catch
-			{
-				Utils.ShowMessageBox("Unable to copy to the Windows clipboard - operation failed.", "Clipboard Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-				return;
-			}
-			sceneworld.RemoveSelected();
-		}
-
-		public void DoCopy()
-		{
-			string cj = sceneworld.Copy();
-			try
-			{
-				Clipboard.SetDataObject(cj, true);
-			}
-			catch
-			{
-				Utils.ShowMessageBox("Unable to copy to the Windows clipboard - operation failed.", "Clipboard Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-			}
-		}
-
-		public void DoPaste(int pos)
-		{
-			IDataObject idataObject = Clipboard.GetDataObject();
-			if ((idataObject == null) || !idataObject.GetDataPresent(DataFormats.UnicodeText)) return;
-			string cj = (string)idataObject.GetData(DataFormats.UnicodeText);
-
-			if (sceneworld.Paste(pos, cj))
-				ChangedDoc("Paste");
 		}
 
 		public void SetSelVis(bool state)
@@ -612,20 +413,7 @@ namespace DXStudio
 
 		public void SaveWindowLayout()
 		{
-			if (this.Disposing) return;
-			try
-			{
-				using (RegistryKey rk = Registry.CurrentUser.CreateSubKey(@"Software\Zenrerix\DX Studio\Editor\3D\WindowLayout"))
-				{
-					if (rk != null)
-					{
-						rk.SetValue(@"_LastLayout", dotNetBarManager1.LayoutDefinition);
-					}
-				}
-			}
-			catch
-			{
-			}
+			SaveWindowLayout(dotNetBarManager1, "3D");
 		}
 
 		public void ResetLayout()
@@ -634,27 +422,11 @@ namespace DXStudio
 		}
 
 		/// <summary>
-		/// Applies a tool window layout saved by the layout manager; a key starting with "[" is
-		/// the designer's default.
+		/// Applies a tool window layout saved by the layout manager.
 		/// </summary>
 		public void SetLayout(string layoutkey)
 		{
-			if (layoutkey.StartsWith("["))
-			{
-				ResetLayout();
-				return;
-			}
-			using (RegistryKey rk = Registry.CurrentUser.OpenSubKey(@"Software\Zenrerix\DX Studio\Editor\3D\WindowLayouts\" + layoutkey))
-			{
-				if (rk != null)
-				{
-					string output = (string)rk.GetValue("Layout");
-					if (output != null && output.Length > 0)
-					{
-						Utils.ApplyLayout(dotNetBarManager1, output, defaultlayout);
-					}
-				}
-			}
+			SetLayout(dotNetBarManager1, defaultlayout, "3D", layoutkey);
 		}
 
 		/// <summary>
@@ -670,39 +442,7 @@ namespace DXStudio
 			ButtonItem biTop;
 			ButtonItem biItem;
 
-			biTop = (ButtonItem)bMain.GetItem("Edit");
-			biItem = new ButtonItem("Undo", "&Undo");
-			biItem.Image = DXStudio.Properties.Resources.Undo;
-			biItem.Shortcuts.Add(eShortcut.CtrlZ);
-			biTop.SubItems.Add(biItem);
-			biItem = new ButtonItem("Redo", "&Redo");
-			biItem.Image = DXStudio.Properties.Resources.Redo;
-			biItem.Shortcuts.Add(eShortcut.CtrlY);
-			biTop.SubItems.Add(biItem);
-			biItem = new ButtonItem("Cut", "Cu&t");
-			biItem.BeginGroup = true;
-			biItem.Image = DXStudio.Properties.Resources.scissors_24;
-			biTop.SubItems.Add(biItem);
-			biItem = new ButtonItem("Copy", "&Copy");
-			biItem.Image = DXStudio.Properties.Resources.copy_24;
-			biTop.SubItems.Add(biItem);
-			biItem = new ButtonItem("Paste", "&Paste");
-			biItem.Image = DXStudio.Properties.Resources.paste_24;
-			biTop.SubItems.Add(biItem);
-			biItem = new ButtonItem("Duplicate", "&Duplicate");
-			biItem.BeginGroup = true;
-			biItem.Shortcuts.Add(eShortcut.CtrlD);
-			biTop.SubItems.Add(biItem);
-			biItem = new ButtonItem("Remove", "&Remove");
-			biItem.Image = DXStudio.Properties.Resources.close2_24;
-			biTop.SubItems.Add(biItem);
-			biItem = new ButtonItem("EditScript", "&Edit Scene Script...");
-			biItem.BeginGroup = true;
-			biItem.Image = DXStudio.Properties.Resources.script_24;
-			biTop.SubItems.Add(biItem);
-			biItem = new ButtonItem("Properties", "&Scene Properties...");
-			biItem.Image = DXStudio.Properties.Resources.gear_24;
-			biTop.SubItems.Add(biItem);
+			AddEditMenu(bMain);
 
 			biTop = new ButtonItem("View", "&View");
 			biItem = new ButtonItem("Overview", "&Overview");

@@ -8,6 +8,7 @@ using System.IO;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using DXStudio.Own3D;
+using Microsoft.Win32;
 
 namespace DXStudio 
 {
@@ -547,6 +548,57 @@ namespace DXStudio
 			}
 		}
 
+		public void DoCut()
+		{
+			string cj = SceneWorld.Copy();
+
+			try
+			{
+				Clipboard.SetDataObject(cj, true);
+			}
+			catch
+			{
+				Utils.ShowMessageBox("Unable to copy to the Windows clipboard - operation failed.", "Clipboard Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				// Returning here keeps the selection in the scene when the clipboard write fails,
+				// so a failed cut loses nothing.
+				return;
+			}
+
+			SceneWorld.RemoveSelected();
+		}
+
+		public void DoCopy()
+		{
+			string cj = SceneWorld.Copy();
+			try
+			{
+				Clipboard.SetDataObject(cj, true);
+			}
+			catch
+			{
+				Utils.ShowMessageBox("Unable to copy to the Windows clipboard - operation failed.", "Clipboard Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+			}
+		}
+
+		public void DoPaste(int pos)
+		{
+			string cj = String.Empty;
+			IDataObject idataObject = Clipboard.GetDataObject();
+			// Only Unicode text is accepted, matching the check that enables Paste in UpdateMenus.
+			if (idataObject != null && idataObject.GetDataPresent(DataFormats.UnicodeText))
+			{
+				cj = (string)idataObject.GetData(DataFormats.UnicodeText);
+			}
+			else
+			{
+				return;
+			}
+
+			// An undo step is recorded only when Paste reports a change.
+			if (SceneWorld.Paste(pos, cj))
+				ChangedDoc("Paste");
+		}
+
 		#region Script Editing
 
 		public void ViewSource()
@@ -687,6 +739,294 @@ namespace DXStudio
 			balloon.Show(FlashLockButton, false);
 		}
 
+		/// <summary>
+		/// Whether the viewport player's console is hidden, from the NoHideConsole setting.
+		/// </summary>
+		protected static bool HideConsoleSetting()
+		{
+			bool hideconsole = true;
+			using (RegistryKey rk = Registry.CurrentUser.CreateSubKey("Software\\Zenrerix\\DX Studio\\Editor"))
+			{
+				if (rk != null)
+				{
+					if (rk.GetValue("NoHideConsole") != null)
+					{
+						// Any NoHideConsole value above zero keeps the player's console visible. A
+						// missing value leaves hideconsole true.
+						hideconsole = (((int)rk.GetValue("NoHideConsole")) > 0) ? false : true;
+					}
+				}
+			}
+			return hideconsole;
+		}
+
+		/// <summary>
+		/// Hands the viewport player the library and scene resources that changed since the last
+		/// pass, the header with scripts and sequences renamed, and the selection.
+		/// </summary>
+		protected void SendDocumentToPlayer(AxDXStudioPlayerDLLLib.AxDXStudioPlayer axDXStudioPlayer1, DXStudioPlayerDLLLib.Scene s, PlayerStatus ps, bool livewindowupdated)
+		{
+			byte[] headerData = null;
+			foreach (MemoryPack mpl in DXStudioRootForm.Instance.AllPacks)
+			{
+				if (mpl.FullSrc.ToLower().EndsWith(".dxlibrary"))
+				{
+					foreach (MemoryPackEntry mpe in mpl.Contents)
+					{
+						// ShouldUpdate compares source, length and CRC with what was last sent, so
+						// unchanged library resources are not pushed to the player again on every
+						// update.
+						if (ps.ShouldUpdate(mpe.FullSrc, mpe.DataLength, mpe.CRC))
+						{
+							// Library entries are sent unexpanded and keyed by their full source
+							// path. Scene entries below are sent expanded and keyed by name only.
+							byte[] data = mpe.DataUnexpanded;
+							if (data != null)
+							{
+								s.SetResourceData(mpe.FullSrc, data, (uint)data.Length);
+							}
+						}
+					}
+				}
+			}
+			// Sub-packs are committed first so the contents enumerated below include their latest
+			// data.
+			pck.CommitSubPacks(pck);
+			foreach (MemoryPackEntry mpe in pck.Contents)
+			{
+				if (mpe.Name == "header.xml")
+				{
+					// The header goes out when the pack flags it, or on the first pass after the
+					// player became ready, because livewindowupdated stays false until SetLiveWindowData
+					// completes once.
+					if (pck.SendHeader || !livewindowupdated)
+					{
+						string headerString = pck.Header;
+						// Script and sequence elements are renamed so the viewport shows the
+						// layout without running scene logic or animations.
+						headerString = headerString.Replace("<script>", "<dummyscript>");
+						headerString = headerString.Replace("<script ", "<dummyscript ");
+						headerString = headerString.Replace("</script>", "</dummyscript>");
+						headerString = headerString.Replace("<sequence ", "<dummysequence ");
+						headerString = headerString.Replace("</sequence>", "</dummysequence>");
+						headerString = headerString.Replace("<prop id=\"engine\" type=\"string\" value=\"physx\" />", "<prop id=\"engine\" type=\"string\" value=\"none\" />"); // Physics engines are disabled in the viewport.
+						// This is the same substitution for the other engine value. Only these
+						// exact prop strings are matched, so any other spelling of the engine prop
+						// passes through unchanged.
+						headerString = headerString.Replace("<prop id=\"engine\" type=\"string\" value=\"bullet\" />", "<prop id=\"engine\" type=\"string\" value=\"none\" />");
+
+						using (MemoryStream ms = new MemoryStream())
+						{
+							byte[] headerRawData = System.Text.Encoding.UTF8.GetBytes(headerString);
+							// The UTF-8 byte order mark is written before the header text, so the
+							// resource starts with the bytes EF BB BF.
+							ms.Write(System.Text.Encoding.UTF8.GetPreamble(), 0, System.Text.Encoding.UTF8.GetPreamble().Length);
+							ms.Write(headerRawData, 0, headerRawData.Length);
+							try
+							{
+								headerData = ms.ToArray();
+							}
+							catch
+							{
+							}
+							ms.Close();
+						}
+						pck.SendHeader = false;
+					}
+				}
+				else
+				{
+					if (ps.ShouldUpdate(mpe.FullSrc, mpe.DataLength, mpe.CRC))
+					{
+						byte[] data = mpe.Data;
+						if (data != null)
+						{
+							s.SetResourceData(mpe.Name, data, (uint)data.Length);
+						}
+					}
+				}
+			}
+
+			if (headerData != null)
+			{
+				ICSharpCode.SharpZipLib.Checksum.Crc32 crc32 = new ICSharpCode.SharpZipLib.Checksum.Crc32();
+				crc32.Update(headerData);
+				uint new_crc32 = (uint)crc32.Value;
+
+				// The header is set after every other resource in this pass.
+				s.SetResourceData("header.xml", headerData, (uint)headerData.Length);
+			}
+
+			// send selection information
+
+			string selectiondata = String.Empty;
+			// Selection is sent as a comma-separated id list. An empty selection sends
+			// selectionSet('').
+			foreach (SelectedObjectInfo soi in Som.Selection)
+			{
+				if (selectiondata.Length == 0)
+				{
+					selectiondata = soi.id;
+				}
+				else
+				{
+					selectiondata = selectiondata + "," + soi.id;
+				}
+			}
+
+			axDXStudioPlayer1.Send("system.script.selectionSet('" + selectiondata + "')");
+		}
+
+		/// <summary>
+		/// Creates the embedded player in panelViewWorld and loads the viewport document (a path
+		/// under the install path); if that fails the editor is closed.
+		/// </summary>
+		protected void CreateLivePlayer(ref AxDXStudioPlayerDLLLib.AxDXStudioPlayer axDXStudioPlayer1, Panel panelViewWorld, string viewport, AxDXStudioPlayerDLLLib._IDXStudioPlayerEvents_LoadEventHandler axDXStudioPlayer1_Load, AxDXStudioPlayerDLLLib._IDXStudioPlayerEvents_ReceiveEventHandler axDXStudioPlayer1_Receive)
+		{
+			try
+			{
+				// Setup up the Player
+				axDXStudioPlayer1 = new AxDXStudioPlayerDLLLib.AxDXStudioPlayer();
+				axDXStudioPlayer1.Dock = System.Windows.Forms.DockStyle.Fill;
+				panelViewWorld.Controls.Add(axDXStudioPlayer1);
+
+				((System.ComponentModel.ISupportInitialize)(axDXStudioPlayer1)).BeginInit();
+				axDXStudioPlayer1.Enabled = true;
+				axDXStudioPlayer1.Location = new System.Drawing.Point(0, 0);
+				axDXStudioPlayer1.Name = "axDXStudioPlayer1";
+				axDXStudioPlayer1.Size = new System.Drawing.Size(580, 683);
+				axDXStudioPlayer1.TabIndex = 2;
+
+				axDXStudioPlayer1.Load += new AxDXStudioPlayerDLLLib._IDXStudioPlayerEvents_LoadEventHandler(axDXStudioPlayer1_Load);
+				axDXStudioPlayer1.Receive += new AxDXStudioPlayerDLLLib._IDXStudioPlayerEvents_ReceiveEventHandler(axDXStudioPlayer1_Receive);
+
+
+				// The player is given the current file name as its embedded document, and its
+				// frame rate is capped at 30.
+				axDXStudioPlayer1.DisplaySettings = "<display frame='yes' hidecursor='no' hideconsole='no' hidecontext='yes' maxfps='30' unthrottled='no' priority='normal' syncrefresh='yes' changeresolution='no' userresize='yes' workarea='no' windowmask='no' src='' multisampling='no' only2d='no' embeddeddocument=\"" + DXStudioRootForm.Instance.currentfilename + "\"/>";
+
+				// Hide the Help and Splash for the Player
+				axDXStudioPlayer1.CustomStreamBackgroundCol = "#606060";
+				axDXStudioPlayer1.HideInactiveInfo = true;
+
+				((System.ComponentModel.ISupportInitialize)(axDXStudioPlayer1)).EndInit();
+
+				// src is set after EndInit, and DoVerb(0) then activates the ActiveX control with
+				// its primary verb.
+				axDXStudioPlayer1.src = Path.Combine(DXStudioRootForm.Instance.installpath, viewport);
+
+				axDXStudioPlayer1.DoVerb(0);
+			}
+			catch
+			{
+				// Something failed trying to load the player
+				if (axDXStudioPlayer1 != null)
+				{
+					// On any failure the partly created player is removed and this editor is
+					// closed, so no half-created player remains in the panel.
+					if (panelViewWorld.Controls.Contains(axDXStudioPlayer1))
+					{
+						panelViewWorld.Controls.Remove(axDXStudioPlayer1);
+					}
+					axDXStudioPlayer1 = null;
+				}
+				Utils.ShowMessageBox("The DX Studio Player is not correctly installed for this editor.  Please reinstall the editor, or reinstall a version of the player to match.");
+
+				bool cancel = false;
+
+				DXStudioRootForm.Instance.RemoveEditor(this.EI, out cancel);
+			}
+		}
+
+		/// <summary>
+		/// The Edit menu items both scene editors add to the root menu bar.
+		/// </summary>
+		protected static void AddEditMenu(Bar bMain)
+		{
+			ButtonItem biTop = (ButtonItem)bMain.GetItem("Edit");
+			ButtonItem biItem = new ButtonItem("Undo", "&Undo");
+			biItem.Image = DXStudio.Properties.Resources.Undo;
+			biItem.Shortcuts.Add(eShortcut.CtrlZ);
+			biTop.SubItems.Add(biItem);
+			biItem = new ButtonItem("Redo", "&Redo");
+			biItem.Image = DXStudio.Properties.Resources.Redo;
+			biItem.Shortcuts.Add(eShortcut.CtrlY);
+			biTop.SubItems.Add(biItem);
+
+			biItem = new ButtonItem("Cut", "Cu&t");
+			biItem.BeginGroup = true;
+			biItem.Image = DXStudio.Properties.Resources.scissors_24;
+			biTop.SubItems.Add(biItem);
+			biItem = new ButtonItem("Copy", "&Copy");
+			biItem.Image = DXStudio.Properties.Resources.copy_24;
+			biTop.SubItems.Add(biItem);
+			biItem = new ButtonItem("Paste", "&Paste");
+			biItem.Image = DXStudio.Properties.Resources.paste_24;
+			biTop.SubItems.Add(biItem);
+			biItem = new ButtonItem("Duplicate", "&Duplicate");
+			biItem.BeginGroup = true;
+			biItem.Shortcuts.Add(eShortcut.CtrlD);
+			biTop.SubItems.Add(biItem);
+			biItem = new ButtonItem("Remove", "&Remove");
+			biItem.Image = DXStudio.Properties.Resources.close2_24;
+			biTop.SubItems.Add(biItem);
+
+			biItem = new ButtonItem("EditScript", "&Edit Scene Script...");
+			biItem.BeginGroup = true;
+			biItem.Image = DXStudio.Properties.Resources.script_24;
+			biTop.SubItems.Add(biItem);
+			biItem = new ButtonItem("Properties", "&Scene Properties...");
+			biItem.Image = DXStudio.Properties.Resources.gear_24;
+			biTop.SubItems.Add(biItem);
+		}
+
+		/// <summary>
+		/// Keeps the tool window layout of the "2D" or "3D" editor for its next start.
+		/// </summary>
+		protected void SaveWindowLayout(DotNetBarManager dotNetBarManager1, string editor)
+		{
+			if (this.Disposing) return;
+			// Registry failures are ignored; the layout is simply not saved.
+			try
+			{
+				using (RegistryKey rk = Registry.CurrentUser.CreateSubKey(@"Software\Zenrerix\DX Studio\Editor\" + editor + @"\WindowLayout"))
+				{
+					if (rk != null)
+					{
+						rk.SetValue(@"_LastLayout", dotNetBarManager1.LayoutDefinition);
+					}
+				}
+			}
+			catch
+			{
+			}
+		}
+
+		/// <summary>
+		/// Applies a layout the layout manager saved for the "2D" or "3D" editor.
+		/// </summary>
+		protected void SetLayout(DotNetBarManager dotNetBarManager1, string defaultlayout, string editor, string layoutkey)
+		{
+			// A key starting with "[" selects the designer default instead of a saved layout.
+			if (layoutkey.StartsWith("["))
+			{
+				Utils.ApplyLayout(dotNetBarManager1, defaultlayout, defaultlayout);
+				return;
+			}
+			using (RegistryKey rk = Registry.CurrentUser.OpenSubKey(@"Software\Zenrerix\DX Studio\Editor\" + editor + @"\WindowLayouts\" + layoutkey))
+			{
+				if (rk != null)
+				{
+					string output = (string)rk.GetValue("Layout");
+					// A missing or empty Layout value leaves the current layout unchanged.
+					if (output != null && output.Length > 0)
+					{
+						Utils.ApplyLayout(dotNetBarManager1, output, defaultlayout);
+					}
+				}
+			}
+		}
+
 		#endregion
 		#region Virtual Methods
 		internal virtual void UpdateWorld(bool final)
@@ -696,6 +1036,77 @@ namespace DXStudio
 
 		internal virtual void UpdateMenus()
 		{
+			// The menus belong to the root form, so only the active editor may change them.
+			if (!DXStudioRootForm.Instance.EditorActive(this)) return;
+
+			if (MemPack != null)
+			{
+				if (MemPack.UndoAvailable)
+				{
+					MenuSetText("Undo", "Undo " + MemPack.UndoText);
+					MenuSetEnabled("Undo", true);
+				}
+				else
+				{
+					MenuSetText("Undo", "Undo");
+					MenuSetEnabled("Undo", false);
+				}
+
+				if (MemPack.RedoAvailable)
+				{
+					MenuSetText("Redo", "Redo " + MemPack.RedoText);
+					MenuSetEnabled("Redo", true);
+				}
+				else
+				{
+					MenuSetText("Redo", "Redo");
+					MenuSetEnabled("Redo", false);
+				}
+			}
+
+			MenuSetEnabled("EditXMLSource", true);
+			MenuSetEnabled("EditScript", true);
+
+			if (SceneWorld != null)
+			{
+				// hideFloating is set on Deactivate, and while it is set keyframes are hidden.
+				if (hideFloating)
+				{
+					SceneWorld.ShowKeyframes(this, false);
+				}
+				else
+				{
+					SceneWorld.ShowKeyframes(this, true);
+				}
+			}
+
+			IDataObject idataObject = Clipboard.GetDataObject();
+
+			if (idataObject != null && idataObject.GetDataPresent(DataFormats.UnicodeText))
+			{
+				MenuSetEnabled("Paste", true);
+			}
+			else
+			{
+				MenuSetEnabled("Paste", false);
+			}
+
+			if (this.Som != null && this.Som.Selection.Count > 0)
+			{
+				MenuSetEnabled("Cut", true);
+				MenuSetEnabled("Copy", true);
+				MenuSetEnabled("Duplicate", true);
+				MenuSetEnabled("Remove", true);
+			}
+			else
+			{
+
+				MenuSetEnabled("Cut", false);
+				MenuSetEnabled("Copy", false);
+				MenuSetEnabled("Duplicate", false);
+				MenuSetEnabled("Remove", false);
+
+			}
 		}
 
 		internal virtual void RenameSel()
@@ -867,6 +1278,7 @@ namespace DXStudio
 
 		internal virtual void EditSceneProperties()
 		{
+			DXStudioRootForm.Instance.ShowProperties((SceneEditBaseForm)this);
 		}
 		internal virtual void EditGridProperties()
 		{

@@ -140,7 +140,10 @@ namespace DXStudio
 			return changed;
 		}
 
-		private static string NameElement(NameType type)
+		/// <summary>
+		/// The element a name of the kind is the id of, null for none.
+		/// </summary>
+		public static string NameElement(NameType type)
 		{
 			switch (type)
 			{
@@ -648,7 +651,7 @@ namespace DXStudio
 		/// <summary>
 		/// Address the online library takes uploads at.
 		/// </summary>
-		public static string LibraryUploadUrl = "http://www.library-site.example/upload.aspx";
+		private const string LibraryUploadUrl = "http://www.library-site.example/upload.aspx";
 
 		public static bool UploadToLibrary(string filename)
 		{

@@ -9,7 +9,6 @@ namespace AxDXStudioPlayerDLLLib
     using System.Collections.Generic;
     using System.ComponentModel;
     using System.Drawing;
-    using System.IO;
     using System.Windows.Forms;
     using ICSharpCode.SharpZipLib.Checksum;
     using DXStudioPlayerDLLLib;
@@ -19,12 +18,6 @@ namespace AxDXStudioPlayerDLLLib
 
     public class _IDXStudioPlayerEvents_LoadEvent
     {
-        public bool success;
-
-        public _IDXStudioPlayerEvents_LoadEvent(bool success)
-        {
-            this.success = success;
-        }
     }
 
     public class _IDXStudioPlayerEvents_ReceiveEvent
@@ -47,8 +40,7 @@ namespace AxDXStudioPlayerDLLLib
         private readonly List<string> sent = new List<string>();
 
         /// <summary>
-        /// Raised once a source is set and the control exists; success tells whether the source
-        /// file is there.
+        /// Raised once a source is set and the control exists.
         /// </summary>
         public event _IDXStudioPlayerEvents_LoadEventHandler Load;
 
@@ -188,10 +180,9 @@ namespace AxDXStudioPlayerDLLLib
         {
             if (initializing || !IsHandleCreated || source.Length == 0 || source == loadedsource) return;
             loadedsource = source;
-            bool success = File.Exists(source);
             BeginInvoke((MethodInvoker)delegate
             {
-                if (Load != null) Load(this, new _IDXStudioPlayerEvents_LoadEvent(success));
+                if (Load != null) Load(this, new _IDXStudioPlayerEvents_LoadEvent());
             });
         }
 

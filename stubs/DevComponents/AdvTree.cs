@@ -613,10 +613,9 @@ namespace DevComponents.AdvTree
 			Focus();
 			if (commit && text != cell.Text)
 			{
-				CellEditEventArgs a = new CellEditEventArgs(cell, text);
 				if (AfterCellEdit != null)
-					AfterCellEdit(this, a);
-				cell.Text = a.NewText;
+					AfterCellEdit(this, new CellEditEventArgs(cell, text));
+				cell.Text = text;
 			}
 		}
 

@@ -15,7 +15,7 @@ namespace DevComponents.AdvTree
 	public class Node : Component
 	{
 		readonly NodeCollection nodes;
-		readonly CellCollection cells;
+		readonly OwnedCollection<Cell> cells;
 		internal NodeCollection owner;
 		bool expanded;
 		// layout, in the tree's content coordinates
@@ -26,14 +26,14 @@ namespace DevComponents.AdvTree
 		public Node()
 		{
 			nodes = new NodeCollection(this, null);
-			cells = new CellCollection(this);
+			cells = new OwnedCollection<Cell>((c, on) => c.parent = on ? this : null, Changed);
 			cells.Add(new Cell());
 		}
 
 		public string Name { get; set; }
 		public object Tag { get; set; }
 		public string TagString { get; set; }
-		public CellCollection Cells { get { return cells; } }
+		public OwnedCollection<Cell> Cells { get { return cells; } }
 		public NodeCollection Nodes { get { return nodes; } }
 		public Node Parent { get { return owner == null ? null : owner.parentNode; } }
 		public int Index { get { return owner == null ? -1 : owner.IndexOf(this); } }
@@ -286,30 +286,6 @@ namespace DevComponents.AdvTree
 		}
 	}
 
-	public class CellCollection : Collection<Cell>
-	{
-		readonly Node node;
-
-		internal CellCollection(Node node)
-		{
-			this.node = node;
-		}
-
-		protected override void InsertItem(int index, Cell item)
-		{
-			base.InsertItem(index, item);
-			item.parent = node;
-			node.Changed();
-		}
-
-		protected override void RemoveItem(int index)
-		{
-			this[index].parent = null;
-			base.RemoveItem(index);
-			node.Changed();
-		}
-	}
-
 	// the selected nodes of a tree; changing them raises AfterNodeSelect
 	public class SelectedNodesCollection : IEnumerable<Node>
 	{
@@ -377,7 +353,7 @@ namespace DevComponents.AdvTree
 	{
 		public CellEditEventArgs(Cell cell, string newText) { Cell = cell; NewText = newText; }
 		public Cell Cell { get; private set; }
-		public string NewText { get; set; }
+		public string NewText { get; private set; }
 	}
 
 	public class TreeDragDropEventArgs : EventArgs

@@ -292,8 +292,7 @@ namespace DevComponents.DotNetBar
 		public bool ResizeItemsToFit { get; set; }
 		public ElementStyle TitleStyle { get; private set; }
 		public ElementStyle TitleStyleMouseOver { get; private set; }
-		// accepted and ignored
-		public string LicenseKey { get { return ""; } set { } }
+		public string LicenseKey { get; set; }
 
 		internal override void ConfigureStrip(ToolStrip toolStrip)
 		{
@@ -381,11 +380,10 @@ namespace DevComponents.DotNetBar
 		}
 	}
 
-	// the bars of a dock site, in order
+	// the bars of a dock site, in order (the site lays them out along its side, whatever the orientation)
 	public class DocumentDockContainer
 	{
 		internal readonly List<DocumentBaseContainer> Documents = new List<DocumentBaseContainer>();
-		internal readonly eOrientation Orientation;
 
 		public DocumentDockContainer()
 		{
@@ -394,7 +392,6 @@ namespace DevComponents.DotNetBar
 		public DocumentDockContainer(DocumentBaseContainer[] documents, eOrientation orientation)
 		{
 			Documents.AddRange(documents);
-			Orientation = orientation;
 		}
 	}
 

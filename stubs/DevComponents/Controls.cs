@@ -133,6 +133,7 @@ namespace DevComponents.DotNetBar.Controls
 
 		public DevComponents.AdvTree.AdvTree AdvTree { get { return tree; } }
 		public NodeCollection Nodes { get { return tree.Nodes; } }
+		public Node SelectedNode { get { return tree.SelectedNode; } }
 		public ElementStyle BackgroundStyle { get { return backgroundStyle; } }
 		public ComboTreeButton ButtonDropDown { get { return button; } }
 		public string LicenseKey { get; set; }
@@ -141,12 +142,6 @@ namespace DevComponents.DotNetBar.Controls
 		{
 			get { return tree.SelectionBoxStyle; }
 			set { tree.SelectionBoxStyle = value; }
-		}
-
-		public Node SelectedNode
-		{
-			get { return tree.SelectedNode; }
-			set { tree.SelectedNode = value; }
 		}
 
 		public int SelectedIndex

@@ -478,9 +478,8 @@ namespace DevComponents.DotNetBar
 
 		internal override void OnPopupOpening()
 		{
-			if (PopupOpen != null)
-				PopupOpen(this, new PopupOpenEventArgs());
-			base.OnPopupOpening();
+			RaisePopupOpen();
+			FillSubViews();
 		}
 
 		// 0 menu entry, 1 plain button, 2 button that opens its sub items, 3 button with a separate arrow
@@ -683,7 +682,7 @@ namespace DevComponents.DotNetBar
 
 		public ComboBox.ObjectCollection Items { get { return box.Items; } }
 		public int SelectedIndex { get { return box.SelectedIndex; } set { box.SelectedIndex = value; } }
-		public object SelectedItem { get { return box.SelectedItem; } set { box.SelectedItem = value; } }
+		public object SelectedItem { get { return box.SelectedItem; } }
 		public string Caption { get { return caption.Text; } set { caption.Text = value; } }
 		public int ComboWidth { get { return box.Width; } set { box.Size = new Size(value, box.Height); } }
 		public int DropDownHeight { get { return box.DropDownHeight; } set { box.DropDownHeight = value; } }

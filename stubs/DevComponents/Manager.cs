@@ -78,8 +78,7 @@ namespace DevComponents.DotNetBar
 		public bool MdiSystemItemVisible { get; set; }
 		public bool ShowCustomizeContextMenu { get; set; }
 		public bool ShowResetButton { get; set; }
-		// accepted and ignored
-		public string LicenseKey { get { return ""; } set { } }
+		public string LicenseKey { get; set; }
 
 		// holds the layout of the dock sites while true
 		public bool SuspendLayout
@@ -364,14 +363,11 @@ namespace DevComponents.DotNetBar.Rendering
 		public Office2007ColorTable ColorTable { get; set; }
 	}
 
-	// the colours of one scheme; the scheme is kept
+	// the colours of one scheme; the stand-in controls draw in the system colours whatever the scheme
 	public class Office2007ColorTable
 	{
-		internal readonly eOffice2007ColorScheme Scheme;
-
 		public Office2007ColorTable(eOffice2007ColorScheme scheme)
 		{
-			Scheme = scheme;
 		}
 	}
 }

@@ -1,6 +1,7 @@
 // Stand-in for the DevComponents control suite (not served here): SuperTooltip, a tooltip with a
 // header, a body with an image and a footer, shown when the pointer rests on a control, a tree node or
-// a bar item. Written from the editor's calls; the colour choice is taken and kept.
+// a bar item. Written from the editor's calls; it is drawn in the system's tooltip colours, whatever
+// colour is chosen.
 
 using System;
 using System.ComponentModel;
@@ -25,7 +26,6 @@ namespace DevComponents.DotNetBar
 			BodyText = bodyText ?? "";
 			BodyImage = bodyImage;
 			FooterImage = footerImage;
-			Color = color;
 			HeaderVisible = headerVisible;
 			FooterVisible = footerVisible;
 			CustomSize = customSize;
@@ -33,7 +33,6 @@ namespace DevComponents.DotNetBar
 
 		internal string HeaderText, FooterText, BodyText;
 		internal Image BodyImage, FooterImage;
-		internal eTooltipColor Color;
 		internal bool HeaderVisible, FooterVisible;
 		internal Size CustomSize;
 	}

@@ -7,6 +7,7 @@ using System.Xml;
 using DevComponents.DotNetBar;
 using DXStudio;
 using Xunit;
+using static DXStudio.Tests.TestApp;
 
 namespace DXStudio.Tests
 {
@@ -20,33 +21,13 @@ namespace DXStudio.Tests
 
 		static SceneEdit3DForm OpenScene()
 		{
-			DXStudioRootForm root = DXStudioRootForm.Instance;
 			// shown, so the scene editor's update timer does its work
-			if (!root.Visible)
-			{
-				root.Configure(new string[0]);
-				root.hidewelcome = true;
-				root.hideautowizardnewscene = true;
-				root.loadlastdocument = false;
-				root.Show();
-				Application.DoEvents();
-			}
-			MemoryPack mesh = new MemoryPack();
-			mesh.Header = MeshHeader;
-			byte[] meshdata;
-			Assert.True(mesh.SaveToFile(out meshdata));
-			MemoryPack scene = new MemoryPack();
-			scene.Header = "<dxscene version=\"3.0\" type=\"3d\" width=\"640\" height=\"480\"><objectdef id=\"box\" src=\"box.dxmesh\"/>"
-				+ "<object id=\"box_1\" type=\"box\"><init/></object></dxscene>";
-			scene.AddFile("box.dxmesh", meshdata);
-			byte[] data;
-			Assert.True(scene.SaveToFile(out data));
-			MemoryPack doc = root.CreatePack("#");
-			doc.showprogress = false;
+			DXStudioRootForm root = ShowMainWindow();
+			byte[] data = PackData("<dxscene version=\"3.0\" type=\"3d\" width=\"640\" height=\"480\"><objectdef id=\"box\" src=\"box.dxmesh\"/>"
+				+ "<object id=\"box_1\" type=\"box\"><init/></object></dxscene>", "box.dxmesh", PackData(MeshHeader));
 			// a scene of its own, so no editor of another test is found for it
 			scenename = "scene_" + Guid.NewGuid().ToString("N");
-			doc.Header = "<dxstudio version=\"3.0\"><scene id=\"" + scenename + "\" src=\"" + scenename + ".dxscene\"/></dxstudio>";
-			doc.AddFile(scenename + ".dxscene", data);
+			OpenDocument("<dxstudio version=\"3.0\"><scene id=\"" + scenename + "\" src=\"" + scenename + ".dxscene\"/></dxstudio>", scenename + ".dxscene", data);
 
 			root.ResourceEditBegin("#" + scenename + ".dxscene");
 			EditorInfo ei = root.FindEditor(root.FindMemoryPack("#" + scenename + ".dxscene"));
@@ -54,11 +35,6 @@ namespace DXStudio.Tests
 			se.SceneWorld.BuildObjectDefs();
 			Application.DoEvents();
 			return se;
-		}
-
-		static object Field(object o, string name)
-		{
-			return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
 		}
 
 		static void SetField(object o, string name, object value)
@@ -72,15 +48,20 @@ namespace DXStudio.Tests
 			return ((System.Collections.ArrayList)typeof(WorldBase).GetProperty(list, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(se.SceneWorld))[0];
 		}
 
-		static void Call(object o, string method)
-		{
-			o.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, new object[] { o, EventArgs.Empty });
-		}
-
 		// what the scene editor's update timer does with edits its floating editors commit
 		static void SceneTimerTick(SceneEdit3DForm se)
 		{
-			se.GetType().GetMethod("timerUpdate_Tick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(se, new object[] { se, EventArgs.Empty });
+			Call(se, "timerUpdate_Tick");
+		}
+
+		// the animation editor of box_1 with a new animation, anim_1
+		static EditAnimationsForm AddAnimation(SceneEdit3DForm se)
+		{
+			se.Som.SelectionSet("box_1");
+			se.DoEditAnimations();
+			EditAnimationsForm ea = (EditAnimationsForm)Editor(se, "editanimations");
+			Call(ea, "buttonAnimationAdd_Click");
+			return ea;
 		}
 
 		static XmlNode MeshRoot()
@@ -148,10 +129,7 @@ namespace DXStudio.Tests
 		public void KeyframeAddedThroughTheAnimationEditorIsInTheAnimationXml()
 		{
 			SceneEdit3DForm se = OpenScene();
-			se.Som.SelectionSet("box_1");
-			se.DoEditAnimations();
-			EditAnimationsForm ea = (EditAnimationsForm)Editor(se, "editanimations");
-			Call(ea, "buttonAnimationAdd_Click");
+			EditAnimationsForm ea = AddAnimation(se);
 
 			// the key dialog answers with a position key
 			EventHandler answer = null;
@@ -184,10 +162,7 @@ namespace DXStudio.Tests
 		public void ShiftDraggedKeyMovesToTheDropTime()
 		{
 			SceneEdit3DForm se = OpenScene();
-			se.Som.SelectionSet("box_1");
-			se.DoEditAnimations();
-			EditAnimationsForm ea = (EditAnimationsForm)Editor(se, "editanimations");
-			Call(ea, "buttonAnimationAdd_Click");
+			EditAnimationsForm ea = AddAnimation(se);
 			ObjectDef3D od = (ObjectDef3D)se.SceneWorld.FindObjectDef("box");
 			XGroupAnimation ga = od.AnimController.GetXAnimationSetById("anim_1").CreateGroupAnimation(string.Empty);
 			ga.SetPositionKey(0f, new DXStudio.Own3D.Vector3(1, 2, 3));
@@ -278,18 +253,6 @@ namespace DXStudio.Tests
 		}
 
 		[Fact]
-		public void NewParticleFromTheAddDialogIsADefinitionInTheScene()
-		{
-			SceneEdit3DForm se = OpenScene();
-			GenericAddForm gaf = new GenericAddForm(se.MemPack, AddMode.AddParticle);
-			gaf.createnew = true;
-			gaf.newfilename = "smoke";
-			gaf.DoAdd();
-
-			Assert.NotNull(se.MemPack.Root.SelectSingleNode("child::particledef[attribute::id=\"smoke\"]"));
-		}
-
-		[Fact]
 		public void SubgroupStaysSelectedWhenTheMeshListIsRebuilt()
 		{
 			SceneEdit3DForm se = OpenScene();
@@ -306,9 +269,7 @@ namespace DXStudio.Tests
 		public void AReopenedAnimationEditorShowsTheSavedAnimationSelected()
 		{
 			SceneEdit3DForm se = OpenScene();
-			se.Som.SelectionSet("box_1");
-			se.DoEditAnimations();
-			Call(Editor(se, "editanimations"), "buttonAnimationAdd_Click");
+			AddAnimation(se);
 			SceneTimerTick(se);
 			((Form)Editor(se, "editanimations")).Close();
 

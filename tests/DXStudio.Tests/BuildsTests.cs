@@ -3,12 +3,12 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
-using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
 using ICSharpCode.SharpZipLib.Zip;
 using Microsoft.Win32;
 using Xunit;
+using static DXStudio.Tests.TestApp;
 
 namespace DXStudio.Tests
 {
@@ -17,59 +17,27 @@ namespace DXStudio.Tests
 	public class BuildsTests : IDisposable
 	{
 		// The dialogs keep their last settings for the user; each test puts back what was there.
-		static readonly string[] SettingsKeys = { "BuildVistaGadget", "BuildHTML", "BuildEXE" };
-		readonly Dictionary<string, Dictionary<string, object>> kept = new Dictionary<string, Dictionary<string, object>>();
-
-		public BuildsTests()
+		readonly RegistryValues[] kept =
 		{
-			foreach (string name in SettingsKeys)
-			{
-				kept[name] = new Dictionary<string, object>();
-				using (RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\Zenrerix\DX Studio\Editor\" + name))
-				{
-					foreach (string value in key.GetValueNames())
-						kept[name][value] = key.GetValue(value);
-				}
-			}
-		}
+			new RegistryValues(Registry.CurrentUser, EditorKey + "BuildVistaGadget"),
+			new RegistryValues(Registry.CurrentUser, EditorKey + "BuildHTML"),
+			new RegistryValues(Registry.CurrentUser, EditorKey + "BuildEXE")
+		};
 
 		public void Dispose()
 		{
-			foreach (string name in SettingsKeys)
-			{
-				using (RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\Zenrerix\DX Studio\Editor\" + name))
-				{
-					foreach (string value in key.GetValueNames())
-					{
-						if (!kept[name].ContainsKey(value))
-							key.DeleteValue(value);
-					}
-					foreach (KeyValuePair<string, object> kv in kept[name])
-						key.SetValue(kv.Key, kv.Value);
-				}
-			}
+			foreach (RegistryValues values in kept)
+				values.Dispose();
 		}
 
 		static DirectorForm NewDocument(string title)
 		{
-			DXStudioRootForm root = DXStudioRootForm.Instance;
-			if (!root.Visible)
-			{
-				root.Configure(new string[0]);
-				root.hidewelcome = true;
-				root.hideautowizardnewscene = true;
-				root.loadlastdocument = false;
-				root.Show();
-				Application.DoEvents();
-			}
-			root.SetNothingChanged();
-			root.ResetNew();
-			Application.DoEvents();
-			root.edition = Edition.Freeware;
+			DirectorForm director = TestApp.NewDocument();
+			DXStudioRootForm.Instance.edition = Edition.Freeware;
 			// as the document's Options page sets the title
-			XmlRW.SetAString(XmlRW.FastGetNode(root.director.pck.Root, "child::display"), "title", title);
-			root.director.ChangedDoc("Set Options Document Properties");
-			return root.director;
+			XmlRW.SetAString(XmlRW.FastGetNode(director.pck.Root, "child::display"), "title", title);
+			director.ChangedDoc("Set Options Document Properties");
+			return director;
 		}
 
 		static string TempFolder()
@@ -79,38 +47,12 @@ namespace DXStudio.Tests
 			return path;
 		}
 
-		static T Find<T>(Form form, string name) where T : Control
-		{
-			return (T)form.Controls.Find(name, true)[0];
-		}
-
-		// Shows the dialog as the director does (without waiting), clicks its button and answers OK to every
+		// Clicks a button of the dialog (shown as the director does, without waiting) and answers OK to every
 		// message box; returns their captions.
 		static List<string> Click(Form form, string button)
 		{
 			List<string> captions = new List<string>();
-			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
-			timer.Interval = 100;
-			timer.Tick += delegate
-			{
-				foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-				{
-					if (f.Modal && f.Visible && f != form)
-					{
-						captions.Add(f.Text);
-						f.DialogResult = DialogResult.OK;
-					}
-				}
-			};
-			timer.Start();
-			try
-			{
-				Find<Button>(form, button).PerformClick();
-			}
-			finally
-			{
-				timer.Dispose();
-			}
+			AnswerDialogs(Find<Button>(form, button).PerformClick, DialogResult.OK, f => captions.Add(f.Text));
 			return captions;
 		}
 

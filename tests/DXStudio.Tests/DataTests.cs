@@ -7,6 +7,7 @@ using System.IO;
 using System.Windows.Forms;
 using System.Xml;
 using Xunit;
+using static DXStudio.Tests.TestApp;
 
 namespace DXStudio.Tests
 {
@@ -33,48 +34,10 @@ namespace DXStudio.Tests
 			return path;
 		}
 
-		// Answers the first dialog of type T that the program opens while open() runs.
-		static void Answer<T>(Action open, Action<T> answer) where T : Form
-		{
-			bool answered = false, over = false;
-			DXStudioRootForm.Instance.BeginInvoke((MethodInvoker)delegate
-			{
-				foreach (Form f in new ArrayList(Application.OpenForms))
-				{
-					if (f is T && f.Modal && !answered && !over)
-					{
-						answered = true;
-						answer((T)f);
-					}
-				}
-			});
-			open();
-			over = true;
-			Assert.True(answered, typeof(T).Name + " was not shown");
-		}
-
-		static T Find<T>(Form form, string name) where T : Control
-		{
-			return (T)form.Controls.Find(name, true)[0];
-		}
-
 		// A new document with the database added as a data source through the Data Sources pane.
 		static DirectorForm NewDocumentWithSource(string database)
 		{
-			DXStudioRootForm root = DXStudioRootForm.Instance;
-			if (!root.Visible)
-			{
-				root.Configure(new string[0]);
-				root.hidewelcome = true;
-				root.hideautowizardnewscene = true;
-				root.loadlastdocument = false;
-				root.Show();
-				Application.DoEvents();
-			}
-			root.SetNothingChanged();
-			root.ResetNew();
-			Application.DoEvents();
-			DirectorForm director = root.director;
+			DirectorForm director = NewDocument();
 			Answer<DataSourceForm>(director.directorDataSources1.DataSourceAdd, delegate(DataSourceForm f)
 			{
 				f.ConnectionName = "sales";

@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
 using DXStudio.Instruments.Properties;
 using Xunit;
+using static DXStudio.Tests.TestApp;
 
 namespace DXStudio.Tests
 {
@@ -14,24 +14,6 @@ namespace DXStudio.Tests
 	// opening, the document's property pages and the unused and duplicate resource scan.
 	public class DirectorTests
 	{
-		static DirectorForm NewDocument()
-		{
-			DXStudioRootForm root = DXStudioRootForm.Instance;
-			if (!root.Visible)
-			{
-				root.Configure(new string[0]);
-				root.hidewelcome = true;
-				root.hideautowizardnewscene = true;
-				root.loadlastdocument = false;
-				root.Show();
-				Application.DoEvents();
-			}
-			root.SetNothingChanged();
-			root.ResetNew();
-			Application.DoEvents();
-			return root.director;
-		}
-
 		// what the wizard's "Create a new 2D/3D scene" does with the name typed
 		static void AddNewScene(DirectorForm director, AddMode mode, string name)
 		{
@@ -115,7 +97,7 @@ namespace DXStudio.Tests
 			string second = XmlRW.GetAString(layers[1], "id");
 			Assert.Equal(second, director.sellayerid);
 
-			DevComponents.AdvTree.AdvTree tree = (DevComponents.AdvTree.AdvTree)director.directorLayers1.Controls.Find("treeViewLayers", true)[0];
+			DevComponents.AdvTree.AdvTree tree = Find<DevComponents.AdvTree.AdvTree>(director.directorLayers1, "treeViewLayers");
 			tree.Nodes[0].Checked = false;
 
 			Assert.True(XmlRW.GetABool(XmlRW.FastGetNode(director.pck.Root, "child::layer[attribute::id=\"" + first + "\"]"), "hidden"));
@@ -128,7 +110,7 @@ namespace DXStudio.Tests
 			DirectorForm director = NewDocument();
 			PropertiesDocumentGeneral page = new PropertiesDocumentGeneral();
 			page.RefreshData();
-			page.Controls.Find("textBoxGeneralSummary", true)[0].Text = "A tour of the castle";
+			Find<Control>(page, "textBoxGeneralSummary").Text = "A tour of the castle";
 			page.CommitData();
 
 			Assert.Equal("A tour of the castle", XmlRW.FastGetNode(director.pck.Root, "child::summary").InnerText);
@@ -150,24 +132,14 @@ namespace DXStudio.Tests
 			scene.Root.AppendChild(def);
 			scene.CommitXml();
 
-			List<string> offered = null;
-			DXStudioRootForm.Instance.BeginInvoke((MethodInvoker)delegate
+			List<string> offered = new List<string>();
+			Answer<ResourceManagerForm>(delegate { DXStudioRootForm.Instance.MenuClick("buttonItemAnalyze"); }, delegate(ResourceManagerForm rm)
 			{
-				foreach (Form f in Application.OpenForms)
-				{
-					ResourceManagerForm rm = f as ResourceManagerForm;
-					if (rm != null)
-					{
-						offered = new List<string>();
-						foreach (MemoryPackEntry mpe in rm.Resources)
-							offered.Add(mpe.FullSrc);
-						rm.Close();
-					}
-				}
+				foreach (MemoryPackEntry mpe in rm.Resources)
+					offered.Add(mpe.FullSrc);
+				rm.Close();
 			});
-			DXStudioRootForm.Instance.MenuClick("buttonItemAnalyze");
 
-			Assert.NotNull(offered);
 			Assert.Contains("#stray.txt", offered);
 			Assert.DoesNotContain("#logo.png", offered);
 			Assert.DoesNotContain("#menu.dxscene", offered);
@@ -189,20 +161,12 @@ namespace DXStudio.Tests
 			doc.CommitXml();
 
 			List<string> offered = new List<string>();
-			DXStudioRootForm.Instance.BeginInvoke((MethodInvoker)delegate
+			Answer<ResourceManagerForm>(delegate { DXStudioRootForm.Instance.MenuClick("buttonItemAnalyze"); }, delegate(ResourceManagerForm rm)
 			{
-				foreach (Form f in Application.OpenForms)
-				{
-					ResourceManagerForm rm = f as ResourceManagerForm;
-					if (rm != null)
-					{
-						foreach (MemoryPackEntry mpe in rm.Resources)
-							offered.Add(mpe.FullSrc);
-						((Button)rm.Controls.Find("uxRemoveButton", true)[0]).PerformClick();
-					}
-				}
+				foreach (MemoryPackEntry mpe in rm.Resources)
+					offered.Add(mpe.FullSrc);
+				Find<Button>(rm, "uxRemoveButton").PerformClick();
 			});
-			DXStudioRootForm.Instance.MenuClick("buttonItemAnalyze");
 
 			Assert.Equal(new string[] { "#b.png" }, offered);
 			Assert.Null(doc.Find("b.png"));
@@ -220,10 +184,9 @@ namespace DXStudio.Tests
 			Assert.IsType<SceneEdit3DForm>(ei.control);
 
 			// the close button on the scene editor's tab
-			System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
-			List<DevComponents.DotNetBar.TabItem> tabs = (List<DevComponents.DotNetBar.TabItem>)typeof(DXStudioRootForm).GetField("editortabs", flags).GetValue(root);
+			List<DevComponents.DotNetBar.TabItem> tabs = (List<DevComponents.DotNetBar.TabItem>)Field(root, "editortabs");
 			DevComponents.DotNetBar.TabItem tab = tabs.Find(t => t.AttachedControl == ei.control);
-			typeof(DXStudioRootForm).GetMethod("tabStrip1_TabItemClose", flags).Invoke(root, new object[] { tab, new DevComponents.DotNetBar.TabStripActionEventArgs() });
+			typeof(DXStudioRootForm).GetMethod("tabStrip1_TabItemClose", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(root, new object[] { tab, new DevComponents.DotNetBar.TabStripActionEventArgs() });
 
 			Assert.Null(root.FindEditor(root.FindMemoryPack("#world.dxscene")));
 			Assert.Null(root.FindMemoryPack("#world.dxscene").ei);

@@ -6,6 +6,7 @@ using System.Xml;
 using DXStudio;
 using DXStudio.Own3D;
 using Xunit;
+using static DXStudio.Tests.TestApp;
 
 namespace DXStudio.Tests
 {
@@ -24,11 +25,8 @@ namespace DXStudio.Tests
             byte[] scenedata;
             Assert.True(scene.SaveToFile(out scenedata));
 
-            MemoryPack doc = root.CreatePack("#");
-            doc.showprogress = false;
-            doc.Header = "<dxstudio version=\"3.0\"><scene id=\"scene_1\" src=\"scene_1.dxscene\"/></dxstudio>";
-            doc.AddFile("scene_1.dxscene", scenedata);
-            doc.AddFile("notes.txt", Encoding.UTF8.GetBytes("some notes"));
+            MemoryPack doc = OpenDocument("<dxstudio version=\"3.0\"><scene id=\"scene_1\" src=\"scene_1.dxscene\"/></dxstudio>",
+                "scene_1.dxscene", scenedata, "notes.txt", Encoding.UTF8.GetBytes("some notes"));
             Dictionary<string, byte[]> saved = new Dictionary<string, byte[]>();
             foreach (MemoryPackEntry mpe in doc.Contents)
                 saved[mpe.Name] = mpe.Data;

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -13,6 +12,7 @@ using DevComponents.DotNetBar;
 using DXStudio.com.dxstudio.www.tools;
 using Microsoft.Win32;
 using Xunit;
+using static DXStudio.Tests.TestApp;
 
 // The tests share one main window (DXStudioRootForm.Instance), its registry keys and the Windows Forms thread state,
 // so they run one at a time.
@@ -23,8 +23,7 @@ namespace DXStudio.Tests
     // Command-line files (Program.Main), the licence's removal, and the wiki client against the web-server stand-in.
     public class OnlineTests
     {
-        const string ProductKey = @"Software\Zenrerix\DX Studio\";
-        const string ServersKey = @"Software\Zenrerix\DX Studio\Editor\Online\Servers";
+        const string ServersKey = EditorKey + @"Online\Servers";
 
         [Fact]
         public void LicenseFileArgumentShowsTheLicenseAndStoresItsValues()
@@ -37,8 +36,8 @@ namespace DXStudio.Tests
             Assert.True(pack.SaveToFile(path));
 
             Size shown = Size.Empty;
-            using (new SavedValues(Registry.CurrentUser, ProductKey, "LicenseSerial", "Name", "Company"))
-            using (new SavedValues(Registry.LocalMachine, ProductKey, "LicenseSerial", "Name", "Company"))
+            using (new RegistryValues(Registry.CurrentUser, ProductKey))
+            using (new RegistryValues(Registry.LocalMachine, ProductKey))
             {
                 RunProgram(path, delegate(Form f)
                 {
@@ -98,11 +97,9 @@ namespace DXStudio.Tests
         public void RemoveLicenseFallsBackToTheFreewareEdition()
         {
             DXStudioRootForm root = DXStudioRootForm.Instance;
-            using (new SavedValues(Registry.CurrentUser, ProductKey, "LicenseSerial"))
-            using (new SavedValues(Registry.LocalMachine, ProductKey, "LicenseSerial"))
+            using (new RegistryValues(Registry.CurrentUser, ProductKey, "LicenseSerial", "abcde-fghij-klmno-pqrst-uvwxy"))
+            using (new RegistryValues(Registry.LocalMachine, ProductKey))
             {
-                using (RegistryKey rk = Registry.CurrentUser.CreateSubKey(ProductKey))
-                    rk.SetValue("LicenseSerial", "abcde-fghij-klmno-pqrst-uvwxy");
                 // as a licensed editor stands after CheckSerial
                 root.serial = "abcde-fghij-klmno-pqrst-uvwxy";
                 root.edition = Edition.Pro;
@@ -125,11 +122,8 @@ namespace DXStudio.Tests
             server.Start();
             try
             {
-                using (new SavedValues(Registry.CurrentUser, ServersKey, "www.wiki-site.example"))
+                using (new RegistryValues(Registry.CurrentUser, ServersKey, "www.wiki-site.example", server.Address + "www.wiki-site.example"))
                 {
-                    using (RegistryKey rk = Registry.CurrentUser.CreateSubKey(ServersKey))
-                        rk.SetValue("www.wiki-site.example", server.Address + "www.wiki-site.example");
-
                     Tools tools = new Tools();
                     Guid token = tools.Login("ann@example.org", "secret");
                     Assert.NotEqual(Guid.Empty, token);
@@ -178,34 +172,6 @@ namespace DXStudio.Tests
             }
         }
 
-        // Runs action; every modal window (message box or dialog) that opens meanwhile is passed to seen and closed with answer.
-        static void AnswerDialogs(Action action, DialogResult answer, Action<Form> seen)
-        {
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
-            timer.Interval = 100;
-            timer.Tick += delegate
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                {
-                    if (f.Modal && f.Visible)
-                    {
-                        if (seen != null)
-                            seen(f);
-                        f.DialogResult = answer;
-                    }
-                }
-            };
-            timer.Start();
-            try
-            {
-                action();
-            }
-            finally
-            {
-                timer.Dispose();
-            }
-        }
-
         static byte[] Picture(int width, int height, ImageFormat format)
         {
             using (Bitmap bmp = new Bitmap(width, height))
@@ -228,39 +194,6 @@ namespace DXStudio.Tests
             int port = ((IPEndPoint)l.LocalEndpoint).Port;
             l.Stop();
             return port;
-        }
-
-        // Keeps the named values of a key and puts them back (or removes them) afterwards.
-        class SavedValues : IDisposable
-        {
-            readonly RegistryKey hive;
-            readonly string key;
-            readonly Dictionary<string, object> old = new Dictionary<string, object>();
-
-            public SavedValues(RegistryKey hive, string key, params string[] names)
-            {
-                this.hive = hive;
-                this.key = key;
-                using (RegistryKey rk = hive.CreateSubKey(key))
-                {
-                    foreach (string name in names)
-                        old[name] = rk.GetValue(name);
-                }
-            }
-
-            public void Dispose()
-            {
-                using (RegistryKey rk = hive.CreateSubKey(key))
-                {
-                    foreach (KeyValuePair<string, object> kv in old)
-                    {
-                        if (kv.Value != null)
-                            rk.SetValue(kv.Key, kv.Value);
-                        else if (rk.GetValue(kv.Key) != null)
-                            rk.DeleteValue(kv.Key);
-                    }
-                }
-            }
         }
     }
 }

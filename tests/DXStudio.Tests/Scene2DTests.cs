@@ -17,17 +17,7 @@ namespace DXStudio.Tests
     {
         static SceneEdit2DForm OpenScene()
         {
-            DXStudioRootForm root = DXStudioRootForm.Instance;
-            if (!root.Visible)
-            {
-                root.Configure(new string[0]);
-                // no welcome page, new scene wizard or last document at start
-                root.hidewelcome = true;
-                root.hideautowizardnewscene = true;
-                root.loadlastdocument = false;
-                root.Show();
-                Application.DoEvents();
-            }
+            DXStudioRootForm root = TestApp.ShowMainWindow();
 
             // the welcome document: one empty 2D scene, scene_1
             string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".dxstudio");

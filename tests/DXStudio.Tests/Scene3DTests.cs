@@ -1,11 +1,11 @@
 using System;
-using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
 using DevComponents.DotNetBar;
 using DXStudio;
 using DXStudio.Instruments;
 using Xunit;
+using static DXStudio.Tests.TestApp;
 
 namespace DXStudio.Tests
 {
@@ -15,24 +15,7 @@ namespace DXStudio.Tests
         static SceneEdit3DForm OpenScene()
         {
             DXStudioRootForm root = DXStudioRootForm.Instance;
-            if (!root.Visible)
-            {
-                root.Configure(new string[0]);
-                root.hidewelcome = true;
-                root.hideautowizardnewscene = true;
-                root.loadlastdocument = false;
-                root.Show();
-                Application.DoEvents();
-            }
-            root.SetNothingChanged();
-            root.ResetNew();
-            Application.DoEvents();
-
-            MemoryPack scene = new MemoryPack();
-            scene.Header = "<dxscene version=\"3.0\" type=\"3d\" width=\"640\" height=\"480\"></dxscene>";
-            byte[] data;
-            Assert.True(scene.SaveToFile(out data));
-            root.director.pck.AddFile("scene_3d.dxscene", data);
+            NewDocument().pck.AddFile("scene_3d.dxscene", PackData("<dxscene version=\"3.0\" type=\"3d\" width=\"640\" height=\"480\"></dxscene>"));
 
             root.ResourceEditBegin("#scene_3d.dxscene");
             EditorInfo ei = root.FindEditor(root.FindMemoryPack("#scene_3d.dxscene"));
@@ -48,11 +31,6 @@ namespace DXStudio.Tests
         static XmlNode ObjectOfType(SceneEdit3DForm se, string type)
         {
             return se.MemPack.Root.SelectSingleNode("descendant::object[attribute::type=\"" + type + "\"]");
-        }
-
-        static object Field(object o, string name)
-        {
-            return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
         }
 
         [Fact]
@@ -161,11 +139,7 @@ namespace DXStudio.Tests
         public void ARenamedSubgroupReachesTheSavedDocument()
         {
             SceneEdit3DForm se = OpenScene();
-            MemoryPack mesh = new MemoryPack();
-            mesh.Header = "<dxmesh version=\"3.0\"><frame name=\"body\" matrix=\"1 0 0 0 0 1 0 0 0 0 1 0 0 0 0 1\"/></dxmesh>";
-            byte[] data;
-            Assert.True(mesh.SaveToFile(out data));
-            se.MemPack.AddFile("box.dxmesh", data);
+            se.MemPack.AddFile("box.dxmesh", PackData("<dxmesh version=\"3.0\"><frame name=\"body\" matrix=\"1 0 0 0 0 1 0 0 0 0 1 0 0 0 0 1\"/></dxmesh>"));
             XmlRW.SetAString(se.MemPack.Root.AppendChild(se.MemPack.Root.OwnerDocument.CreateElement("objectdef")), "id", "box");
             XmlRW.SetAString(se.MemPack.Root.SelectSingleNode("child::objectdef"), "src", "box.dxmesh");
             se.SceneWorld.BuildObjectDefs();
@@ -194,6 +168,7 @@ namespace DXStudio.Tests
             add.DoAdd();
 
             XmlNode def = se.MemPack.Root.SelectSingleNode("child::particledef[attribute::id=\"smoke\"]");
+            Assert.NotNull(def);
             Assert.Equal(1f, XmlRW.GetAFloat(def, "scale"));
             Assert.Equal(1f, XmlRW.GetAFloat(def, "opacity"));
         }

@@ -1,9 +1,9 @@
 using System;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
 using Xunit;
+using static DXStudio.Tests.TestApp;
 
 namespace DXStudio.Tests
 {
@@ -70,19 +70,9 @@ namespace DXStudio.Tests
         {
             SourceEditForm sedit = NewCodePad();
             DXStudioRootForm root = DXStudioRootForm.Instance;
-            MemoryPack mesh = new MemoryPack();
-            mesh.Header = "<dxmesh version=\"3.0\"><animation id=\"anim_1\" duration=\"2\"/></dxmesh>";
-            byte[] meshdata;
-            Assert.True(mesh.SaveToFile(out meshdata));
-            MemoryPack scene = new MemoryPack();
-            scene.Header = "<dxscene version=\"3.0\" type=\"3d\" width=\"640\" height=\"480\"><objectdef id=\"box\" src=\"box.dxmesh\"/></dxscene>";
-            scene.AddFile("box.dxmesh", meshdata);
-            byte[] scenedata;
-            Assert.True(scene.SaveToFile(out scenedata));
-            MemoryPack doc = root.CreatePack("#");
-            doc.showprogress = false;
-            doc.Header = "<dxstudio version=\"3.0\"><scene id=\"anims\" src=\"anims.dxscene\"/></dxstudio>";
-            doc.AddFile("anims.dxscene", scenedata);
+            byte[] scenedata = PackData("<dxscene version=\"3.0\" type=\"3d\" width=\"640\" height=\"480\"><objectdef id=\"box\" src=\"box.dxmesh\"/></dxscene>",
+                "box.dxmesh", PackData("<dxmesh version=\"3.0\"><animation id=\"anim_1\" duration=\"2\"/></dxmesh>"));
+            MemoryPack doc = OpenDocument("<dxstudio version=\"3.0\"><scene id=\"anims\" src=\"anims.dxscene\"/></dxstudio>", "anims.dxscene", scenedata);
 
             sedit.LinkAnimKeyframe(root.FindMemoryPack("#anims.dxscene").World, "box", "anim_1", 0.5f);
             sedit.ActiveSEW.TextSource.Text = "var k = 1;";
@@ -103,11 +93,8 @@ namespace DXStudio.Tests
         public void ANewIncludeFileOpensEmpty()
         {
             SourceEditForm sedit = NewCodePad();
-            MemoryPack doc = DXStudioRootForm.Instance.CreatePack("#");
-            doc.showprogress = false;
-            doc.Header = "<dxstudio version=\"3.0\"/>";
             // the script browser's Add Include File > New... starts the file as one zero byte
-            doc.AddFile("new.js", new byte[] { 0 });
+            OpenDocument("<dxstudio version=\"3.0\"/>", "new.js", new byte[] { 0 });
             sedit.LinkJS("#new.js");
             Assert.Equal(string.Empty, sedit.ActiveSEW.TextSource.Text);
             sedit.RemoveAllWindows();
@@ -179,13 +166,12 @@ namespace DXStudio.Tests
             DXStudioRootForm root = DXStudioRootForm.Instance;
             root.Configure(new string[0]);
             root.DoLaunchPreview(Path.Combine(Path.Combine(root.installpath, "res"), "welcome.dxstudio"), true);
-            FieldInfo player = typeof(DebuggerForm).GetField("player", BindingFlags.Instance | BindingFlags.NonPublic);
-            object run = player.GetValue(root.debugger);
+            object run = Field(root.debugger, "player");
             root.BreakpointAddTemp("#,2");
-            typeof(DXStudioRootForm).GetMethod("buttonItemDebug_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(root, new object[] { root, EventArgs.Empty });
+            Call(root, "buttonItemDebug_Click");
             // the step's stop is dropped and the same player goes on
-            Assert.Equal(string.Empty, typeof(DXStudioRootForm).GetField("tempbreakpoint", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(root));
-            Assert.Same(run, player.GetValue(root.debugger));
+            Assert.Equal(string.Empty, Field(root, "tempbreakpoint"));
+            Assert.Same(run, Field(root.debugger, "player"));
             root.debugger.Close();
         }
     }

@@ -1,38 +1,27 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using DXStudio.Own3D;
 
 namespace DXStudio.Gadgets
 {
 	/// <summary>
-	/// A titled group with one ValueSpinnerControl per axis. An edit in one box raises
+	/// A titled group with the axis boxes one below the other. An edit in one box raises
 	/// ValueChanged (ValueChanging while a box is dragged, when UseChanging is set) and records
 	/// the axis in LastChangeElementIndex (0 = X, 1 = Y, 2 = Z). Setting Value raises nothing and
-	/// sets LastChangeElementIndex to -1 (all axes). Clicking an axis letter puts that axis back
-	/// to its default value.
+	/// sets LastChangeElementIndex to -1 (all axes).
 	/// </summary>
-	public class Vector3EntryControl : UserControl
+	public class Vector3EntryControl : AxisEntryControl
 	{
 		private GroupPanel groupPanel1;
-		private Label[] labels = new Label[3];
-		private ValueSpinnerControl[] spinners = new ValueSpinnerControl[3];
-		private float[] values = new float[3];
-		private float[] shown = new float[3];
 		private float[] defaults = new float[3];
-		private int lastchangeelementindex = -1;
 		private int decimalplaces = 0;
 		private int ignoredecimalplaces = 0;
 		private bool usechanging = false;
-		private bool usez = true;
-		private bool systemchanging = false;
 
-		public event EventHandler ValueChanged;
 		public event EventHandler ValueChanging;
 
 		public Vector3EntryControl()
 		{
-			string[] names = new string[] { "X", "Y", "Z" };
 			this.groupPanel1 = new GroupPanel();
 			this.SuspendLayout();
 			this.groupPanel1.SuspendLayout();
@@ -44,47 +33,15 @@ namespace DXStudio.Gadgets
 			this.groupPanel1.Layout += new LayoutEventHandler(this.groupPanel1_Layout);
 			for (int i = 0; i < 3; i++)
 			{
-				Label label = new Label();
-				label.AutoSize = false;
-				label.Cursor = Cursors.Hand;
-				label.Name = "label" + names[i];
-				label.Size = new Size(14, 20);
-				label.Tag = i;
-				label.Text = names[i];
-				label.TextAlign = ContentAlignment.MiddleLeft;
-				label.Click += new EventHandler(this.label_Click);
-				ValueSpinnerControl spinner = new ValueSpinnerControl();
-				spinner.AutoSize = false;
-				spinner.Name = "valueSpinner" + names[i];
-				spinner.TabIndex = i;
-				spinner.Tag = i;
-				spinner.ValueChanged += new EventHandler(this.spinner_ValueChanged);
-				spinner.ValueChanging += new EventHandler(this.spinner_ValueChanging);
-				this.labels[i] = label;
-				this.spinners[i] = spinner;
-				this.groupPanel1.Controls.Add(label);
-				this.groupPanel1.Controls.Add(spinner);
+				this.spinners[i].ValueChanging += new EventHandler(this.spinner_ValueChanging);
+				this.groupPanel1.Controls.Add(this.labels[i]);
+				this.groupPanel1.Controls.Add(this.spinners[i]);
 			}
 			this.Controls.Add(this.groupPanel1);
 			this.Name = "Vector3EntryControl";
 			this.Size = new Size(130, 96);
 			this.groupPanel1.ResumeLayout(false);
 			this.ResumeLayout(false);
-		}
-
-		public Vector3 Value
-		{
-			get
-			{
-				return new Vector3(this.values[0], this.values[1], this.values[2]);
-			}
-			set
-			{
-				this.SetElement(0, value.X);
-				this.SetElement(1, value.Y);
-				this.SetElement(2, value.Z);
-				this.lastchangeelementindex = -1;
-			}
 		}
 
 		public string Title
@@ -185,24 +142,6 @@ namespace DXStudio.Gadgets
 		}
 
 		/// <summary>
-		/// Shows the Z box. Without it the control edits X and Y only.
-		/// </summary>
-		public bool UseZ
-		{
-			get
-			{
-				return this.usez;
-			}
-			set
-			{
-				this.usez = value;
-				this.labels[2].Visible = value;
-				this.spinners[2].Visible = value;
-				this.groupPanel1.PerformLayout();
-			}
-		}
-
-		/// <summary>
 		/// The axis of the last edit: 0 = X, 1 = Y, 2 = Z, -1 = all of them.
 		/// </summary>
 		public int LastChangeElementIndex
@@ -222,14 +161,6 @@ namespace DXStudio.Gadgets
 			this.OnValueChanged(EventArgs.Empty);
 		}
 
-		protected virtual void OnValueChanged(EventArgs e)
-		{
-			if (this.ValueChanged != null)
-			{
-				this.ValueChanged(this, e);
-			}
-		}
-
 		protected virtual void OnValueChanging(EventArgs e)
 		{
 			if (this.usechanging && this.ValueChanging != null)
@@ -238,60 +169,12 @@ namespace DXStudio.Gadgets
 			}
 		}
 
-		private void SetElement(int i, float v)
-		{
-			this.values[i] = v;
-			this.systemchanging = true;
-			this.spinners[i].Value = v;
-			this.systemchanging = false;
-			this.shown[i] = this.ShownValue(i);
-		}
-
-		/// <summary>
-		/// The number in a box as its spinner will read it, without reading the spinner's Value,
-		/// which would commit the text and raise its ValueChanged.
-		/// </summary>
-		private float ShownValue(int i)
-		{
-			float v;
-			if (!float.TryParse(this.spinners[i].Controls[0].Text, out v))
-			{
-				v = this.shown[i];
-			}
-			return v;
-		}
-
 		private void ShowValues()
 		{
 			for (int i = 0; i < 3; i++)
 			{
 				this.SetElement(i, this.values[i]);
 			}
-		}
-
-		private void spinner_ValueChanged(object sender, EventArgs e)
-		{
-			if (this.systemchanging)
-			{
-				return;
-			}
-			int i = (int)((Control)sender).Tag;
-			// A "..." entry also fills the hidden Z box; that is no edit of this control.
-			if (i == 2 && !this.usez)
-			{
-				return;
-			}
-			float v = ((ValueSpinnerControl)sender).Value;
-			// A spinner also reports text it was given by a Value set once it loses focus;
-			// only a number that differs from the one shown is an edit.
-			if (v == this.shown[i])
-			{
-				return;
-			}
-			this.lastchangeelementindex = i;
-			this.values[i] = v;
-			this.shown[i] = v;
-			this.OnValueChanged(EventArgs.Empty);
 		}
 
 		private void spinner_ValueChanging(object sender, EventArgs e)
@@ -306,14 +189,6 @@ namespace DXStudio.Gadgets
 			this.values[i] = this.ShownValue(i);
 			this.lastchangeelementindex = i;
 			this.OnValueChanging(EventArgs.Empty);
-		}
-
-		private void label_Click(object sender, EventArgs e)
-		{
-			int i = (int)((Control)sender).Tag;
-			this.SetElement(i, this.defaults[i]);
-			this.lastchangeelementindex = i;
-			this.OnValueChanged(EventArgs.Empty);
 		}
 
 		/// <summary>

@@ -21,7 +21,6 @@ namespace DXStudio.Instruments
 		private DirectorForm director;
 		private string objectid = string.Empty;
 		private SuperListBox listBoxEffects;
-		private FlowLayoutPanel panelButtons;
 		private Button buttonAdd;
 		private Button buttonEdit;
 		private Button buttonRemove;
@@ -170,35 +169,21 @@ namespace DXStudio.Instruments
 			UpdateButtons();
 		}
 
-		private static Button MakeButton(string text, EventHandler click)
-		{
-			Button b = new Button();
-			b.Text = text;
-			b.AutoSize = true;
-			// as small as its text, so the row fits a narrow object panel and leaves room for the list
-			b.AutoSizeMode = AutoSizeMode.GrowAndShrink;
-			b.Click += click;
-			return b;
-		}
-
 		private void InitializeComponent()
 		{
 			listBoxEffects = new SuperListBox();
-			panelButtons = new FlowLayoutPanel();
-			buttonAdd = MakeButton("Add...", new EventHandler(buttonAdd_Click));
-			buttonEdit = MakeButton("Edit...", new EventHandler(buttonEdit_Click));
-			buttonRemove = MakeButton("Remove", new EventHandler(buttonRemove_Click));
-			buttonUp = MakeButton("Up", new EventHandler(buttonUp_Click));
-			buttonDown = MakeButton("Down", new EventHandler(buttonDown_Click));
+			buttonAdd = ButtonRow.MakeButton("Add...", new EventHandler(buttonAdd_Click));
+			buttonEdit = ButtonRow.MakeButton("Edit...", new EventHandler(buttonEdit_Click));
+			buttonRemove = ButtonRow.MakeButton("Remove", new EventHandler(buttonRemove_Click));
+			buttonUp = ButtonRow.MakeButton("Up", new EventHandler(buttonUp_Click));
+			buttonDown = ButtonRow.MakeButton("Down", new EventHandler(buttonDown_Click));
 			SuspendLayout();
-			panelButtons.Dock = DockStyle.Top;
-			panelButtons.AutoSize = true;
-			panelButtons.Controls.AddRange(new Control[] { buttonAdd, buttonEdit, buttonRemove, buttonUp, buttonDown });
-			listBoxEffects.Dock = DockStyle.Fill;
+			// as small as their text, so the row fits a narrow object panel and leaves room for the list
+			foreach (Button b in new Button[] { buttonAdd, buttonEdit, buttonRemove, buttonUp, buttonDown })
+				b.AutoSizeMode = AutoSizeMode.GrowAndShrink;
 			listBoxEffects.EmptyInfoText = "No effects";
 			listBoxEffects.SelectedIndexChanged += new EventHandler(listBoxEffects_SelectedIndexChanged);
-			Controls.Add(listBoxEffects);
-			Controls.Add(panelButtons);
+			ButtonRow.Add(this, listBoxEffects, buttonAdd, buttonEdit, buttonRemove, buttonUp, buttonDown);
 			Name = "EffectsControl";
 			Size = new Size(240, 110);
 			ResumeLayout(false);

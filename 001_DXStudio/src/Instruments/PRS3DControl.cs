@@ -85,23 +85,26 @@ namespace DXStudio.Instruments
 			return v;
 		}
 
-		public void CommitPosition()
+		/// <summary>
+		/// Writes the vector property (pos or scale) of the entry; unset means defaultvalue.
+		/// </summary>
+		private void CommitVector(string property, Vector3 defaultvalue, Vector3EntryControl entry, string action)
 		{
 			if (systemchanging) return;
 			systemchanging = true;
 			for (int i = 0; i < se.Som.Selection.Count; i++)
 			{
-				XmlNode n = GetNode(i, true, "pos");
+				XmlNode n = GetNode(i, true, property);
 				if (n == null) continue;
-				Vector3 old = new Vector3(0, 0, 0);
-				XmlRW.GetVectorProperty(n, "pos", ref old);
-				XmlRW.SetVectorProperty(n, "pos", Merge(old, vector3EntryPosition));
+				Vector3 old = defaultvalue;
+				XmlRW.GetVectorProperty(n, property, ref old);
+				XmlRW.SetVectorProperty(n, property, Merge(old, entry));
 			}
 			systemchanging = false;
-			se.ChangedDoc("Edit Position");
+			se.ChangedDoc(action);
 		}
 
-		public void CommitRotation()
+		private void CommitRotation()
 		{
 			if (systemchanging) return;
 			systemchanging = true;
@@ -116,22 +119,6 @@ namespace DXStudio.Instruments
 			}
 			systemchanging = false;
 			se.ChangedDoc("Edit Rotation");
-		}
-
-		public void CommitScale()
-		{
-			if (systemchanging) return;
-			systemchanging = true;
-			for (int i = 0; i < se.Som.Selection.Count; i++)
-			{
-				XmlNode n = GetNode(i, true, "scale");
-				if (n == null) continue;
-				Vector3 old = new Vector3(1, 1, 1);
-				XmlRW.GetVectorProperty(n, "scale", ref old);
-				XmlRW.SetVectorProperty(n, "scale", Merge(old, vector3EntryScale));
-			}
-			systemchanging = false;
-			se.ChangedDoc("Edit Scale");
 		}
 
 		private static float Radians(float degrees)
@@ -155,7 +142,7 @@ namespace DXStudio.Instruments
 
 		private void vector3EntryPosition_ValueChanged(object sender, EventArgs e)
 		{
-			CommitPosition();
+			CommitVector("pos", new Vector3(0, 0, 0), vector3EntryPosition, "Edit Position");
 		}
 
 		private void vector3EntryRotation_ValueChanged(object sender, EventArgs e)
@@ -165,7 +152,7 @@ namespace DXStudio.Instruments
 
 		private void vector3EntryScale_ValueChanged(object sender, EventArgs e)
 		{
-			CommitScale();
+			CommitVector("scale", new Vector3(1, 1, 1), vector3EntryScale, "Edit Scale");
 		}
 
 		/// <summary>

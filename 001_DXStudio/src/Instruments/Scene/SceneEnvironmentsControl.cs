@@ -16,7 +16,6 @@ namespace DXStudio.Instruments.Scene
 	{
 		private SceneEditBaseForm se;
 		private SuperListBox listBoxEnvironments;
-		private FlowLayoutPanel panelButtons;
 		private Button buttonAdd;
 		private Button buttonEdit;
 		private Button buttonRemove;
@@ -164,31 +163,16 @@ namespace DXStudio.Instruments.Scene
 			buttonRemove.Enabled = anysel;
 		}
 
-		private static Button MakeButton(string text, EventHandler click)
-		{
-			Button b = new Button();
-			b.Text = text;
-			b.AutoSize = true;
-			b.Click += click;
-			return b;
-		}
-
 		private void InitializeComponent()
 		{
 			listBoxEnvironments = new SuperListBox();
-			panelButtons = new FlowLayoutPanel();
-			buttonAdd = MakeButton("Add...", delegate { EnvironmentAdd(); });
-			buttonEdit = MakeButton("Edit...", delegate { EnvironmentEdit(); });
-			buttonRemove = MakeButton("Remove", delegate { EnvironmentRemove(); });
+			buttonAdd = ButtonRow.MakeButton("Add...", delegate { EnvironmentAdd(); });
+			buttonEdit = ButtonRow.MakeButton("Edit...", delegate { EnvironmentEdit(); });
+			buttonRemove = ButtonRow.MakeButton("Remove", delegate { EnvironmentRemove(); });
 			SuspendLayout();
-			panelButtons.Dock = DockStyle.Top;
-			panelButtons.AutoSize = true;
-			panelButtons.Controls.AddRange(new Control[] { buttonAdd, buttonEdit, buttonRemove });
-			listBoxEnvironments.Dock = DockStyle.Fill;
 			listBoxEnvironments.EmptyInfoText = "No environments";
 			listBoxEnvironments.SelectedIndexChanged += delegate { UpdateMenus(); };
-			Controls.Add(listBoxEnvironments);
-			Controls.Add(panelButtons);
+			ButtonRow.Add(this, listBoxEnvironments, buttonAdd, buttonEdit, buttonRemove);
 			Name = "SceneEnvironmentsControl";
 			Size = new Size(240, 245);
 			ResumeLayout(false);

@@ -15,7 +15,6 @@ namespace DXStudio.Instruments.Scene
 	{
 		private SceneEditBaseForm se;
 		private SuperListBox listBoxFonts;
-		private FlowLayoutPanel panelButtons;
 		private Button buttonAdd;
 		private Button buttonRemove;
 
@@ -98,30 +97,15 @@ namespace DXStudio.Instruments.Scene
 			buttonRemove.Enabled = listBoxFonts.SelectedItem != null;
 		}
 
-		private static Button MakeButton(string text, EventHandler click)
-		{
-			Button b = new Button();
-			b.Text = text;
-			b.AutoSize = true;
-			b.Click += click;
-			return b;
-		}
-
 		private void InitializeComponent()
 		{
 			listBoxFonts = new SuperListBox();
-			panelButtons = new FlowLayoutPanel();
-			buttonAdd = MakeButton("Add...", delegate { FontAdd(); });
-			buttonRemove = MakeButton("Remove", delegate { FontRemove(); });
+			buttonAdd = ButtonRow.MakeButton("Add...", delegate { FontAdd(); });
+			buttonRemove = ButtonRow.MakeButton("Remove", delegate { FontRemove(); });
 			SuspendLayout();
-			panelButtons.Dock = DockStyle.Top;
-			panelButtons.AutoSize = true;
-			panelButtons.Controls.AddRange(new Control[] { buttonAdd, buttonRemove });
-			listBoxFonts.Dock = DockStyle.Fill;
 			listBoxFonts.EmptyInfoText = "No fonts";
 			listBoxFonts.SelectedIndexChanged += delegate { UpdateMenus(); };
-			Controls.Add(listBoxFonts);
-			Controls.Add(panelButtons);
+			ButtonRow.Add(this, listBoxFonts, buttonAdd, buttonRemove);
 			Name = "SceneFontsControl";
 			Size = new Size(240, 230);
 			ResumeLayout(false);

@@ -15,7 +15,6 @@ namespace DXStudio.Instruments.Scene
 	{
 		private SceneEditBaseForm se;
 		private TreeView treeMeshes;
-		private FlowLayoutPanel panelButtons;
 		private Button buttonAdd;
 		private Button buttonInsert;
 		private Button buttonRemove;
@@ -207,33 +206,18 @@ namespace DXStudio.Instruments.Scene
 			return base.ProcessCmdKey(ref msg, thiskey);
 		}
 
-		private static Button MakeButton(string text, EventHandler click)
-		{
-			Button b = new Button();
-			b.Text = text;
-			b.AutoSize = true;
-			b.Click += click;
-			return b;
-		}
-
 		private void InitializeComponent()
 		{
 			treeMeshes = new TreeView();
-			panelButtons = new FlowLayoutPanel();
-			buttonAdd = MakeButton("Add...", delegate { ObjectDefAdd(); });
-			buttonInsert = MakeButton("Insert", delegate { ObjectDefInsert(); });
-			buttonRemove = MakeButton("Remove", delegate { ObjectDefRemove(); });
+			buttonAdd = ButtonRow.MakeButton("Add...", delegate { ObjectDefAdd(); });
+			buttonInsert = ButtonRow.MakeButton("Insert", delegate { ObjectDefInsert(); });
+			buttonRemove = ButtonRow.MakeButton("Remove", delegate { ObjectDefRemove(); });
 			SuspendLayout();
-			panelButtons.Dock = DockStyle.Top;
-			panelButtons.AutoSize = true;
-			panelButtons.Controls.AddRange(new Control[] { buttonAdd, buttonInsert, buttonRemove });
-			treeMeshes.Dock = DockStyle.Fill;
 			treeMeshes.HideSelection = false;
 			treeMeshes.AfterSelect += new TreeViewEventHandler(treeMeshes_AfterSelect);
 			treeMeshes.NodeMouseDoubleClick += new TreeNodeMouseClickEventHandler(treeMeshes_NodeMouseDoubleClick);
 			treeMeshes.ItemDrag += new ItemDragEventHandler(treeMeshes_ItemDrag);
-			Controls.Add(treeMeshes);
-			Controls.Add(panelButtons);
+			ButtonRow.Add(this, treeMeshes, buttonAdd, buttonInsert, buttonRemove);
 			Name = "SceneMeshesControl";
 			Size = new Size(240, 245);
 			ResumeLayout(false);
