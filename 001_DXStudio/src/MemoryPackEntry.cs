@@ -163,14 +163,15 @@ namespace DXStudio
 		}
 
 		/// <summary>
-		/// True when the file is itself a zip (a nested pack).
+		/// True when the file is itself a zip opened as a nested pack. An entry of a plain pack (no
+		/// FullSrc) has no nested pack registered, so its zip is only data.
 		/// </summary>
 		public bool IsZIP
 		{
 			get
 			{
 				byte[] d = Data;
-				return d.Length >= 4 && d[0] == 0x50 && d[1] == 0x4B && d[2] == 0x03 && d[3] == 0x04;
+				return FullSrc.Length > 0 && d.Length >= 4 && d[0] == 0x50 && d[1] == 0x4B && d[2] == 0x03 && d[3] == 0x04;
 			}
 		}
 

@@ -192,5 +192,31 @@ namespace DXStudio.Tests
 			Assert.Null(root.FindMemoryPack("#world.dxscene").ei);
 			Assert.DoesNotContain(tab, tabs);
 		}
+
+		[Fact]
+		public void BatchEditRemovesNodesFromADocumentWithANestedScene()
+		{
+			DXStudioRootForm root = DXStudioRootForm.Instance;
+			DirectorForm director = NewDocument();
+			AddNewScene(director, AddMode.AddScene2D, "menu");
+			director.directorLayers1.LayerAdd("menu");
+			string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".dxstudio");
+			Assert.True(root.SaveFile(path, false, true));
+
+			Answer<Form>(delegate { root.MenuClick("BatchEdit"); }, delegate(Form f)
+			{
+				((ListView)Field(f, "uxFilesListView")).Items.Add(path);
+				((TabControl)Field(f, "uxControlFunctionTabControl")).SelectedTab = (TabPage)Field(f, "tabPageRemoveNodes");
+				((TextBox)Field(f, "textBoxRemove")).Text = "child::layer";
+				AnswerDialogs(delegate { Call(f, "buttonExecute_Click"); }, DialogResult.OK, null);
+				f.Close();
+			});
+
+			Assert.True(root.OpenFile(path));
+			File.Delete(path);
+			Assert.Empty(Ids(root.director.pck.Root, "layer"));
+			Assert.Equal(new string[] { "menu/menu.dxscene" }, Ids(root.director.pck.Root, "scene"));
+			Assert.NotNull(root.FindMemoryPack("#menu.dxscene").World);
+		}
 	}
 }
