@@ -463,9 +463,15 @@ namespace DXStudio
 			if (!snapform.keep)
 			{
 				// Keys move to the nearest multiple of the new snap; a key landing on another's
-				// time replaces it.
+				// time replaces it. The keys are walked from a copy of the list, as removing one
+				// from the live list would end the walk early; a key already replaced is skipped.
+				List<XmlNode> keys = new List<XmlNode>();
 				foreach (XmlNode k in seq.SelectNodes("child::keyframe"))
+					keys.Add(k);
+				foreach (XmlNode k in keys)
 				{
+					if (k.ParentNode != seq)
+						continue;
 					float t = (int)((XmlRW.GetAFloat(k, "time") + snapform.snap / 2f) / snapform.snap) * snapform.snap;
 					XmlNode other = FindKeyframe(seq, t);
 					if (other != null && other != k)

@@ -219,6 +219,36 @@ namespace DXStudio.Tests
 		}
 
 		[Fact]
+		public void SnapWithAdjustPutsEveryKeyOnTheGridAndMergesThoseThatMeet()
+		{
+			SceneEdit3DForm se = OpenScene();
+			se.Som.SelectionSet("box_1");
+			se.DoEditSequences();
+			EditSequencesForm es = (EditSequencesForm)Editor(se, "editkeyframes");
+			XmlNode obj = se.MemPack.Root.SelectSingleNode("descendant::object[attribute::id=\"box_1\"]");
+			foreach (float t in new float[] { 0f, 0.1f, 0.3f, 0.45f, 0.6f, 0.8f, 1f, 1.2f, 1.3f, 1.6f, 1.9f, 2f })
+			{
+				es.edittime = t;
+				se.SceneWorld.EditKeyframeNode(obj, true, "position");
+			}
+			XmlNode seq = obj.SelectSingleNode("child::sequence[attribute::id=\"" + es.editsequence + "\"]");
+			Assert.Equal(12, seq.SelectNodes("child::keyframe").Count);
+
+			Answer<EditSequencesSnapForm>(delegate { Call(es, "buttonSnapSet_Click"); }, delegate(EditSequencesSnapForm f)
+			{
+				((DXStudio.Gadgets.ValueSpinnerControl)Field(f, "valueSpinnerSnapNew")).Value = 0.25f;
+				((RadioButton)Field(f, "radioButtonAdjust")).Checked = true;
+				Call(f, "buttonOK_Click");
+				f.DialogResult = DialogResult.OK;
+			});
+
+			System.Collections.Generic.List<float> times = new System.Collections.Generic.List<float>();
+			foreach (XmlNode k in seq.SelectNodes("child::keyframe"))
+				times.Add(XmlRW.GetAFloat(k, "time"));
+			Assert.Equal(new float[] { 0f, 0.25f, 0.5f, 0.75f, 1f, 1.25f, 1.5f, 2f }, times);
+		}
+
+		[Fact]
 		public void EffectSettingsShowTheParametersTheEffectPackDeclares()
 		{
 			OpenScene();
