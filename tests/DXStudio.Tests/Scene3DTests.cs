@@ -172,5 +172,39 @@ namespace DXStudio.Tests
             Assert.Equal(1f, XmlRW.GetAFloat(def, "scale"));
             Assert.Equal(1f, XmlRW.GetAFloat(def, "opacity"));
         }
+
+        [Fact]
+        public void ExitClosesASceneEditorWithoutAnErrorOrAChange()
+        {
+            SceneEdit3DForm se = OpenScene();
+            Click(se, "Light");
+            se.Som.SelectionSet(XmlRW.GetAString(ObjectOfType(se, "light"), "id"));
+            se.op.RefreshData(true);
+            DXStudioRootForm root = DXStudioRootForm.Instance;
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".dxstudio");
+            Assert.True(root.SaveFile(path, false, true));
+            System.IO.File.Delete(path);
+
+            Exception error = null;
+            int dialogs = 0;
+            System.Threading.ThreadExceptionEventHandler onerror = delegate(object s, System.Threading.ThreadExceptionEventArgs e) { error = e.Exception; };
+            // the document closes; the main window stays for the other tests
+            FormClosingEventHandler keep = delegate(object s, FormClosingEventArgs e) { e.Cancel = true; };
+            Application.ThreadException += onerror;
+            root.FormClosing += keep;
+            try
+            {
+                using (new RegistryValues(Microsoft.Win32.Registry.CurrentUser, EditorKey))
+                    AnswerDialogs(root.Close, DialogResult.No, delegate { dialogs++; });
+            }
+            finally
+            {
+                Application.ThreadException -= onerror;
+                root.FormClosing -= keep;
+            }
+            Assert.Null(error);
+            Assert.Equal(0, dialogs);
+            Assert.True(se.IsDisposed);
+        }
     }
 }

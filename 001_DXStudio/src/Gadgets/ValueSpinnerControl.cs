@@ -176,9 +176,9 @@ namespace DXStudio.Gadgets
                     this.lastv = vs;
                     
                     this.textBox1.Text = vs.ToString();
-                    // When hidden, the new text becomes the baseline, so a programmatic set does
-                    // not later raise ValueChanged.
-                    if (!this.Visible)
+                    // Except in a mouse drag, which MouseUp reports, the new text becomes the
+                    // baseline, so a programmatic set does not later raise ValueChanged.
+                    if (!this.mousespin)
                     {
                         this.lastvalue = this.textBox1.Text;
                     }
