@@ -123,8 +123,7 @@ namespace DXStudio.Gadgets
 				return;
 			}
 			float v = ((ValueSpinnerControl)sender).Value;
-			// A spinner also reports text it was given by a Value set once it loses focus;
-			// only a number that differs from the one shown is an edit.
+			// Only a number that differs from the one shown is an edit.
 			if (v == this.shown[i])
 			{
 				return;
