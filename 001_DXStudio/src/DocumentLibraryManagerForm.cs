@@ -59,7 +59,9 @@ namespace DXStudio
 
 		private void buttonNew_Click(object sender, EventArgs e)
 		{
-			pck.DoNewLibrary(string.Empty);
+			GenericAddForm gf = new GenericAddForm(pck, AddMode.AddLibrary);
+			if (gf.ShowDialog(this) == DialogResult.OK)
+				gf.DoAdd();
 			RefreshLibraries();
 		}
 

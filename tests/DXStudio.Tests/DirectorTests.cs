@@ -218,5 +218,39 @@ namespace DXStudio.Tests
 			Assert.Equal(new string[] { "menu/menu.dxscene" }, Ids(root.director.pck.Root, "scene"));
 			Assert.NotNull(root.FindMemoryPack("#menu.dxscene").World);
 		}
+
+		[Fact]
+		public void AnInstalledLibraryIsAddedThroughTheLibraryManagersNew()
+		{
+			DirectorForm director = NewDocument();
+			string name = "lib" + Guid.NewGuid().ToString("N") + ".dxlibrary";
+			string file = Path.Combine(Path.GetTempPath(), name);
+			File.WriteAllBytes(file, PackData("<dxlibrary version=\"1.0\"/>", "note.txt", new byte[] { 65 }));
+			DXStudioRootForm.InstallLibrary(file, false);
+			File.Delete(file);
+			try
+			{
+				Answer<DocumentLibraryManagerForm>(delegate { DXStudioRootForm.Instance.MenuClick("DocumentLibraryManager"); }, delegate(DocumentLibraryManagerForm m)
+				{
+					Answer<GenericAddForm>(Find<Button>(m, "buttonNew").PerformClick, delegate(GenericAddForm g)
+					{
+						((RadioButton)Field(g, "radioLibrary")).Checked = true;
+						ListBox list = (ListBox)Field(g, "listBoxLibrary");
+						foreach (object item in list.Items)
+							if (item.ToString() == name)
+								list.SelectedItem = item;
+						Call(g, "buttonOK_Click");
+					});
+					m.Close();
+				});
+			}
+			finally
+			{
+				File.Delete(Path.Combine(DXStudioRootForm.PathToUserDXLibrary, name));
+			}
+			Assert.NotNull(director.pck.Find(name));
+			Assert.Contains(Path.GetFileNameWithoutExtension(name), DXStudioRootForm.Instance.GetLibraryPackNames());
+			Assert.NotNull(DXStudioRootForm.Instance.GetLibraryPackByName(Path.GetFileNameWithoutExtension(name)));
+		}
 	}
 }
