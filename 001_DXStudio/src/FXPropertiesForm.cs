@@ -300,6 +300,7 @@ namespace DXStudio
 				resourcePickerControl.TabIndex = 3;
                 resourcePickerControl.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
                 resourcePickerControl.Tag = ep;
+                ec.LinkPicker(resourcePickerControl);
                 p.Controls.Add(resourcePickerControl);
 			}
 			else if (String.Equals(ep.uitype, "color", StringComparison.InvariantCultureIgnoreCase))

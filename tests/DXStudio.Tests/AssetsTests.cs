@@ -283,6 +283,51 @@ namespace DXStudio.Tests
 		}
 
 		[Fact]
+		public void AResourcePickedInEffectSettingsIsSavedAndShownAgain()
+		{
+			SceneEdit3DForm se = OpenScene();
+			se.MemPack.AddFile("noise.png", new byte[] { 1, 2, 3 });
+			MemoryPack fx = new MemoryPack();
+			fx.Header = "<dxeffect id=\"ripple\" fx=\"ripple.fx\"><category type=\"Object3D\"/>"
+				+ "<param id=\"noisemap\" type=\"string\" friendlyname=\"Noise\" uiwidget=\"resource\" value=\"\"/></dxeffect>";
+			fx.AddFile("ripple.fx", System.Text.Encoding.ASCII.GetBytes("texture noisemap;"));
+			string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".dxeffect");
+			Assert.True(fx.SaveToFile(file));
+			MemoryPack installed = new MemoryPack();
+			Assert.True(installed.LoadFromFile(file));
+			EffectInstance ei = new EffectInstance();
+			ei.ep = new EffectProfile();
+			ei.ep.pp = DXStudioRootForm.LoadPluginInfo(installed, file);
+			ei.ep.id = ei.ep.pp.id;
+			Instruments.EffectsControl ec = new Instruments.EffectsControl();
+			ec.Link(se.SceneWorld, "box_1");
+
+			Func<Instruments.ResourcePickerControl> open = delegate
+			{
+				FXPropertiesForm form = new FXPropertiesForm();
+				form.Link(ei, ec);
+				form.Config = ei.config;
+				form.RefreshData();
+				Instruments.ResourcePickerControl picker = null;
+				foreach (Control row in ((Control)Field(form, "panelShortcuts")).Controls)
+					foreach (Control c in row.Controls)
+						if (c is Instruments.ResourcePickerControl)
+							picker = (Instruments.ResourcePickerControl)c;
+				return picker;
+			};
+			Instruments.ResourcePickerControl first = open();
+			DevComponents.DotNetBar.Controls.ComboTree tree = (DevComponents.DotNetBar.Controls.ComboTree)Field(first, "comboResource");
+			foreach (DevComponents.AdvTree.Node n in tree.Nodes)
+				if (n.Text == "noise.png")
+					tree.AdvTree.SelectedNode = n;
+			Call(first.FindForm(), "buttonOK_Click");
+
+			Assert.Contains("noise.png", ei.config);
+			Assert.Equal("noise.png", open().Resource);
+			File.Delete(file);
+		}
+
+		[Fact]
 		public void SubgroupStaysSelectedWhenTheMeshListIsRebuilt()
 		{
 			SceneEdit3DForm se = OpenScene();

@@ -63,6 +63,14 @@ namespace DXStudio.Instruments
 		}
 
 		/// <summary>
+		/// Links a resource picker of an effect's settings to the scene or document of the effects.
+		/// </summary>
+		public void LinkPicker(ResourcePickerControl picker)
+		{
+			if (world != null) picker.Link(world); else picker.Link(director);
+		}
+
+		/// <summary>
 		/// The element holding the effect elements: the object's node, the scene's or the
 		/// document's root.
 		/// </summary>
