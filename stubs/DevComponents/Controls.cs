@@ -127,6 +127,8 @@ namespace DevComponents.DotNetBar.Controls
 			host.Padding = Padding.Empty;
 			dropDown.Padding = Padding.Empty;
 			dropDown.Items.Add(host);
+			// Mono's host disposes the tree even from its finalizer, where at exit the tree's buffer may be freed already
+			GC.SuppressFinalize(host);
 		}
 
 		public event EventHandler SelectedIndexChanged;
@@ -159,6 +161,14 @@ namespace DevComponents.DotNetBar.Controls
 			host.Size = new Size(Width, Math.Min(300, Math.Max(tree.AutoScrollMinSize.Height + 4, 20)));
 			dropDown.Show(this, new Point(0, Height));
 			tree.Focus();
+		}
+
+		// the drop-down is no child of the control: it goes with it (with its host and tree), not later in a finalizer
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+				dropDown.Dispose();
+			base.Dispose(disposing);
 		}
 
 		protected override void OnPaint(PaintEventArgs e)

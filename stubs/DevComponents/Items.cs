@@ -90,6 +90,18 @@ namespace DevComponents.DotNetBar
 		}
 	}
 
+	// a button with a separate arrow; Mono takes a press in strip coordinates but places the arrow's bounds
+	// at the strip's top, so below the first row the arrow never opened: the press is moved to the arrow's row
+	class SplitButtonView : ToolStripSplitButton
+	{
+		protected override void OnMouseDown(MouseEventArgs e)
+		{
+			if (e.X >= DropDownButtonBounds.Left)
+				e = new MouseEventArgs(e.Button, e.Clicks, e.X, e.Y - Bounds.Top, e.Delta);
+			base.OnMouseDown(e);
+		}
+	}
+
 	public class BaseItem : Component
 	{
 		internal BaseItem parent;
@@ -498,7 +510,7 @@ namespace DevComponents.DotNetBar
 			{
 				case 0: return new ToolStripMenuItem();
 				case 2: return new ToolStripDropDownButton();
-				case 3: return new ToolStripSplitButton();
+				case 3: return new SplitButtonView();
 				default: return new ToolStripButton();
 			}
 		}

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
 using ICSharpCode.SharpZipLib.Zip;
@@ -202,6 +203,19 @@ namespace DXStudio.Tests
 			Assert.Equal(new string[] { "Build EXE Error" }, Click(form, "buttonOK"));
 			Assert.False(File.Exists(output));
 			Directory.Delete(folder, true);
+		}
+
+		// the icon picker's list, once opened, goes with the dialog instead of being left to Mono's finalizers at exit
+		[Fact]
+		public void BuildEXEsResourcePickerTakesItsOpenedListWithIt()
+		{
+			BuildEXEForm form = new BuildEXEForm(NewDocument("Castle Tour"));
+			form.Show();
+			DevComponents.DotNetBar.Controls.ComboTree combo = Find<DevComponents.DotNetBar.Controls.ComboTree>(Find<Control>(form, "resourcePickerControlIcon"), "comboResource");
+			typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(combo, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+			Assert.True(combo.AdvTree.Visible);
+			form.Close();
+			Assert.True(combo.AdvTree.IsDisposed);
 		}
 	}
 }

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
 using DXStudio.Instruments.Properties;
@@ -191,6 +193,32 @@ namespace DXStudio.Tests
 			Assert.Null(root.FindEditor(root.FindMemoryPack("#world.dxscene")));
 			Assert.Null(root.FindMemoryPack("#world.dxscene").ei);
 			Assert.DoesNotContain(tab, tabs);
+		}
+
+		// a press on the arrow of each split button of the wizard's "New" bar, at the point the strip passes on
+		[Fact]
+		public void TheWizardsArrowsOpenAndThe3DSceneGetsTheNameTypedThere()
+		{
+			DirectorForm director = NewDocument();
+			List<string> opened = new List<string>();
+			Answer<NewSceneForm>(director.DoWizardNewScene, delegate(NewSceneForm wizard)
+			{
+				ToolStrip strip = Find<DevComponents.DotNetBar.RibbonBar>(wizard, "ribbonBar1").Controls.OfType<ToolStrip>().Single();
+				foreach (ToolStripSplitButton split in strip.Items.OfType<ToolStripSplitButton>())
+				{
+					MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, split.Bounds.Right - 3, split.Bounds.Top + split.Height / 2, 0);
+					foreach (string name in new string[] { "OnMouseMove", "OnMouseDown" })
+						typeof(ToolStrip).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(strip, new object[] { e });
+					if (split.DropDown.Visible)
+						opened.Add(split.Text);
+					split.HideDropDown();
+				}
+				((DevComponents.DotNetBar.TextBoxItem)Field(wizard, "textBoxItem3DSceneName")).ControlText = "moon";
+				Call(wizard, "buttonItemNew3D_Click");
+			});
+
+			Assert.Equal(new string[] { "Create a new 2D scene...", "Create a new 3D scene..." }, opened);
+			Assert.Contains("moon/moon.dxscene", Ids(director.pck.Root, "scene"));
 		}
 	}
 }
