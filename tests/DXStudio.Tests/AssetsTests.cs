@@ -69,6 +69,34 @@ namespace DXStudio.Tests
 			return DXStudioRootForm.Instance.FindMemoryPack("#" + scenename + ".dxscene\\box.dxmesh").Root;
 		}
 
+		// an instance of the effect pack of a header and its fx file, saved to file (deleted by the caller)
+		static EffectInstance InstalledEffect(string header, string fxname, string fxsource, out string file)
+		{
+			MemoryPack fx = new MemoryPack();
+			fx.Header = header;
+			fx.AddFile(fxname, System.Text.Encoding.ASCII.GetBytes(fxsource));
+			file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".dxeffect");
+			Assert.True(fx.SaveToFile(file));
+			MemoryPack installed = new MemoryPack();
+			Assert.True(installed.LoadFromFile(file));
+			EffectInstance ei = new EffectInstance();
+			ei.ep = new EffectProfile();
+			ei.ep.pp = DXStudioRootForm.LoadPluginInfo(installed, file);
+			ei.ep.id = ei.ep.pp.id;
+			return ei;
+		}
+
+		// the widget of type T in the rows of the FX properties form
+		static T EffectWidget<T>(FXPropertiesForm form) where T : Control
+		{
+			T widget = null;
+			foreach (Control row in ((Control)Field(form, "panelShortcuts")).Controls)
+				foreach (Control c in row.Controls)
+					if (c is T)
+						widget = (T)c;
+			return widget;
+		}
+
 		[Fact]
 		public void TerrainGeneratorWritesASizedHillyHeightMapIntoTheTerrain()
 		{
@@ -252,30 +280,17 @@ namespace DXStudio.Tests
 		public void EffectSettingsShowTheParametersTheEffectPackDeclares()
 		{
 			OpenScene();
-			MemoryPack fx = new MemoryPack();
-			fx.Header = "<dxeffect id=\"glow\" fx=\"glow.fx\"><category type=\"Object3D\"/>"
-				+ "<param id=\"strength\" type=\"float\" friendlyname=\"Strength\" uiwidget=\"slider\" uimin=\"0\" uimax=\"4\" value=\"2\"/></dxeffect>";
-			fx.AddFile("glow.fx", System.Text.Encoding.ASCII.GetBytes("float strength = 2;"));
-			string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".dxeffect");
-			Assert.True(fx.SaveToFile(file));
-			MemoryPack installed = new MemoryPack();
-			Assert.True(installed.LoadFromFile(file));
-			EffectProfile ep = new EffectProfile();
-			ep.pp = DXStudioRootForm.LoadPluginInfo(installed, file);
-			ep.id = ep.pp.id;
-			EffectInstance ei = new EffectInstance();
-			ei.ep = ep;
+			string file;
+			EffectInstance ei = InstalledEffect("<dxeffect id=\"glow\" fx=\"glow.fx\"><category type=\"Object3D\"/>"
+				+ "<param id=\"strength\" type=\"float\" friendlyname=\"Strength\" uiwidget=\"slider\" uimin=\"0\" uimax=\"4\" value=\"2\"/></dxeffect>",
+				"glow.fx", "float strength = 2;", out file);
 
 			FXPropertiesForm form = new FXPropertiesForm();
 			form.Link(ei, null);
 			form.RefreshData();
 			File.Delete(file);
 
-			Gadgets.ValueSliderControl slider = null;
-			foreach (Control row in ((Control)Field(form, "panelShortcuts")).Controls)
-				foreach (Control c in row.Controls)
-					if (c is Gadgets.ValueSliderControl)
-						slider = (Gadgets.ValueSliderControl)c;
+			Gadgets.ValueSliderControl slider = EffectWidget<Gadgets.ValueSliderControl>(form);
 			Assert.NotNull(slider);
 			Assert.Equal("strength", ((EffectProperty)slider.Tag).id);
 			Assert.Equal(2f, slider.Value);
@@ -287,18 +302,10 @@ namespace DXStudio.Tests
 		{
 			SceneEdit3DForm se = OpenScene();
 			se.MemPack.AddFile("noise.png", new byte[] { 1, 2, 3 });
-			MemoryPack fx = new MemoryPack();
-			fx.Header = "<dxeffect id=\"ripple\" fx=\"ripple.fx\"><category type=\"Object3D\"/>"
-				+ "<param id=\"noisemap\" type=\"string\" friendlyname=\"Noise\" uiwidget=\"resource\" value=\"\"/></dxeffect>";
-			fx.AddFile("ripple.fx", System.Text.Encoding.ASCII.GetBytes("texture noisemap;"));
-			string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".dxeffect");
-			Assert.True(fx.SaveToFile(file));
-			MemoryPack installed = new MemoryPack();
-			Assert.True(installed.LoadFromFile(file));
-			EffectInstance ei = new EffectInstance();
-			ei.ep = new EffectProfile();
-			ei.ep.pp = DXStudioRootForm.LoadPluginInfo(installed, file);
-			ei.ep.id = ei.ep.pp.id;
+			string file;
+			EffectInstance ei = InstalledEffect("<dxeffect id=\"ripple\" fx=\"ripple.fx\"><category type=\"Object3D\"/>"
+				+ "<param id=\"noisemap\" type=\"string\" friendlyname=\"Noise\" uiwidget=\"resource\" value=\"\"/></dxeffect>",
+				"ripple.fx", "texture noisemap;", out file);
 			Instruments.EffectsControl ec = new Instruments.EffectsControl();
 			ec.Link(se.SceneWorld, "box_1");
 
@@ -308,12 +315,7 @@ namespace DXStudio.Tests
 				form.Link(ei, ec);
 				form.Config = ei.config;
 				form.RefreshData();
-				Instruments.ResourcePickerControl picker = null;
-				foreach (Control row in ((Control)Field(form, "panelShortcuts")).Controls)
-					foreach (Control c in row.Controls)
-						if (c is Instruments.ResourcePickerControl)
-							picker = (Instruments.ResourcePickerControl)c;
-				return picker;
+				return EffectWidget<Instruments.ResourcePickerControl>(form);
 			};
 			Instruments.ResourcePickerControl first = open();
 			DevComponents.DotNetBar.Controls.ComboTree tree = (DevComponents.DotNetBar.Controls.ComboTree)Field(first, "comboResource");
