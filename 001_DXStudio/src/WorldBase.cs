@@ -1415,6 +1415,7 @@ namespace DXStudio {
 					newfonts.Add(XmlRW.GetAString(fontdef, "type"));
 				}
 
+				pck.Root.AppendChild(nclone);
 				XPathNavigator navchildren = n.CreateNavigator();
 				XPathNodeIterator nichildren = navchildren.Select("child::object");
 				while (nichildren.MoveNext()) {
@@ -1427,7 +1428,6 @@ namespace DXStudio {
 					// copying.
 					PasteSubTree(nchild, nclone);
 				}
-				pck.Root.AppendChild(nclone);
 
 				SelectionManager.SelectionAdd(id);
 
@@ -1498,13 +1498,13 @@ namespace DXStudio {
 				nz.ParentNode.RemoveChild(nz);
 			}
 
+			newparent.AppendChild(newmyobj);
 			XPathNavigator nav = obj.CreateNavigator();
 			XPathNodeIterator ni = nav.Select("child::object");
 			while (ni.MoveNext()) {
 				XmlNode n = ni.Current.UnderlyingObject as XmlNode;
 				PasteSubTree(n, newmyobj);
 			}
-			newparent.AppendChild(newmyobj);
 		}
 		public void ChangePropertyBegin(string id, XmlNode ninit, string propertyid) {
 			if (ninit == null) {

@@ -88,6 +88,26 @@ namespace DXStudio.Tests
         }
 
         [Fact]
+        public void APastedGroupsMembersGetIdsOfTheirOwn()
+        {
+            SceneEdit3DForm se = OpenScene();
+            Click(se, "Light");
+            Click(se, "Light");
+            XmlNodeList lights = se.MemPack.Root.SelectNodes("descendant::object[attribute::type=\"light\"]");
+            se.Som.SelectionSet(XmlRW.GetAString(lights[0], "id"));
+            se.Som.SelectionAdd(XmlRW.GetAString(lights[1], "id"));
+            se.GroupMake();
+            se.Som.SelectionSet(XmlRW.GetAString(lights[0].ParentNode, "id"));
+
+            se.DoCopy();
+            se.DoPaste(0);
+            lights = se.MemPack.Root.SelectNodes("descendant::object[attribute::type=\"light\"]");
+            Assert.Equal(4, lights.Count);
+            System.Collections.Generic.HashSet<string> ids = new System.Collections.Generic.HashSet<string>();
+            foreach (XmlNode light in lights) Assert.True(ids.Add(XmlRW.GetAString(light, "id")));
+        }
+
+        [Fact]
         public void CameraPanelEditKeepsTheStoredFieldOfView()
         {
             SceneEdit3DForm se = OpenScene();
