@@ -194,6 +194,22 @@ namespace DXStudio.Tests
         }
 
         [Fact]
+        public void AnEnvironmentAddedUnderATakenNameGetsAnIdOfItsOwn()
+        {
+            SceneEdit3DForm se = OpenScene();
+            for (int i = 0; i < 2; i++)
+                Answer<EnvironmentPropertiesForm>(se.sceneEnvironments1.EnvironmentAdd, delegate(EnvironmentPropertiesForm f)
+                {
+                    Find<TextBox>(f, "textBoxName").Text = "environment_1";
+                    Find<Button>(f, "buttonOK").PerformClick();
+                });
+
+            XmlNodeList environments = se.MemPack.Root.SelectNodes("child::environment");
+            Assert.Equal(2, environments.Count);
+            Assert.NotEqual(XmlRW.GetAString(environments[0], "id"), XmlRW.GetAString(environments[1], "id"));
+        }
+
+        [Fact]
         public void ExitClosesASceneEditorWithoutAnErrorOrAChange()
         {
             SceneEdit3DForm se = OpenScene();

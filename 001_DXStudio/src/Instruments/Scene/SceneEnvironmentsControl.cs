@@ -77,9 +77,11 @@ namespace DXStudio.Instruments.Scene
 			Utils.MakeNameUnique(se.MemPack, NameType.Environment, ref xe.id);
 			EnvironmentPropertiesForm epf = new EnvironmentPropertiesForm((SceneEdit3DForm)se, xe);
 			if (epf.ShowDialog(this) != DialogResult.OK) return;
+			xe = epf.ResultEnvironment;
+			Utils.MakeNameUnique(se.MemPack, NameType.Environment, ref xe.id);
 			XmlNode node = se.MemPack.Root.OwnerDocument.CreateElement("environment");
 			se.MemPack.Root.AppendChild(node);
-			XmlRW.SetEnvironmentProperty(node, epf.ResultEnvironment);
+			XmlRW.SetEnvironmentProperty(node, xe);
 			se.ChangedDoc("Add Environment");
 		}
 
@@ -134,7 +136,11 @@ namespace DXStudio.Instruments.Scene
 			XmlRW.GetEnvironmentProperty(node, out xe);
 			EnvironmentPropertiesForm epf = new EnvironmentPropertiesForm((SceneEdit3DForm)se, xe);
 			if (epf.ShowDialog(this) != DialogResult.OK) return;
-			XmlRW.SetEnvironmentProperty(node, epf.ResultEnvironment);
+			string oldid = xe.id;
+			xe = epf.ResultEnvironment;
+			// a change of case only keeps the typed name
+			if (xe.id.ToLower() != oldid.ToLower()) Utils.MakeNameUnique(se.MemPack, NameType.Environment, ref xe.id);
+			XmlRW.SetEnvironmentProperty(node, xe);
 			se.ChangedDoc("Edit Environment");
 		}
 
