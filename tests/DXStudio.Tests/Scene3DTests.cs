@@ -194,6 +194,34 @@ namespace DXStudio.Tests
         }
 
         [Fact]
+        public void RemoveKeepsAParticleThatAnEmitterUses()
+        {
+            SceneEdit3DForm se = OpenScene();
+            foreach (string name in new string[] { "smoke", "spark" })
+            {
+                GenericAddForm add = new GenericAddForm(se.MemPack, AddMode.AddParticle);
+                add.createnew = true;
+                add.newfilename = name;
+                add.DoAdd();
+            }
+            Click(se, "Emitter");
+            Assert.Equal("smoke", ObjectOfType(se, "emitter").SelectSingleNode("descendant::emitter").Attributes["particledefid"].Value);
+
+            DXStudio.Gadgets.SuperListBox list = (DXStudio.Gadgets.SuperListBox)Field(se.sceneParticles1, "superListBox1");
+            int dialogs = 0;
+            foreach (string name in new string[] { "smoke", "spark" })
+            {
+                for (int i = 0; i < list.Items.Count; i++)
+                    if (((GeneralInfo)list.Items[i]).id == name) list.SelectedIndex = i;
+                AnswerDialogs(delegate { Call(se.sceneParticles1, "barItemRemove_Click"); }, DialogResult.Yes, delegate { dialogs++; });
+            }
+            // the in-use message after the first confirmation
+            Assert.Equal(3, dialogs);
+            Assert.NotNull(se.MemPack.Root.SelectSingleNode("child::particledef[attribute::id=\"smoke\"]"));
+            Assert.Null(se.MemPack.Root.SelectSingleNode("child::particledef[attribute::id=\"spark\"]"));
+        }
+
+        [Fact]
         public void AnEnvironmentAddedUnderATakenNameGetsAnIdOfItsOwn()
         {
             SceneEdit3DForm se = OpenScene();

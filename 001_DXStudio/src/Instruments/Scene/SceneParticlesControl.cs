@@ -640,10 +640,10 @@ namespace DXStudio.Instruments.Scene
 
                 int used = 0;
 
-                // Any element carrying a matching particleid attribute counts as a reference. A
-                // referenced particle is reported and skipped while the rest of the selection is
-                // still removed.
-                XPathNodeIterator nodes = nav.Select("descendant::*[attribute::particleid=\"" + particleID + "\"]");
+                // Any element carrying a matching particledefid attribute (an emitter's particle)
+                // counts as a reference. A referenced particle is reported and skipped while the
+                // rest of the selection is still removed.
+                XPathNodeIterator nodes = nav.Select("descendant::*[attribute::particledefid=\"" + particleID + "\"]");
                 while (nodes.MoveNext())
                 {
                     used++;
