@@ -572,6 +572,7 @@ namespace DXStudio
 			cancel = false;
 
 			SaveWindowLayout(); // save windows
+			layoutManager1.SaveViewportLayouts(); // and the viewport layout in use, the last one
 
 			// When the editor is already being closed, the unsaved-changes prompt in TryClose is
 			// skipped and the world is only detached.

@@ -168,6 +168,8 @@ namespace DXStudio
 			fileResources1.SetPack(((EditorInfo)this.Tag).FullSrc, this);
 			sceneObjectContextControl1.Link(this);
 			layoutManager1.Link(DXStudioRootForm.Instance.director, this);
+			layoutManager1.RefreshViewportLayouts();
+			layoutManager1.GotoDefault();
 
 			// The player is created only once; later calls keep the existing one.
 			if (axDXStudioPlayer1 == null) CreateLivePlayer(ref axDXStudioPlayer1, panelViewWorld, @"res\viewport_scene3d.dxstudio", axDXStudioPlayer1_Load, axDXStudioPlayer1_Receive);
@@ -208,6 +210,26 @@ namespace DXStudio
 				+ XmlRW.MakeDecimal(gc.MoveFactor) + ","
 				+ (gc.GridDrawXZ ? "true" : "false")
 				+ ");");
+
+			// The viewport layout: its arrangement, its splitters and the settings of its four views.
+			ViewportLayout vl = layoutManager1.CurrentLayout;
+			string views = string.Empty;
+			foreach (ViewportCameraSettings vcs in vl.settings)
+			{
+				views += (views.Length > 0 ? "," : "") + "{type:" + (int)vcs.type + ",subtype:" + vcs.subtype + ",cameraid:'" + vcs.cameraid + "'"
+					+ ",lighting:" + (vcs.lighting ? "true" : "false") + ",solid:" + (vcs.solid ? "true" : "false")
+					+ ",normals:" + (vcs.normals ? "true" : "false") + ",backfaces:" + (vcs.backfaces ? "true" : "false")
+					+ ",perspective:" + (vcs.perspective ? "true" : "false") + ",showdocsize:" + (vcs.showdocsize ? "true" : "false")
+					+ ",textures:" + (vcs.textures ? "true" : "false") + ",grid:" + (vcs.grid ? "true" : "false")
+					+ ",gridxy:" + (vcs.gridxy ? "true" : "false") + ",gridxz:" + (vcs.gridxz ? "true" : "false")
+					+ ",gridyz:" + (vcs.gridyz ? "true" : "false") + "}";
+			}
+			axDXStudioPlayer1.Send("system.script.setLayout('" + vl.arrangement + "',"
+				+ XmlRW.MakeDecimal(vl.splitterh0) + ","
+				+ XmlRW.MakeDecimal(vl.splitterh1) + ","
+				+ XmlRW.MakeDecimal(vl.splitterv0) + ","
+				+ XmlRW.MakeDecimal(vl.splitterv1) + ",["
+				+ views + "]);");
 
 			livewindowupdated = true;
 		}
@@ -304,6 +326,7 @@ namespace DXStudio
 			if (op == null) return;
 
 			sceneworld.se = this;
+			layoutManager1.SyncGlobalProperties(true);
 
 			fileResources1.RefreshResources();
 			sceneFonts1.RefreshFonts();

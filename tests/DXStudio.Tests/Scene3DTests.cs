@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
 using DevComponents.DotNetBar;
@@ -171,6 +172,27 @@ namespace DXStudio.Tests
             Assert.NotNull(def);
             Assert.Equal(1f, XmlRW.GetAFloat(def, "scale"));
             Assert.Equal(1f, XmlRW.GetAFloat(def, "opacity"));
+        }
+
+        [Fact]
+        public void StoredViewportLayoutsAreOfferedAtOpeningAndTheOneInUseKeptAtClosing()
+        {
+            NewDocument(); // an editor left open stores its own layout as it closes
+            Microsoft.Win32.RegistryKey user = Microsoft.Win32.Registry.CurrentUser;
+            using (new RegistryValues(user, EditorKey + @"3D\LastViewportLayout", "Arrangement", "TwoHorizontal"))
+            using (new RegistryValues(user, EditorKey + @"3D\ViewportLayouts\modelling", "Arrangement", "Four"))
+            {
+                SceneEdit3DForm se = OpenScene();
+                LayoutManagerControl layout = (LayoutManagerControl)Field(se, "layoutManager1");
+                Assert.Equal(ViewportArrangement.TwoHorizontal, layout.CurrentLayout.arrangement);
+                Assert.Contains("modelling", ((ComboBox)Field(layout, "cboViewportLayout")).Items.Cast<object>().Select(l => l.ToString()));
+
+                Call(se, "buttonViewSettings0_Click"); // View > Layout Manager
+                Application.DoEvents();
+                Find<ComboBox>(layout, "cboViewportArrangement").SelectedItem = ViewportArrangement.ThreeTopSplit;
+                NewDocument();
+                Assert.Equal("ThreeTopSplit", user.OpenSubKey(EditorKey + @"3D\LastViewportLayout").GetValue("Arrangement"));
+            }
         }
 
         [Fact]
