@@ -81,11 +81,11 @@ namespace DXStudio
 				catch (XmlException)
 				{
 					Utils.ShowMessageBox("'" + name + "' cannot be a setting name.", "Bad Setting Name", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-					this.DialogResult = DialogResult.None;
 					return;
 				}
 			}
 			config = confignode.OuterXml;
+			this.DialogResult = DialogResult.OK;
 		}
 
 		private void InitializeComponent()
@@ -102,7 +102,6 @@ namespace DXStudio
 			this.gridSettings.Location = new Point(12, 12);
 			this.gridSettings.Size = new Size(377, 150);
 			this.buttonOK.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-			this.buttonOK.DialogResult = DialogResult.OK;
 			this.buttonOK.Location = new Point(233, 172);
 			this.buttonOK.Size = new Size(75, 23);
 			this.buttonOK.Text = "OK";

@@ -67,7 +67,6 @@ namespace DXStudio
 			if (comboBoxMesh.Text.Trim().Length == 0)
 			{
 				Utils.ShowMessageBox("Choose the mesh to place.", "No Mesh", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-				this.DialogResult = DialogResult.None;
 				return;
 			}
 			MeshId = comboBoxMesh.Text.Trim();
@@ -75,6 +74,7 @@ namespace DXStudio
 			AlignToNormal = checkBoxAlignToNormal.Checked;
 			Physics = checkBoxPhysics.Checked;
 			Sway = checkBoxSway.Checked;
+			this.DialogResult = DialogResult.OK;
 		}
 
 		private void InitializeComponent()
@@ -111,7 +111,6 @@ namespace DXStudio
 			this.buttonOK.Location = new Point(152, 156);
 			this.buttonOK.Size = new Size(75, 23);
 			this.buttonOK.Text = "OK";
-			this.buttonOK.DialogResult = DialogResult.OK;
 			this.buttonOK.Click += new System.EventHandler(this.buttonOK_Click);
 			this.buttonCancel.DialogResult = DialogResult.Cancel;
 			this.buttonCancel.Location = new Point(233, 156);

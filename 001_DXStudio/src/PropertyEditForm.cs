@@ -50,12 +50,12 @@ namespace DXStudio
 			if (comboBoxProperty.Text.Trim().Length == 0 || comboBoxAttribute.Text.Trim().Length == 0)
 			{
 				Utils.ShowMessageBox("Enter a property and an attribute name.", "Property", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-				this.DialogResult = DialogResult.None;
 				return;
 			}
 			propertyid = comboBoxProperty.Text.Trim();
 			attname = comboBoxAttribute.Text.Trim();
 			propertyvalue = textBoxValue.Text;
+			this.DialogResult = DialogResult.OK;
 		}
 
 		private void InitializeComponent()
@@ -86,7 +86,6 @@ namespace DXStudio
 			label3.Text = "Value:";
 			this.textBoxValue.Location = new Point(90, 68);
 			this.textBoxValue.Size = new Size(218, 20);
-			this.buttonOK.DialogResult = DialogResult.OK;
 			this.buttonOK.Location = new Point(152, 100);
 			this.buttonOK.Size = new Size(75, 23);
 			this.buttonOK.Text = "OK";

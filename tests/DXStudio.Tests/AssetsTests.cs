@@ -330,6 +330,40 @@ namespace DXStudio.Tests
 		}
 
 		[Fact]
+		public void ABadSettingNameKeepsTheEffectSettingsDialogOpenWithItsRows()
+		{
+			ShowMainWindow();
+			EffectConfigLensFlareForm dlg = new EffectConfigLensFlareForm(null, "<settings/>");
+			DataGridView grid = System.Linq.Enumerable.Single(System.Linq.Enumerable.OfType<DataGridView>(dlg.Controls));
+			Button ok = (Button)dlg.AcceptButton;
+			DialogResult result = DialogResult.None;
+			bool closed = false, closedAtRefusal = true;
+			int rows = 0, messages = 0;
+			dlg.FormClosed += delegate { closed = true; };
+			Answer<EffectConfigLensFlareForm>(delegate { result = dlg.ShowDialog(DXStudioRootForm.Instance); }, delegate(EffectConfigLensFlareForm f)
+			{
+				grid.Rows.Add("size", "2");
+				grid.Rows.Add("bad name", "1");
+				f.BeginInvoke((MethodInvoker)delegate
+				{
+					foreach (Form m in new System.Collections.ArrayList(Application.OpenForms))
+						if (m != f && m.Modal) { messages++; m.DialogResult = DialogResult.OK; } // the message
+				});
+				ok.PerformClick();
+				closedAtRefusal = closed;
+				rows = grid.Rows.Count;
+				grid.Rows.RemoveAt(1);
+				ok.PerformClick();
+			});
+
+			Assert.Equal(1, messages);
+			Assert.False(closedAtRefusal);
+			Assert.Equal(3, rows); // with the new row
+			Assert.Equal(DialogResult.OK, result);
+			Assert.Equal("2", XmlRW.GetAString(XmlRW.FastGetNode(new XmlDocument { InnerXml = dlg.config }, "settings"), "size"));
+		}
+
+		[Fact]
 		public void SubgroupStaysSelectedWhenTheMeshListIsRebuilt()
 		{
 			SceneEdit3DForm se = OpenScene();
