@@ -109,6 +109,38 @@ namespace DXStudio.Tests
         }
 
         [Fact]
+        public void ASoundAddedThroughThePositionedPickerButNotPositionedLeavesTheObjectsSound()
+        {
+            SceneEdit3DForm se = OpenScene();
+            XmlNode hum = se.MemPack.Root.AppendChild(se.MemPack.Root.OwnerDocument.CreateElement("sounddef"));
+            XmlRW.SetAString(hum, "id", "hum");
+            XmlRW.SetAString(hum, "usage", "positioned");
+            Click(se, "Light");
+            XmlNode light = ObjectOfType(se, "light");
+            se.Som.SelectionSet(XmlRW.GetAString(light, "id"));
+            se.op.RefreshData(true);
+            SoundPickerControl picker = (SoundPickerControl)Field(se.op, "soundPickerControl1");
+            picker.Link(se);
+            ComboBox sounds = (ComboBox)Field(picker, "comboBoxSound");
+            string wav = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "beep.wav");
+            System.IO.File.WriteAllBytes(wav, new byte[] { 1, 2, 3 });
+
+            // "[add...]", a new sound from a file, its usage left as Simple
+            AnswerDialogs(delegate { sounds.SelectedIndex = sounds.Items.Count - 1; }, DialogResult.OK, delegate(Form f)
+            {
+                GenericAddForm add = f as GenericAddForm;
+                if (add != null) { add.loadfile = true; add.loadfilename = wav; }
+            });
+            System.IO.File.Delete(wav);
+
+            Assert.NotNull(se.MemPack.Root.SelectSingleNode("child::sounddef[attribute::id=\"beep\"]"));
+            string sound = string.Empty;
+            XmlRW.GetStringProperty(light.SelectSingleNode("child::init"), "sound", ref sound);
+            Assert.Equal(string.Empty, sound);
+            Assert.Equal(string.Empty, picker.SelSound);
+        }
+
+        [Fact]
         public void CameraPanelEditKeepsTheStoredFieldOfView()
         {
             SceneEdit3DForm se = OpenScene();

@@ -166,8 +166,8 @@ namespace DXStudio.Instruments
         }
 
         /// <summary>
-        /// Choosing "[add...]" adds a sound and selects it; cancelling the add puts back the
-        /// previous selection and reports no change.
+        /// Choosing "[add...]" adds a sound and selects it when it is listed; cancelling the add,
+        /// or a new sound that is not listed, puts back the previous selection and reports no change.
         /// </summary>
         private void comboBoxSound_SelectedIndexChanged(object sender, System.EventArgs e)
         {
@@ -176,14 +176,17 @@ namespace DXStudio.Instruments
 
             if (allowadd && comboBoxSound.SelectedIndex == comboBoxSound.Items.Count - 1)
             {
-                if (se == null || se.SceneSounds == null || !se.SceneSounds.SoundAdd())
+                int count = comboBoxSound.Items.Count, last = lastindex;
+                if (se != null && se.SceneSounds != null && se.SceneSounds.SoundAdd())
+                    RefreshResources();
+                // a new sound that the filter leaves out is not listed, as if the add was cancelled
+                if (comboBoxSound.Items.Count == count)
                 {
                     systemchanging = true;
-                    comboBoxSound.SelectedIndex = lastindex;
+                    comboBoxSound.SelectedIndex = lastindex = last;
                     systemchanging = false;
                     return;
                 }
-                RefreshResources();
                 systemchanging = true;
                 comboBoxSound.SelectedIndex = comboBoxSound.Items.Count - 2;
                 systemchanging = false;
@@ -196,10 +199,12 @@ namespace DXStudio.Instruments
 
         private void buttonItemSoundAdd_Click(object sender, System.EventArgs e)
         {
+            int count = comboBoxSound.Items.Count;
             if (se == null || se.SceneSounds == null || !se.SceneSounds.SoundAdd())
                 return;
             RefreshResources();
-            comboBoxSound.SelectedIndex = comboBoxSound.Items.Count - (allowadd ? 2 : 1);
+            if (comboBoxSound.Items.Count > count)
+                comboBoxSound.SelectedIndex = comboBoxSound.Items.Count - (allowadd ? 2 : 1);
         }
     }
 }
