@@ -206,5 +206,57 @@ namespace DXStudio.Tests
             Assert.Equal(0, dialogs);
             Assert.True(se.IsDisposed);
         }
+
+        // The Object Properties panel shown, a box added (and selected) and the panel refreshed by the editor's update; its physics panel.
+        static DXStudio.Instruments.ObjectProperties3D.PhysicsControl AddBox(SceneEdit3DForm se)
+        {
+            Click(se, "Modify");
+            se.SceneWorld.WorldAdd("box", true);
+            Call(se, "timerUpdate_Tick");
+            return (DXStudio.Instruments.ObjectProperties3D.PhysicsControl)Field(se.op, "physicsControl1");
+        }
+
+        [Fact]
+        public void WheelShapeChosenInThePhysicsPanelIsSavedAndReloadsAsWheel()
+        {
+            SceneEdit3DForm se = OpenScene();
+            DXStudio.Instruments.ObjectProperties3D.PhysicsControl panel = AddBox(se);
+            ((CheckBox)Field(panel, "checkBoxPhysicsSolid")).Checked = true;
+            ComboBox shape = (ComboBox)Field(panel, "comboBoxPhysicsShape");
+            shape.SelectedItem = "Wheel";
+            ((DXStudio.Instruments.ObjectProperties3D.PhysicsShapeWheelControl)Field(panel, "physicsShapeWheelControl1")).WheelRadius = 0.4f;
+            Call(panel, "physicsShapeWheelControl1_ValueChanged");
+            XmlNode init = ObjectOfType(se, "box").SelectSingleNode("child::init");
+            Assert.Equal("wheel", XmlRW.GetPropString(init, "physics.shape.type", string.Empty));
+            Assert.Equal(0.4f, XmlRW.GetPropFloat(init, "physics.shape.wheelRadius", 0f));
+
+            // another object shown, then the wheel's again: it reloads as Wheel and takes later edits
+            AddBox(se);
+            se.Som.SelectionSet("box_1");
+            se.op.RefreshData(true);
+            Assert.Equal("Wheel", shape.SelectedItem);
+            ((DXStudio.Gadgets.ValueSpinnerControl)Field(panel, "uxFrictionValueSpinnerControl")).ValueString = "0.9";
+            Assert.Equal(0.9f, XmlRW.GetPropFloat(ObjectOfType(se, "box").SelectSingleNode("child::init"), "friction", 0f));
+        }
+
+        [Fact]
+        public void EnablingPhysicsShowsTheConstraintsPanelWhichKeepsTheObjectsConstraint()
+        {
+            SceneEdit3DForm se = OpenScene();
+            CheckBox enable = (CheckBox)Field(AddBox(se), "checkBoxPhysicsSolid");
+            Control attach = (Control)Field(se.op, "attachmentControl1");
+            AttachmentControlPhysics constraints = (AttachmentControlPhysics)Field(se.op, "attachmentControlPhysics1");
+
+            enable.Checked = true;
+            Call(se, "timerUpdate_Tick");
+            Assert.True(constraints.Visible);
+            Assert.False(attach.Visible);
+            ((ComboBox)Field(constraints, "comboBoxConstraint")).SelectedIndex = 1;
+            Assert.Equal("point", XmlRW.GetPropString(ObjectOfType(se, "box").SelectSingleNode("child::init"), "physics.constraintType", string.Empty));
+            enable.Checked = false;
+            Call(se, "timerUpdate_Tick");
+            Assert.True(attach.Visible);
+            Assert.False(constraints.Visible);
+        }
     }
 }

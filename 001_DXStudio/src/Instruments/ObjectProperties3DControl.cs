@@ -629,9 +629,9 @@ namespace DXStudio.Instruments
 						
                                 XmlRW.GetFloatProperty(ninit, "opacity", ref opacity);
                                 XmlRW.GetBooleanProperty(ninit, "visible", ref visible);
-                                XmlRW.GetBooleanProperty(ninit, "physics.enable", ref physicsenable);
+                                XmlRW.GetBooleanProperty(ninit, "solid", ref physicsenable);
 
-                                // physics.enable of the first object decides which attachment
+                                // Enable ("solid") of the first object decides which attachment
                                 // panel shows. It overrides the visibility from the type table
                                 // after the show/hide pass, is reapplied on every refresh, and
                                 // only when ninit was found.

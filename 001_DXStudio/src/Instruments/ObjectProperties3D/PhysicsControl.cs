@@ -237,7 +237,8 @@ namespace DXStudio.Instruments.ObjectProperties3D
             "Mesh",
             "Box",
             "Sphere",
-            "Capsule"});
+            "Capsule",
+            "Wheel"});
             this.comboBoxPhysicsShape.Location = new System.Drawing.Point(0, 13);
             this.comboBoxPhysicsShape.Name = "comboBoxPhysicsShape";
             this.comboBoxPhysicsShape.Size = new System.Drawing.Size(245, 21);
