@@ -48,6 +48,14 @@ namespace DXStudio.Tests
 			return ((System.Collections.ArrayList)typeof(WorldBase).GetProperty(list, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(se.SceneWorld))[0];
 		}
 
+		// the sequence editor opened on box_1
+		static EditSequencesForm EditBoxSequences(SceneEdit3DForm se)
+		{
+			se.Som.SelectionSet("box_1");
+			se.DoEditSequences();
+			return (EditSequencesForm)Editor(se, "editkeyframes");
+		}
+
 		// what the scene editor's update timer does with edits its floating editors commit
 		static void SceneTimerTick(SceneEdit3DForm se)
 		{
@@ -227,9 +235,7 @@ namespace DXStudio.Tests
 		public void PropertyWrittenWhileEditingSequencesGoesIntoTheKeyframeAtTheEditTime()
 		{
 			SceneEdit3DForm se = OpenScene();
-			se.Som.SelectionSet("box_1");
-			se.DoEditSequences();
-			EditSequencesForm es = (EditSequencesForm)Editor(se, "editkeyframes");
+			EditSequencesForm es = EditBoxSequences(se);
 			es.edittime = 0.5f;
 
 			XmlNode obj = se.MemPack.Root.SelectSingleNode("descendant::object[attribute::id=\"box_1\"]");
@@ -250,9 +256,7 @@ namespace DXStudio.Tests
 		public void SnapWithAdjustPutsEveryKeyOnTheGridAndMergesThoseThatMeet()
 		{
 			SceneEdit3DForm se = OpenScene();
-			se.Som.SelectionSet("box_1");
-			se.DoEditSequences();
-			EditSequencesForm es = (EditSequencesForm)Editor(se, "editkeyframes");
+			EditSequencesForm es = EditBoxSequences(se);
 			XmlNode obj = se.MemPack.Root.SelectSingleNode("descendant::object[attribute::id=\"box_1\"]");
 			foreach (float t in new float[] { 0f, 0.1f, 0.3f, 0.45f, 0.6f, 0.8f, 1f, 1.2f, 1.3f, 1.6f, 1.9f, 2f })
 			{
