@@ -13,10 +13,10 @@ namespace DXStudio.Tests
     // The 3D scene editor as the main window opens it for a scene of the document.
     public class Scene3DTests
     {
-        static SceneEdit3DForm OpenScene()
+        static SceneEdit3DForm OpenScene(string content = "")
         {
             DXStudioRootForm root = DXStudioRootForm.Instance;
-            NewDocument().pck.AddFile("scene_3d.dxscene", PackData("<dxscene version=\"3.0\" type=\"3d\" width=\"640\" height=\"480\"></dxscene>"));
+            NewDocument().pck.AddFile("scene_3d.dxscene", PackData("<dxscene version=\"3.0\" type=\"3d\" width=\"640\" height=\"480\">" + content + "</dxscene>"));
 
             root.ResourceEditBegin("#scene_3d.dxscene");
             EditorInfo ei = root.FindEditor(root.FindMemoryPack("#scene_3d.dxscene"));
@@ -229,24 +229,17 @@ namespace DXStudio.Tests
         [Fact]
         public void RemoveKeepsAParticleThatAnEmitterUses()
         {
-            SceneEdit3DForm se = OpenScene();
-            foreach (string name in new string[] { "smoke", "spark" })
-            {
-                GenericAddForm add = new GenericAddForm(se.MemPack, AddMode.AddParticle);
-                add.createnew = true;
-                add.newfilename = name;
-                add.DoAdd();
-            }
-            Click(se, "Emitter");
-            Assert.Equal("smoke", ObjectOfType(se, "emitter").SelectSingleNode("descendant::emitter").Attributes["particledefid"].Value);
-
+            // a reopened scene: its particles listed, none selected
+            SceneEdit3DForm se = OpenScene("<particledef id=\"smoke\"/><particledef id=\"spark\"/><object id=\"emitter_1\" type=\"emitter\"><emitter particledefid=\"smoke\"/></object>");
+            Utils.ShowPanel((DevComponents.DotNetBar.DotNetBarManager)Field(se, "dotNetBarManager1"), "dcParticles");
+            Application.DoEvents();
             DXStudio.Gadgets.SuperListBox list = (DXStudio.Gadgets.SuperListBox)Field(se.sceneParticles1, "superListBox1");
             int dialogs = 0;
             foreach (string name in new string[] { "smoke", "spark" })
             {
                 for (int i = 0; i < list.Items.Count; i++)
                     if (((GeneralInfo)list.Items[i]).id == name) list.SelectedIndex = i;
-                AnswerDialogs(delegate { Call(se.sceneParticles1, "barItemRemove_Click"); }, DialogResult.Yes, delegate { dialogs++; });
+                AnswerDialogs(delegate { Call(se.sceneParticles1, "menuItemParticleRemove_Click"); }, DialogResult.Yes, delegate { dialogs++; });
             }
             // the in-use message after the first confirmation
             Assert.Equal(3, dialogs);

@@ -445,6 +445,7 @@ namespace DXStudio.Instruments.Scene
 
         private void listBoxParticles_SelectedIndexChanged(object sender, System.EventArgs e)
         {
+            UpdateMenus();
         }
 
 		private void SceneParticles_Load(object sender, System.EventArgs e)
