@@ -148,6 +148,7 @@ namespace DXStudio
 			// The layout manager is a further tab of the properties bar, "dcLayoutManager".
 			layoutManager1 = new LayoutManagerControl();
 			layoutManager1.Dock = DockStyle.Fill;
+			layoutManager1.Link(DXStudioRootForm.Instance.director, this); // before its Load fills the window layouts
 			PanelDockContainer pdcLayout = new PanelDockContainer();
 			pdcLayout.Controls.Add(layoutManager1);
 			DockContainerItem dcLayoutManager = new DockContainerItem();
@@ -167,7 +168,6 @@ namespace DXStudio
 			sceneControls1.SetScene(this);
 			fileResources1.SetPack(((EditorInfo)this.Tag).FullSrc, this);
 			sceneObjectContextControl1.Link(this);
-			layoutManager1.Link(DXStudioRootForm.Instance.director, this);
 			layoutManager1.RefreshViewportLayouts();
 			layoutManager1.GotoDefault();
 

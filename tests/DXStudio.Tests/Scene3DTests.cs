@@ -285,6 +285,20 @@ namespace DXStudio.Tests
         }
 
         [Fact]
+        public void StoredWindowLayoutsAreOfferedAtOpeningAndPickingOneAppliesIt()
+        {
+            using (new RegistryValues(Microsoft.Win32.Registry.CurrentUser, EditorKey + @"3D\WindowLayouts\wide", "Layout", "barProperties,0,0,200,300;"))
+            {
+                SceneEdit3DForm se = OpenScene();
+                ComboBox list = (ComboBox)Field(Field(se, "layoutManager1"), "cboWindowLayout");
+                Assert.Equal("[Default]", list.Items[0]);
+                Assert.Contains("wide", list.Items.Cast<object>());
+                list.SelectedItem = "wide";
+                Assert.Contains("barProperties,0,", se.BarLayoutDefinition);
+            }
+        }
+
+        [Fact]
         public void ExitClosesASceneEditorWithoutAnErrorOrAChange()
         {
             SceneEdit3DForm se = OpenScene();
