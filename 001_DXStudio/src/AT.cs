@@ -11,7 +11,7 @@ namespace DXStudio
 	/// </summary>
 	internal class AT
 	{
-		[DllImport("msvcrt.dll")]
+		[DllImport("msvcrt.dll", CallingConvention = CallingConvention.Cdecl)]
 		static extern int _controlfp(Int32 n, Int32 mask);
 		
 		public static void ResetFP()
