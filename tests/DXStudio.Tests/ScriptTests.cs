@@ -121,6 +121,16 @@ namespace DXStudio.Tests
         }
 
         [Fact]
+        public void ReferencePageLinksWithCaptionsOfSeveralWords()
+        {
+            string html = (string)typeof(DXStudioRootForm).Assembly.GetType("DXStudio.Classes.ReferenceGuide").GetMethod("BuildHTML")
+                .Invoke(null, new object[] { "See [[media:intro.ogv|Watch the intro]] or [[docs/start.html|Getting started]].", "reference.aspx" });
+
+            Assert.Contains("showvideo('intro.ogv')\">Watch the intro</span>", html);
+            Assert.Contains(">Getting started</a>", html);
+        }
+
+        [Fact]
         public void ReplaceAllChangesEveryWholeWordMatchInTheWindow()
         {
             SourceEditForm sedit = NewCodePad();

@@ -368,7 +368,7 @@ namespace DXStudio.Classes
 								{
 									vidname = after.Substring(after.IndexOf(":")+1);
 								}
-								if (caption.IndexOf(" ")>=0)
+								if (vidname.IndexOf(" ")>=0)
 								{
 									caption = caption.Substring(caption.IndexOf(" ")+1);
 									vidname = vidname.Substring(0, vidname.IndexOf(" "));
@@ -389,7 +389,7 @@ namespace DXStudio.Classes
 							else if (after.IndexOf("/")>=0)
 							{
 								string a2 = after;
-								if (caption.IndexOf(" ")>=0)
+								if (a2.IndexOf(" ")>=0)
 								{
 									caption = caption.Substring(caption.IndexOf(" ")+1);
 									a2 = a2.Substring(0, a2.IndexOf(" "));
@@ -454,7 +454,7 @@ namespace DXStudio.Classes
 								{
 									vidname = after.Substring(after.IndexOf(":")+1);
 								}
-								if (caption.IndexOf(" ")>=0)
+								if (vidname.IndexOf(" ")>=0)
 								{
 									caption = caption.Substring(caption.IndexOf(" ")+1);
 									vidname = vidname.Substring(0, vidname.IndexOf(" "));
@@ -477,7 +477,7 @@ namespace DXStudio.Classes
 								if (after.IndexOf("/")>=0)
 								{
 									string a2 = after;
-									if (caption.IndexOf(" ")>=0)
+									if (a2.IndexOf(" ")>=0)
 									{
 										caption = caption.Substring(caption.IndexOf(" ")+1);
 										a2 = a2.Substring(0, a2.IndexOf(" "));
@@ -642,9 +642,9 @@ namespace DXStudio.Classes
 						toc = toc + "<li class='toclevel-" + (last-1) + "'><a href='#" + h.name + "'><span class='tocnumber'>" + (subnum) + "</span> <span class='toctext'>" + h.name + "</span></a>";
 					}
 					else if (h.level > last)
-						toc = toc + "<ul><li class='toclevel-" + (last-1) + "'><a href='#" + h.name + "'><span class='tocnumber'>" + (subnum) + "</span> <span class='toctext'>" + h.name + "</span></a>";
+						toc = toc + new System.Text.StringBuilder().Insert(0, "<ul>", h.level - last).ToString() + "<li class='toclevel-" + (h.level-1) + "'><a href='#" + h.name + "'><span class='tocnumber'>" + (subnum) + "</span> <span class='toctext'>" + h.name + "</span></a>";
 					else if (h.level < last)
-						toc = toc + "</li></ul><li class='toclevel-" + (last-1) + "'><a href='#" + h.name + "'><span class='tocnumber'>" + (subnum) + "</span> <span class='toctext'>" + h.name + "</span></a>";
+						toc = toc + new System.Text.StringBuilder().Insert(0, "</li></ul>", last - h.level).ToString() + "</li><li class='toclevel-" + (h.level-1) + "'><a href='#" + h.name + "'><span class='tocnumber'>" + (subnum) + "</span> <span class='toctext'>" + h.name + "</span></a>";
 					last = h.level;
 				}
 				toc += "</ul>";
