@@ -371,6 +371,7 @@ namespace DXStudio
                 this.datavalue = encoding.GetString(buffer);
                 w.Close();
             }
+            form.Dispose();
         }
 
         private void buttonOK_Click(object sender, System.EventArgs e)
@@ -395,7 +396,6 @@ namespace DXStudio
                 {
                     this.datatable = string.Empty;
                 }
-                this.datavalue = string.Empty;
                 // Table mode needs at least one column map. Returning here keeps the dialog open,
                 // because DialogResult has not been set yet.
                 if (!AnyMappingExists())
@@ -403,6 +403,7 @@ namespace DXStudio
                     Utils.ShowMessageBox("You must map the columns in the database to the data item in your scene.  Please click 'Set Column Mapping' to do this now.", "No Column Mappings", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return;
                 }
+                this.datavalue = string.Empty;
             }
             // The OK button has no DialogResult of its own, so the dialog only closes once the
             // checks above pass.

@@ -201,5 +201,25 @@ namespace DXStudio.Tests
 			Assert.Equal("value", map.scenecolumn);
 			Assert.Equal("sales", map.datacolumn);
 		}
+
+		[Fact]
+		public void TableMappingRefusedForWantOfColumnsKeepsTheStaticValue()
+		{
+			DataMappingEditForm form = new DataMappingEditForm(NewDocument());
+			form.type = "static";
+			form.datavalue = "<data><row><value>7</value></row></data>";
+			form.schema = SceneDataEditForm.defaultschema;
+			form.Show();
+
+			Find<RadioButton>(form, "radioButtonMapDataTable").Checked = true;
+			int refused = 0;
+			AnswerDialogs(Find<Button>(form, "buttonOK").PerformClick, DialogResult.OK, delegate { refused++; });
+			Find<RadioButton>(form, "radioButtonMapValue").Checked = true;
+			Find<Button>(form, "buttonOK").PerformClick();
+
+			Assert.Equal(1, refused);
+			Assert.Equal("static", form.type);
+			Assert.Equal("<data><row><value>7</value></row></data>", form.datavalue);
+		}
 	}
 }
