@@ -45,7 +45,7 @@ namespace DXStudio
         {
             get
             {
-                if (pck.parententry != null)
+                if (pck != null && pck.parententry != null)
                 {
                     return (pck.parententry.MemoryPack);
                 }
