@@ -86,6 +86,10 @@ namespace DXStudio
                     // On failure, execution falls through and helpstrings ends up empty.
                     Utils.ShowMessageBox("Could not load '" + playerpath + "'", "System File Not Found", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
+                finally
+                {
+                    process.Dispose();
+                }
 
 
                 if (File.Exists(srcpath + ".dxeffectinfo"))
