@@ -193,13 +193,19 @@ namespace DXStudio
 
 		private void radioButtonDDS_CheckedChanged(object sender, EventArgs e)
 		{
-			xe.maptype = XEnvironmentMapType.CubeMapDDS;
+			if (radioButtonDDS.Checked)
+			{
+				xe.maptype = XEnvironmentMapType.CubeMapDDS;
+			}
 			UpdateMenus();		
 	}
 
 		private void radioButtonFaces_CheckedChanged(object sender, EventArgs e)
 		{
-			xe.maptype = XEnvironmentMapType.CubeMapFaces;
+			if (radioButtonFaces.Checked)
+			{
+				xe.maptype = XEnvironmentMapType.CubeMapFaces;
+			}
 			UpdateMenus();	
 	}
 
@@ -322,9 +328,8 @@ namespace DXStudio
 							TransformVectorToSpherical(v, out phi, out theta);
 
 							float theta_trans = (float)(theta/System.Math.PI);
-							// Sin(asin(y)) is the normalized Y, so rows are spaced by height, not
-							// by angle.
-							float phi_trans = (float)System.Math.Sin(phi);
+							// Phi is scaled linearly, so rows are spaced by angle.
+							float phi_trans = (float)(phi/(System.Math.PI/2));
 
 							// With a 2048-wide image, theta 0 gives px 1024 and theta π gives px
 							// 2048.
@@ -349,12 +354,15 @@ namespace DXStudio
 
 				}
 
+				spherebmp.Dispose();
+
 				for (int face=0; face<6; face++) 
 				{
 					System.IO.MemoryStream ims = new System.IO.MemoryStream();
 					newbmp[face].Save(ims, System.Drawing.Imaging.ImageFormat.Jpeg);
 
 					se.SceneWorld.pck.AddFile(xe.cubemapfacesrc[face], ims.ToArray());
+					newbmp[face].Dispose();
 				}
 
 				// The picker list is refreshed first so the new face files appear before the
@@ -365,6 +373,7 @@ namespace DXStudio
 
 				this.Cursor = Cursors.Default;
 			}
+			dlg.Dispose();
 		}
 
         private void resourcePickerDDS_ResourceChanged(object sender, EventArgs e)
