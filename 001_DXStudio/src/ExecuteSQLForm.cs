@@ -295,7 +295,7 @@ namespace DXStudio
 
 			// The file name is the first word after "from". The +5 skips the four letters and one
 			// separator, so "select * from data.csv order by name" gives "data.csv".
-			if ((SQL.Length < 4) || (SQL.ToLower().IndexOf("from") == -1))
+			if ((SQL.Length < 4) || (SQL.ToLower().IndexOf("from") == -1) || (SQL.ToLower().IndexOf("from") + 5 > SQL.Length))
 				return;
 
 			string file = SQL.Substring(SQL.ToLower().IndexOf("from")+5);
@@ -336,7 +336,11 @@ namespace DXStudio
 
 		private void LoadWeb()
 		{
-			string url = SQL.Substring(SQL.ToLower().IndexOf("from")+5);
+			int from = SQL.ToLower().IndexOf("from");
+			if ((from == -1) || (from + 5 > SQL.Length))
+				return;
+
+			string url = SQL.Substring(from+5);
 
 			if (url.IndexOf(" ") >= 0)
 				url = url.Substring(0, url.IndexOf(" "));
@@ -345,9 +349,10 @@ namespace DXStudio
 			// ConnectionString acts as a base, and the word after "from" is appended to it.
 			url = ConnectionString + url;
 
+			WebResponse response = null;
 			try {
 				HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
-				WebResponse response = request.GetResponse ();
+				response = request.GetResponse ();
 				
 				Stream stream = response.GetResponseStream ();
 				
@@ -375,9 +380,9 @@ namespace DXStudio
 
 				string content_type = response.ContentType.ToLower();
 
-				// The content type must equal text/plain exactly, ignoring case. Anything else is
+				// The media type must equal text/plain, ignoring case and any parameters. Anything else is
 				// offered to a browser and never parsed.
-				if (content_type != "text/plain")
+				if (content_type.Split(';')[0].Trim() != "text/plain")
 				{
 					if (Utils.ShowMessageBox("The request returned something, but response was not plain text ('" + content_type + "' instead of 'text/plain').  Do you want to try to open a browser at this URL?", "Data Response Not Plain Text", MessageBoxButtons.YesNo, MessageBoxIcon.Error) == DialogResult.Yes)
 					{
@@ -393,6 +398,11 @@ namespace DXStudio
 			{
 				// Any failure in the request, the read or the parse lands here.
 				Utils.ShowMessageBox("The data source could not be found.", "Failure", MessageBoxButtons.OK, MessageBoxIcon.Error);
+			}
+			finally
+			{
+				if (response != null)
+					response.Close();
 			}
 			
 		}
