@@ -51,6 +51,10 @@ namespace DXStudio
             catch
             {
             }
+            finally
+            {
+                runfbx.Dispose();
+            }
 
             if (!success)
             {
