@@ -120,6 +120,7 @@ namespace DXStudio
 				// exists.
 				Utils.ShowMessageBox("Could not load '" + loaderexename + "'", "System File Not Found", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
+			loaderProcess.Dispose();
 			
 			// The info file sits next to the effect with ".dxeffectinfo" appended, e.g. "glow.fx"
 			// gives "glow.fx.dxeffectinfo".
@@ -189,6 +190,8 @@ namespace DXStudio
 			}
 			// Layout is suspended so the rows are not relaid out one by one as they are added.
 			this.panelShortcuts.SuspendLayout();
+			for (int i = this.panelShortcuts.Controls.Count - 1; i >= 0; i--)
+				this.panelShortcuts.Controls[i].Dispose();
 			this.panelShortcuts.Controls.Clear();
 			foreach(EffectProperty ep in properties)
 			{
