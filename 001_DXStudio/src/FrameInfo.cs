@@ -175,7 +175,14 @@ namespace DXStudio
                 xmldoc.LoadXml(s);
             }
             catch { }
-            node.InnerXml = xmldoc.InnerXml;            	
+            XmlElement root = xmldoc.DocumentElement;
+            node.InnerXml = (root != null && !(node is XmlDocument)) ? root.InnerXml : xmldoc.InnerXml;
+            if (root != null && node.Attributes != null)
+            {
+                node.Attributes.RemoveAll();
+                foreach (XmlAttribute a in root.Attributes)
+                    node.Attributes.Append((XmlAttribute)node.OwnerDocument.ImportNode(a, true));
+            }
         }
         public XmlNode node;
     }
