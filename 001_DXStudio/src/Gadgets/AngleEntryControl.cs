@@ -393,7 +393,7 @@ namespace DXStudio.Gadgets
         {
             ToolStripMenuItem item = (ToolStripMenuItem)sender;
             // The Tag holds the step in degrees as a string. A Tag of "0" turns snapping off.
-            this.SetSnap(System.Convert.ToSingle(item.Tag), item);
+            this.SetSnap(System.Convert.ToSingle(item.Tag, System.Globalization.CultureInfo.InvariantCulture), item);
         }
 
         #endregion
@@ -402,7 +402,7 @@ namespace DXStudio.Gadgets
         {
             // The dial's size and centre depend on the panel size, so the control is redrawn on
             // resize.
-            this.Invalidate();
+            this.Invalidate(true);
         }
 
     }
