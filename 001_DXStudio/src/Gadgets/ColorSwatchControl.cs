@@ -25,7 +25,7 @@ namespace DXStudio.Gadgets {
 		private void panelSwatch_Paint(object sender, System.Windows.Forms.PaintEventArgs e) {
             // The background goes down first so that a colour with alpha is painted over it and
             // its transparency shows.
-            DXStudioRootForm.Instance.FillTransparent(e.Graphics, 0, 0, e.ClipRectangle.Width, e.ClipRectangle.Height);
+            DXStudioRootForm.Instance.FillTransparent(e.Graphics, 0, 0, panelSwatch.ClientSize.Width, panelSwatch.ClientSize.Height);
 
 			Brush brush = new SolidBrush( col );
             ImageUtils.PrepareGraphics(e.Graphics, false);
@@ -34,7 +34,7 @@ namespace DXStudio.Gadgets {
 		}
 
 		private void panelSwatch_Click(object sender, System.EventArgs e) {
-			ColorPickerForm cpf = new ColorPickerForm();
+			using (ColorPickerForm cpf = new ColorPickerForm()) {
 			cpf.AllowTransparent = allowtransparent;
 
 			cpf.Owner = this.ParentForm; //We need the ownership to disable the windows
@@ -45,6 +45,7 @@ namespace DXStudio.Gadgets {
 				return;
 			
 			Color = cpf.Color;
+			}
 			OnColorChanged( new EventArgs() );
 		}
 
