@@ -14,6 +14,7 @@ namespace DXStudio.Gadgets
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.Label uxTitleLabel;
         private System.Windows.Forms.Label uxDescriptionLabel;
+        private System.Drawing.Font titleFont;
 
         public String Title
         {
@@ -63,7 +64,13 @@ namespace DXStudio.Gadgets
         private void SetControlFont()
         {
             // Only the title is bolded; the description label uses the control's Font unchanged.
-            uxTitleLabel.Font = new System.Drawing.Font(Font, FontStyle.Bold);
+            System.Drawing.Font oldFont = titleFont;
+            titleFont = new System.Drawing.Font(Font, FontStyle.Bold);
+            uxTitleLabel.Font = titleFont;
+            if (oldFont != null)
+            {
+                oldFont.Dispose();
+            }
         }
 
         /// <summary> 
@@ -74,6 +81,11 @@ namespace DXStudio.Gadgets
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing && (titleFont != null))
+            {
+                titleFont.Dispose();
+                titleFont = null;
             }
             base.Dispose(disposing);
         }
