@@ -52,11 +52,13 @@ namespace DXStudio.Gadgets
             fsf.SelectedFontName = textBoxFontFamily.Text;
             if (fsf.ShowDialog(this) != DialogResult.OK)
             {
+                fsf.Dispose();
                 return;
             }
             // The family text box is read-only, so this dialog is the only way to change the
             // family.
             textBoxFontFamily.Text = fsf.SelectedFontName;
+            fsf.Dispose();
             CommitData();
         }
 
