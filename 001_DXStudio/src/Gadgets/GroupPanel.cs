@@ -44,7 +44,7 @@ namespace DXStudio.Gadgets
 
         [System.ComponentModel.Description(
         "This feature will allow you to change the color of the border.")]
-        [System.ComponentModel.DefaultValue(typeof(Color), "Black")]
+        [System.ComponentModel.DefaultValue(typeof(Color), "127, 127, 127")]
         [System.ComponentModel.Category("Appearance")]
         public Color BorderColor
         {
@@ -53,7 +53,7 @@ namespace DXStudio.Gadgets
         }
 
         [System.ComponentModel.Category("Appearance")]
-        [System.ComponentModel.DefaultValue(typeof(Color), "Black")]
+        [System.ComponentModel.DefaultValue(typeof(Color), "44, 44, 44")]
         [System.ComponentModel.Description( "This feature will allow you to change the color of the text along the border.")]
         public Color BorderTextColor
         {
@@ -148,6 +148,7 @@ namespace DXStudio.Gadgets
 							graph.DrawPath(borderPen, gp);
 						}
 						graph.Clip = region;
+						region.Dispose();
 					}
 				}
 			}
