@@ -97,7 +97,7 @@ namespace DXStudio.Gadgets
 						{
 							ManagedComboBoxEventArgs ev = new ManagedComboBoxEventArgs();
 							ev.ItemName = Text;
-							ev.Item = SelectedItem;
+							ev.Item = Items[foundindex];
 							ev.Index = foundindex;
 							ev.Update = true;
 							OnItemAdd(ev);
@@ -125,8 +125,8 @@ namespace DXStudio.Gadgets
 						{
 							ManagedComboBoxEventArgs ev = new ManagedComboBoxEventArgs();
 							ev.ItemName = Text;
-							ev.Item = SelectedItem;
-							ev.Index = SelectedIndex;
+							ev.Item = Items[foundindex];
+							ev.Index = foundindex;
 							OnItemRemove(ev);	
 							// Clears the typed name after handlers have removed the item.
 							Text = string.Empty;
