@@ -400,6 +400,7 @@ namespace DXStudio.Gadgets
                 {
                     m.Result = IntPtr.Zero;
                 }
+                return;
             }
             // let the base control handle the message
             base.WndProc(ref m);
@@ -642,6 +643,8 @@ namespace DXStudio.Gadgets
                 // now append the last of the string
                 if (eline + 1 < Lines.Length)
                     sb.Append(this.Text.Substring(GetFirstCharIndexFromLine(eline + 1)));
+                else
+                    sb.Length -= Environment.NewLine.Length;
                 // disable the painting of the contro
                 this.handlePaint = false;
 
