@@ -101,6 +101,12 @@ namespace DXStudio.Gadgets
 		private void LayoutButtons( )
 		{
 			panelPalette.SuspendLayout( );
+			for( int i = panelPalette.Controls.Count-1; i >= 0; i-- )
+			{
+				Control old = panelPalette.Controls[i];
+				toolTip1.SetToolTip( old,null );
+				old.Dispose( );
+			}
 			panelPalette.Controls.Clear( );
 			
 			// Buttons are 24 px square on a 32 px pitch, starting at 8,8, and wrap when the next
