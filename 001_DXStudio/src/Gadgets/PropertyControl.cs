@@ -300,7 +300,7 @@ namespace DXStudio.Gadgets
                     XYZControl xYZControl1 = new XYZControl();
                     xYZControl1.Dock = System.Windows.Forms.DockStyle.Top;
                     xYZControl1.Name = "xyzControl" + tabi;
-                    xYZControl1.TabIndex = 12;
+                    xYZControl1.TabIndex = tabi;
                     xYZControl1.UseZ = true;
                     xYZControl1.X = 0F;
                     xYZControl1.Y = 0F;
@@ -346,7 +346,7 @@ namespace DXStudio.Gadgets
 
             bool changed = false;
             // Controls[j] holds cs[Count-1-j] because the fields are added in reverse, so the
-            // lists are compared back to front. Only control types and label texts count. When all
+            // lists are compared back to front. Control types, label and check box texts, and Tags count. When all
             // of them match, the existing fields, their Tags and handlers are kept, and the newly
             // built list is dropped.
             if (xpPanel1.Controls.Count == cs.Count)
@@ -358,12 +358,16 @@ namespace DXStudio.Gadgets
                     {
                         changed = true;
                     }
-                    if (c.GetType() == typeof(Label))
+                    if (c.GetType() == typeof(Label) || c.GetType() == typeof(CheckBox))
                     {
                         if (c.Text != cs[cs.Count - 1 - scan].Text)
                         {
                             changed = true;
                         }
+                    }
+                    if (!object.Equals(c.Tag, cs[cs.Count - 1 - scan].Tag))
+                    {
+                        changed = true;
                     }
                     scan++;
                 }
