@@ -101,6 +101,7 @@ namespace DXStudio.Gadgets
 				// result before reading ConnectionString.
 				m_strConnectionString = "";
 			}
+			pg.Dispose();
 									
 			return result;
 		}
