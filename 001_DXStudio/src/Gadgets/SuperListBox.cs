@@ -150,6 +150,7 @@ namespace DXStudio.Gadgets
 				for(int i=0;i<value.Count;i++)
 				{
 					GeneralInfo gi = value[i] as GeneralInfo;
+					if( gi == null ) continue;
 					Node[] nodes = advTree1.Nodes.Find(gi.id, false);
 					foreach(Node curnode in nodes)
 					{
@@ -325,6 +326,7 @@ namespace DXStudio.Gadgets
 				if(obj is GeneralInfo)
 				{
 					GeneralInfo gi = (GeneralInfo)obj;
+					node.Name = gi.id;
 					node.Image = gi.img;
 					if(gi.src.Length>0)
 						node.Text += gi.src;
