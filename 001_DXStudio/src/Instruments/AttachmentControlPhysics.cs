@@ -163,6 +163,7 @@ namespace DXStudio.Instruments
 			XmlRW.GetVectorProperty(keyframenode,"physics.constraintPos2",ref constraintpos2);
 			XmlRW.GetVectorProperty(keyframenode,"pos",ref objectpos);
 
+			systemchanging=true;
 			float strength=0;
 			XmlRW.GetFloatProperty(keyframenode,"physics.constraintPosSpringStrength",ref strength);
 			valueSpinnerPosSpringStrength.Value=strength;
@@ -254,6 +255,7 @@ namespace DXStudio.Instruments
 				this.labelObject.Text=attachobjectid;
 				CommitData();
 			}			
+			f.Dispose();
 		}
 
 		private void xyzOffsetPos_ValueChanged(object sender, System.EventArgs e)
