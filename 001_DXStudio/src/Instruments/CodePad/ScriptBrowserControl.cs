@@ -295,6 +295,10 @@ namespace DXStudio.Instruments.CodePad
 				while (thisni.MoveNext())
 				{
 					XmlNode keyframenode = ((System.Xml.IHasXmlNode)thisni.Current).GetNode();
+					XmlNode ownerobject = keyframenode.ParentNode;
+					while (ownerobject != null && ownerobject.Name != "object")
+						ownerobject = ownerobject.ParentNode;
+					if (ownerobject != node2) continue;
 
 					bool thishasscript = XmlRW.HasScript(keyframenode);
 					if (thishasscript)
@@ -585,8 +589,10 @@ namespace DXStudio.Instruments.CodePad
 			}
 			else
 			{
+				if (DXStudioRootForm.Instance.rooteditorinfo == null) return;
 				mp = DXStudioRootForm.Instance.rooteditorinfo.MemPack;
 			}
+			if (mp == null) return;
 			// A duplicate name shows a message and adds nothing.
 			if (mp.Exists(filename))
 			{
