@@ -341,7 +341,7 @@ namespace DXStudio.Instruments.Director
             XmlNode refreshintervalattr = director.pck.Root.OwnerDocument.CreateNode(XmlNodeType.Attribute, "refreshinterval", "");
 			XmlNode datasourceattr = director.pck.Root.OwnerDocument.CreateNode( XmlNodeType.Attribute, "datasourceid", "" );
 			XmlNode datasqlattr = director.pck.Root.OwnerDocument.CreateNode( XmlNodeType.Attribute, "sql", "" );
-			nodeattr.Value = dsform.DataSetName;
+			nodeattr.Value = newid;
 			contentattr.Value = dsform.Content;
 			datasourceattr.Value = dsform.DataConnectionName;
 			datasqlattr.Value = dsform.DataSQL;
@@ -566,11 +566,11 @@ namespace DXStudio.Instruments.Director
 		{
 			// Select Matching ID item in list
 			listViewDataSets.SelectedItems.Clear();
-			// Only the item text is lowercased, so an id containing capitals never matches. The
+			// Both the item text and the id are lowercased, so the match ignores case. The
 			// first match is selected and the search stops there; with no match, the selection
 			// stays cleared.
 			for( int listcount = 0; listcount < listViewDataSets.Items.Count; listcount++ )
-				if( listViewDataSets.Items[listcount].Text.ToLower() == id )
+				if( listViewDataSets.Items[listcount].Text.ToLower() == id.ToLower() )
 				{
 					listViewDataSets.Items[listcount].Selected = true;
 					return;
