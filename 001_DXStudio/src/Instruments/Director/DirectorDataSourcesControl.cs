@@ -119,7 +119,12 @@ namespace DXStudio.Instruments.Director
 			XmlNode xmlNode2 = this.director.pck.Root.OwnerDocument.CreateNode(XmlNodeType.Attribute, "id", "");
 			XmlNode xmlNode3 = this.director.pck.Root.OwnerDocument.CreateNode(XmlNodeType.Attribute, "type", "");
 			XmlNode xmlNode4 = this.director.pck.Root.OwnerDocument.CreateNode(XmlNodeType.Attribute, "connectionstring", "");
-			xmlNode2.Value = dataSourceForm.ConnectionName;
+			string connectionName = dataSourceForm.ConnectionName;
+			if (!string.Equals(connectionName, this.listViewDataSources.SelectedItems[0].SubItems[0].Text, StringComparison.OrdinalIgnoreCase))
+			{
+				Utils.MakeNameUnique(this.director.pck, NameType.DataSource, ref connectionName);
+			}
+			xmlNode2.Value = connectionName;
 			xmlNode3.Value = dataSourceForm.ConnectionType;
 			xmlNode4.Value = dataSourceForm.ConnectionString;
 			xmlNode.Attributes.SetNamedItem(xmlNode2);
