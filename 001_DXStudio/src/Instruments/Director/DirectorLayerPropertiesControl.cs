@@ -77,7 +77,7 @@ namespace DXStudio.Instruments.Director
         if (sceneInfo != null)
         {
           string aString = XmlRW.GetAString(selectedLayer, "cameraid");
-          // With no stored camera id, the combo keeps whatever index the rebuild chose.
+          // With no stored camera id, the "[none]" entry is selected.
           if (aString != "")
           {
             MemoryPack memoryPack = DXStudioRootForm.Instance.FindMemoryPack("#" + sceneInfo.src);
@@ -90,6 +90,8 @@ namespace DXStudio.Instruments.Director
                 this.comboBoxLayerCamera.SelectedIndex = 0;
             }
           }
+          else if (this.comboBoxLayerCamera.Items.Count > 0)
+            this.comboBoxLayerCamera.SelectedIndex = 0;
         }
         float aFloat1 = XmlRW.GetAFloat(selectedLayer, "x");
         float aFloat2 = XmlRW.GetAFloat(selectedLayer, "y");
@@ -148,7 +150,7 @@ namespace DXStudio.Instruments.Director
             {
               foreach (CameraInfo cameraInfo in memoryPack.World.CameraInfo)
                 this.comboBoxLayerCamera.Items.Add((object) cameraInfo.id);
-              if (num < memoryPack.World.CameraInfo.Count)
+              if (num < this.comboBoxLayerCamera.Items.Count)
                 this.comboBoxLayerCamera.SelectedIndex = num;
               else if (memoryPack.World.CameraInfo.Count > 0)
                 this.comboBoxLayerCamera.SelectedIndex = 0;
