@@ -41,7 +41,7 @@ namespace DXStudio.Instruments
         /// </summary>
         private void RefreshData()
         {
-            if (this.w.SelectionManager.Selection.Count != 0)
+            if (this.w.SelectionManager.Selection.Count != 0 && this.w.SelectionInfo(0) != null)
             {
                 this.systemchanging = true;
                 string id = this.w.SelectionInfo(0).id;
