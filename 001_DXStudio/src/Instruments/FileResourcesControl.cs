@@ -24,6 +24,7 @@ namespace DXStudio.Instruments
 		private Control				master					= null;
 		private bool				forceResourceUpdate		= false;
 		private UndoManager			undomanager				= null;
+		private bool				labelediting			= false;
 
 		private System.ComponentModel.IContainer			components;
 		private System.Windows.Forms.ColumnHeader			columnHeader1;
@@ -485,11 +486,12 @@ namespace DXStudio.Instruments
 		#endregion
 
 		/// <summary>
-		/// Delete acts like the Remove button, then still goes to the base handler.
+		/// Delete acts like the Remove button unless a label is being edited, then still goes to
+		/// the base handler.
 		/// </summary>
 		protected override bool ProcessCmdKey(ref Message msg, Keys thiskey)
 		{
-			if (thiskey					== Keys.Delete)
+			if (thiskey					== Keys.Delete && !labelediting)
 			buttonRemove.RaiseClick();
 			return base.ProcessCmdKey (ref msg, thiskey);
 		}
@@ -656,6 +658,10 @@ namespace DXStudio.Instruments
 			{
 				// Decisions carry across the dropped files through the two ref flags, so "same to
 				// all" covers the whole drop.
+				bool isnew						= !pck.Exists(Path.GetFileName(file));
+				bool keep						= overwrite;
+				if (isnew)
+				overwrite						= true;
 				AddResource(file, false, ref overwrite, ref prompt);
 				if (overwrite)
 				{
@@ -663,6 +669,8 @@ namespace DXStudio.Instruments
 					Utils.MarkUsed(pck, Path.GetFileName(file));
 					modified						= true;
 				}
+				if (isnew)
+				overwrite						= keep;
 				cnt++;
 			}
 
@@ -957,6 +965,7 @@ namespace DXStudio.Instruments
 
 		private void listViewResources_AfterLabelEdit(object sender, System.Windows.Forms.LabelEditEventArgs e)
 		{
+			labelediting											= false;
 			if (pck == null)
 			return;
 
@@ -985,8 +994,10 @@ namespace DXStudio.Instruments
 				{
 					Utils.ShowMessageBox("The resource '" + oldname + "' is currently open for editing.  Please close the editor before renaming the file.", "Cannot Rename Open Resource", MessageBoxButtons.OK, MessageBoxIcon.Error);
 					DXStudioRootForm.Instance.ShowEditor(edi);
+					e.CancelEdit									= true;
 				}
 			}
+			labelediting											= !e.CancelEdit;
 		}
 
 		private void listViewResources_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
@@ -1045,7 +1056,7 @@ namespace DXStudio.Instruments
 
 					elf.FileName								= ent.LinkFile;
 					if (elf.ShowDialog(this)					!= DialogResult.OK)
-					return;
+					break;
 
 					if (elf.FileName							!= ent.LinkFile)
 					{
