@@ -527,14 +527,14 @@ namespace DXStudio.Instruments
         // CreateSubKey creates the key if it is missing, so a first run just yields "[Default]"
         // alone. The bracketed name is never written or deleted by SaveWindowLayout or
         // RemoveWindowLayout.
-        RegistryKey wlroot = Registry.CurrentUser.CreateSubKey("Software\\Zenrerix\\DX Studio\\Editor\\" + layoutCategory + "\\WindowLayouts");
+        using (RegistryKey wlroot = Registry.CurrentUser.CreateSubKey("Software\\Zenrerix\\DX Studio\\Editor\\" + layoutCategory + "\\WindowLayouts"))
         if (wlroot != null)
         {
 		    foreach (string key in wlroot.GetSubKeyNames())
             {
 			    try 
                 {
-                    RegistryKey k = wlroot.OpenSubKey(key);
+                    using (RegistryKey k = wlroot.OpenSubKey(key))
                     WindowLayouts.Add(key);  
 			    }
 			    catch 
@@ -543,7 +543,7 @@ namespace DXStudio.Instruments
 	    }
 
         // Get the last viewport layout
-        RegistryKey lvlroot = Registry.CurrentUser.OpenSubKey("Software\\Zenrerix\\DX Studio\\Editor\\" + layoutCategory + "\\LastViewportLayout");
+        using (RegistryKey lvlroot = Registry.CurrentUser.OpenSubKey("Software\\Zenrerix\\DX Studio\\Editor\\" + layoutCategory + "\\LastViewportLayout"))
 	    // OpenSubKey, not CreateSubKey: with no stored last layout, no "[last]" entry is added.
 	    if (lvlroot != null)
         {
@@ -605,7 +605,7 @@ namespace DXStudio.Instruments
         ViewportLayouts.Add(DefaultLayoutFour);
 
         // get the viewport layouts
-        RegistryKey k3 = Registry.CurrentUser.CreateSubKey("Software\\Zenrerix\\DX Studio\\Editor\\" + layoutCategory + "\\ViewportLayouts");
+        using (RegistryKey k3 = Registry.CurrentUser.CreateSubKey("Software\\Zenrerix\\DX Studio\\Editor\\" + layoutCategory + "\\ViewportLayouts"))
         if (k3 != null)
         {
             // Each subkey name is the layout name. Each entry has its own try, so one unreadable
@@ -650,6 +650,7 @@ namespace DXStudio.Instruments
                         l.settings[3] = LoadSettings(s);
 
                     ViewportLayouts.Add(l);
+                    r.Close();
 				}
                 catch 
                  {
@@ -798,6 +799,7 @@ namespace DXStudio.Instruments
 
                         s = r.CreateSubKey("Settings3");
                         SaveSettings(s, l.settings[3]);
+                        r.Close();
                     }
                 }
             }
@@ -884,6 +886,7 @@ namespace DXStudio.Instruments
         if (s.GetValue("SubType") != null)
         { vcs.subtype = (int)s.GetValue("SubType"); }
 
+        s.Close();
         return vcs;
 
     }
@@ -906,6 +909,7 @@ namespace DXStudio.Instruments
         s.SetValue("GridXZ", vcs.gridxz);
         s.SetValue("GridYZ", vcs.gridyz);
         s.SetValue("SubType", vcs.subtype);
+        s.Close();
     }
 
 
@@ -1264,6 +1268,7 @@ namespace DXStudio.Instruments
         selectBrush.Dispose();
         selectTextBrush.Dispose();
         windowTextBrush.Dispose();
+        strFmt.Dispose();
     }
 
     private void UpdatePanels()
@@ -1313,7 +1318,7 @@ namespace DXStudio.Instruments
     {
         if (!name.StartsWith("["))
         {
-            RegistryKey wlroot = Registry.CurrentUser.CreateSubKey("Software\\Zenrerix\\DX Studio\\Editor\\" + layoutCategory + "\\WindowLayouts");
+            using (RegistryKey wlroot = Registry.CurrentUser.CreateSubKey("Software\\Zenrerix\\DX Studio\\Editor\\" + layoutCategory + "\\WindowLayouts"))
             if (wlroot != null)
             {
                 // DeleteSubKeyTree throws ArgumentException when the named subkey does not exist.
