@@ -125,6 +125,8 @@ namespace DXStudio.Instruments
                     comboBoxMapResolution.SelectedIndex = 5;
                     break;
                 case 4096:
+                    if (!comboBoxMapResolution.Items.Contains(comboItemRes4096))
+                        comboBoxMapResolution.Items.Add(comboItemRes4096);
                     comboBoxMapResolution.SelectedIndex = 6;
                     break;
             }
@@ -148,6 +150,7 @@ namespace DXStudio.Instruments
             mapdirectionalrange = XmlRW.GetPropFloat(node, "light.mapDirectionalRange", 100f);
 
             resourcePickerBillboard.Link(se.SceneWorld);
+            billboard = string.Empty;
             XmlRW.GetStringProperty(node, "billboard", ref billboard);
             resourcePickerBillboard.Resource = billboard;
 
@@ -379,6 +382,7 @@ namespace DXStudio.Instruments
         {
             Brush brush = new SolidBrush(lightcolour);
             e.Graphics.FillRectangle(brush, panelColour.ClientRectangle);
+            brush.Dispose();
         }
 
         private void panelColour_Click(object sender, EventArgs e)
@@ -391,10 +395,14 @@ namespace DXStudio.Instruments
             cpf.Owner = ParentForm;
             // Only an OK result changes the colour and commits.
             if (DXStudioRootForm.Instance.ShowColorDialog(ParentForm, cpf) != DialogResult.OK)
-                    return;
+            {
+                cpf.Dispose();
+                return;
+            }
 
             // Get color reply.
             lightcolour = cpf.Color;
+            cpf.Dispose();
 
             // Refresh color.
             panelColour.Invalidate();
@@ -486,11 +494,13 @@ namespace DXStudio.Instruments
             {
                 Brush sb = new SolidBrush(Color.FromKnownColor(KnownColor.Window));
                 e.Graphics.FillRectangle(sb, c.ClientRectangle);
+                sb.Dispose();
                 return;
             }
 
             Brush whitebrush = new SolidBrush(Color.White);
             e.Graphics.FillRectangle(whitebrush, c.ClientRectangle);
+            whitebrush.Dispose();
 
             int width = c.ClientRectangle.Width;
             int height = c.ClientRectangle.Height;
@@ -504,7 +514,11 @@ namespace DXStudio.Instruments
             int innerheight = height - 40;
             // A panel 40 px wide or less leaves no room for the graph.
             if (innerwidth <= 0)
+            {
+                greypen.Dispose();
+                b.Dispose();
                 return;
+            }
 
             try
             {
@@ -566,6 +580,11 @@ namespace DXStudio.Instruments
             }
             catch
             {
+            }
+            finally
+            {
+                greypen.Dispose();
+                b.Dispose();
             }
         }
 
