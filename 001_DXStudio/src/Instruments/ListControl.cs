@@ -926,12 +926,15 @@ namespace DXStudio.Instruments
 					}
 				}
 			}
-			// The flags are cleared after the write, so the next save carries only properties
+			// The flags are cleared after a flagged write, so the next save carries only properties
 			// changed after this point.
-			flagsetfont = false;
-			flagsetcol = false;
-			flagsetlight = false;
-			flagsettext = false;
+			if (props == null)
+			{
+				flagsetfont = false;
+				flagsetcol = false;
+				flagsetlight = false;
+				flagsettext = false;
+			}
 			
 			// Called on both paths, so every save is marked as a document change.
 			se.ChangedDoc("Edit Text");
@@ -1215,7 +1218,7 @@ namespace DXStudio.Instruments
 			}
 			
 			// show dialog
-			if (dlg.ShowDialog(this) != DialogResult.OK) return;
+			if (dlg.ShowDialog(this) != DialogResult.OK) { dlg.Dispose(); return; }
 
 			// edit values
 			for (int i = 0; i < se.Som.Selection.Count; i++)
@@ -1236,6 +1239,7 @@ namespace DXStudio.Instruments
 			}
 			
 			// set modified status
+			dlg.Dispose();
 			se.ChangedDoc("Edit Text Images");
 		}
 
