@@ -365,6 +365,29 @@ namespace DXStudio.Tests
         }
 
         [Fact]
+        public void SelectingTwoObjectsThatDifferLeavesBothAsTheyWere()
+        {
+            SceneEdit3DForm se = OpenScene();
+            AddBox(se);
+            AddBox(se);
+            XmlNodeList boxes = se.MemPack.Root.SelectNodes("descendant::object[attribute::type=\"box\"]");
+            XmlNode first = se.SceneWorld.EditKeyframeNode(boxes[0], true);
+            XmlNode second = se.SceneWorld.EditKeyframeNode(boxes[1], true);
+            // in the older form of a stored scene, which is what the comparison reads
+            first.InnerXml = "<shadowcast state=\"no\"/>";
+            second.InnerXml = "<shadowcast state=\"yes\"/>";
+
+            se.Som.SelectionSet(XmlRW.GetAString(boxes[0], "id"));
+            se.Som.SelectionAdd(XmlRW.GetAString(boxes[1], "id"));
+            se.op.RefreshData(true);
+
+            bool shadowcast = true;
+            XmlRW.GetBooleanProperty(first, "shadowcast", ref shadowcast);
+            Assert.False(shadowcast);
+            Assert.Equal(CheckState.Indeterminate, ((CheckBox)Field(se.op, "checkBoxShadowCast")).CheckState);
+        }
+
+        [Fact]
         public void EnablingPhysicsShowsTheConstraintsPanelWhichKeepsTheObjectsConstraint()
         {
             SceneEdit3DForm se = OpenScene();

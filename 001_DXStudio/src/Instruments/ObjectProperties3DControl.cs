@@ -828,8 +828,9 @@ namespace DXStudio.Instruments
                         }
                     }
 				
-                    // AdvancedRefresh sets this flag and clears it itself, so on return it is
-                    // false even when the caller had already set it true.
+                    // AdvancedRefresh sets this flag and restores its earlier value itself, so on
+                    // return it is still true when the caller had already set it true.
+                    bool wassystemchanging = systemchanging;
                     systemchanging = true;
                     checkBoxShadowCast.CheckState = (shadowcast ? CheckState.Checked : CheckState.Unchecked);
                     checkBoxShadowShow.CheckState = (shadowshow ? CheckState.Checked : CheckState.Unchecked);
@@ -858,7 +859,7 @@ namespace DXStudio.Instruments
                     string soundname = string.Empty;
                     XmlRW.GetStringProperty(ninit, "sound", ref soundname);
                     this.soundPickerControl1.SelSound = soundname;
-                    systemchanging = false;
+                    systemchanging = wassystemchanging;
                 }
 
                 void AdvancedCommit(string propname)
@@ -1287,10 +1288,12 @@ namespace DXStudio.Instruments
 		private void buttonXVisibility_Click(object sender, EventArgs e)
 		{
 
-			AreaVisibilityForm vizform = new AreaVisibilityForm();
+			using (AreaVisibilityForm vizform = new AreaVisibilityForm())
+			{
             vizform.Link(se);
 			// Modal, and owned by this control.
 			vizform.ShowDialog(this);
+			}
 		}
 
 		private void checkBoxDOF_CheckedChanged(object sender, EventArgs e)
