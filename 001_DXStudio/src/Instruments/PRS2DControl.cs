@@ -28,8 +28,8 @@ public class PRS2DControl : System.Windows.Forms.Form {
 	private DXStudio.Gadgets.Vector2EntryControl vector2EntryScale;
 	private DXStudio.Gadgets.XPPanel xpPanel1;
 	/// <summary>
-	/// Width and height of the object definition, used by SetOriginCentre. Only the default branch
-	/// of RefreshData updates it, so other object types leave the previous value in place.
+	/// Width and height of the object definition, used by SetOriginCentre. RefreshData resets it to
+	/// (0,0) and only its default branch sets it from a definition.
 	/// </summary>
 	private Own3D.Vector2 sz = new Vector2(0, 0);
 
@@ -45,6 +45,7 @@ public class PRS2DControl : System.Windows.Forms.Form {
 	public void RefreshData()
 	{
 		systemchanging = true;
+		sz = new DXStudio.Own3D.Vector2(0, 0);
 		bool anyMeshes = false;
 		for (int i=0; i<se.Som.Selection.Count; i++) {
 			ObjectInfo oi = se.SceneWorld.SelectionInfo (i);
