@@ -625,7 +625,7 @@ namespace DXStudio.Instruments.Properties
         /// </summary>
         private void radioButtonLoadLogoNone_CheckedChanged(object sender, EventArgs e)
         {
-            if (this.radioButtonLoadLogoNone.Checked)
+            if (((RadioButton)sender).Checked)
             {
                 Changed(true);
             }
