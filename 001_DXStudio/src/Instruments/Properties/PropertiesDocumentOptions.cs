@@ -562,25 +562,28 @@ namespace DXStudio.Instruments.Properties
         }
 
         /// <summary>
-        /// Only refreshes enabled states. Configure and commit act on the list and this box
-        /// directly.
+        /// Marks the panel changed and refreshes enabled states. Configure and commit act on the
+        /// list and this box directly.
         /// </summary>
         private void checkBoxMenuCustom_CheckedChanged(object sender, EventArgs e)
         {
+            Changed(true);
             UpdateMenus();
         }
 
         private void buttonMenuConfigure_Click(object sender, EventArgs e)
         {
-            DirectorPropertiesCustomMenuForm form = new DirectorPropertiesCustomMenuForm(director);
-            // The dialog edits a clone, so Cancel leaves the working list exactly as it was.
-            form.customcontextmenuitems = (ArrayList)Utils.Clone(customcontextmenuitems);
-            DialogResult result = form.ShowDialog(this);
-            if (result != DialogResult.OK)
-                return;
-            // The result is cloned again so that later use of the dialog's list cannot alter the
-            // panel's copy.
-            customcontextmenuitems = (ArrayList)Utils.Clone(form.customcontextmenuitems);
+            using (DirectorPropertiesCustomMenuForm form = new DirectorPropertiesCustomMenuForm(director))
+            {
+                // The dialog edits a clone, so Cancel leaves the working list exactly as it was.
+                form.customcontextmenuitems = (ArrayList)Utils.Clone(customcontextmenuitems);
+                DialogResult result = form.ShowDialog(this);
+                if (result != DialogResult.OK)
+                    return;
+                // The result is cloned again so that later use of the dialog's list cannot alter the
+                // panel's copy.
+                customcontextmenuitems = (ArrayList)Utils.Clone(form.customcontextmenuitems);
+            }
             Changed(true);
             UpdateMenus();
         }
@@ -755,9 +758,8 @@ namespace DXStudio.Instruments.Properties
                 else
                     checkBoxMenuQuality.Checked = true;
 
-                // The list is cleared and Custom is set only when a contextmenu element exists.
-                // Without that element, the working list and the Custom box keep whatever they
-                // held before.
+                // The list is cleared and Custom is set from the items found here. Without a
+                // contextmenu element, the list is cleared and Custom unchecked below.
                 customcontextmenuitems.Clear();
                 XPathNavigator nav2 = node.CreateNavigator();
                 XPathNodeIterator iter2 = nav2.Select("child::item");
@@ -797,6 +799,8 @@ namespace DXStudio.Instruments.Properties
                 checkBoxMenuDebug.Checked = true;
                 checkBoxMenuExit.Checked = true;
                 checkBoxMenuQuality.Checked = true;
+                customcontextmenuitems.Clear();
+                checkBoxMenuCustom.Checked = false;
             }
 
             UpdateMenus();
@@ -853,9 +857,12 @@ namespace DXStudio.Instruments.Properties
             newattr.Value = (checkBoxMaxFPS.Checked ? "no" : "yes");
             node.Attributes.SetNamedItem(newattr);
 
-            newattr = director.pck.Root.OwnerDocument.CreateNode(XmlNodeType.Attribute, "priority", "");
-            newattr.Value = (comboBoxPriority.SelectedItem).ToString();
-            node.Attributes.SetNamedItem(newattr);
+            if (comboBoxPriority.SelectedItem != null)
+            {
+                newattr = director.pck.Root.OwnerDocument.CreateNode(XmlNodeType.Attribute, "priority", "");
+                newattr.Value = (comboBoxPriority.SelectedItem).ToString();
+                node.Attributes.SetNamedItem(newattr);
+            }
 
             XmlRW.SetABool(node, "allowvideo", checkBoxAllowVideo.Checked);
 
