@@ -69,6 +69,7 @@ namespace DXStudio.Instruments.Properties
             }
             else
             {
+                textBoxPassword.Text = string.Empty;
                 checkBoxEncrypt.Checked = false;
                 checkBoxNoCache.Checked = false;
                 checkBoxAllowPlayerDecrypt.Checked = false;
