@@ -53,7 +53,10 @@ namespace DXStudio.Instruments.Properties
                     Cursor.Current = Cursors.WaitCursor;
                     Bitmap bitmap = ImageUtils.LoadBitmap(dialog.FileName);
                     string fileName = System.IO.Path.Combine(DXStudioRootForm.Instance.cachepath, "windowmask.dat");
-                    ImageUtils.BuildWindowMask(fileName, bitmap);
+                    using (bitmap)
+                    {
+                        ImageUtils.BuildWindowMask(fileName, bitmap);
+                    }
                     Cursor.Current = Cursors.Default;
                     director.pck.RemoveAdd(fileName);
                     // The cache file is deleted only after RemoveAdd has taken it into the
