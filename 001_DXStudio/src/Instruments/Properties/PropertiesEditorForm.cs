@@ -529,10 +529,10 @@ namespace DXStudio.Instruments.Properties
                 // Oude commiten
                 this.CommitCurrentPage(false);
                 // Leegmaken
-                xpPanel1.Controls.Clear();
+                while (xpPanel1.Controls.Count > 0) xpPanel1.Controls[0].Dispose();
                 // CreateInstance with a null assembly name looks in the executing assembly. The
                 // old page is committed and removed before the new one is built, so a failure here
-                // is swallowed and can leave the panel empty or holding a partly set up page.
+                // is reported and leaves the panel empty.
                 try
                 {
                     // Het object maken
@@ -547,8 +547,10 @@ namespace DXStudio.Instruments.Properties
                     // Refreshen
                     p.RefreshData();
                 }
-                catch
+                catch (Exception ex)
                 {
+                    while (xpPanel1.Controls.Count > 0) xpPanel1.Controls[0].Dispose();
+                    MessageBox.Show(this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
             }
@@ -683,7 +685,7 @@ namespace DXStudio.Instruments.Properties
         {
             // Runs on both show and hide. The page is dropped, the tree rebuilt when visible, and
             // the remembered source and type selected again through SetSel.
-            xpPanel1.Controls.Clear();
+            while (xpPanel1.Controls.Count > 0) xpPanel1.Controls[0].Dispose();
             RefreshData();
             RefreshCurrentPage();
             SetSel(selsource, seltype);
