@@ -225,6 +225,19 @@ namespace DXStudio.Instruments.Properties
             // the dialog opened.
             pn = XmlRW.FastGetNode(world.pck.Root, "child::property[attribute::id=\"" + id + "\"]");
 
+            while (true)
+            {
+                XmlNode existingProp = XmlRW.FastGetNode(world.pck.Root, "child::property[attribute::id=\"" + dlg.Id + "\"]");
+
+                if (existingProp == null || existingProp == pn)
+                {
+                    break;
+                }
+
+                Utils.ShowMessageBox("The property " + dlg.Id + " already exists.  Prefixing with an underscore...");
+                dlg.Id = "_" + dlg.Id;
+            }
+
             XmlRW.SetAString(pn, "id", dlg.Id);
             XmlRW.SetAString(pn, "type", dlg.Type);
             XmlRW.SetAString(pn, "title", dlg.Title);
@@ -256,6 +269,19 @@ namespace DXStudio.Instruments.Properties
             }
 
             pn = XmlRW.FastGetNode(world.pck.Root, "child::method[attribute::id=\"" + id + "\"]");
+
+            while (true)
+            {
+                XmlNode existingProp = XmlRW.FastGetNode(world.pck.Root, "child::method[attribute::id=\"" + dlg.Id + "\"]");
+
+                if (existingProp == null || existingProp == pn)
+                {
+                    break;
+                }
+
+                Utils.ShowMessageBox("The method " + dlg.Id + " already exists.  Prefixing with an underscore...");
+                dlg.Id = "_" + dlg.Id;
+            }
 
             XmlRW.SetAString(pn, "id", dlg.Id);
             XmlRW.SetAString(pn, "help", dlg.Help);
