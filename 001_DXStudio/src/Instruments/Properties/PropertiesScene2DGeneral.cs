@@ -165,6 +165,8 @@ namespace DXStudio.Instruments.Properties
                 }
             }
 
+            dlg.Dispose();
+
             // Runs whether or not the dialog was accepted. File.Delete does not throw for a
             // missing file, and any other error is ignored.
             try
