@@ -103,10 +103,10 @@ namespace DXStudio.Instruments.Properties
 				cd.SnapGrid = this.checkBoxSnapGrid.Checked;
 				cd.SnapEdge = this.checkBoxSnapEdges.Checked;
 				cd.SnapRotation = this.checkBoxSnapRotations.Checked;
-				// The int cast truncates toward zero even though the entries show 3 decimals: 2.75
-				// commits as 2 and -1.5 as -1. Spacing below is cut the same way.
-				cd.Origin = new Own3D.Vector2((float)(int)this.vector2EntryGridOrigin.Value.X, (float)(int)this.vector2EntryGridOrigin.Value.Y);
-				cd.Spacing = new Own3D.Vector2((float)(int)this.vector2EntryGridSpacing.Value.X, (float)(int)this.vector2EntryGridSpacing.Value.Y);
+				// The entries show 3 decimals and the values commit as shown: 2.75 commits as 2.75
+				// and -1.5 as -1.5. Spacing below is kept the same way.
+				cd.Origin = new Own3D.Vector2((float)this.vector2EntryGridOrigin.Value.X, (float)this.vector2EntryGridOrigin.Value.Y);
+				cd.Spacing = new Own3D.Vector2((float)this.vector2EntryGridSpacing.Value.X, (float)this.vector2EntryGridSpacing.Value.Y);
 				// The spinner has no decimals and is bounded 1 to 10000, so the cast only drops
 				// float noise.
 				cd.EdgeRange = (int)this.valueSpinnerEdgeRange.Value;
