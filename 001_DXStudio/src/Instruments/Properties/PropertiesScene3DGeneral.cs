@@ -156,6 +156,11 @@ namespace DXStudio.Instruments.Properties
             catch
             {
             }
+            if (fm.thumbnail != null)
+            {
+                fm.thumbnail.Dispose();
+            }
+            fm.Dispose();
         }
     }
 }
