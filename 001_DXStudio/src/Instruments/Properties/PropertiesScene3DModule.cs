@@ -217,6 +217,13 @@ namespace DXStudio.Instruments.Properties
             // therefore goes to whichever element carries that id once the dialog closes.
             it = XmlRW.FastGetNode(world.pck.Root, "child::property[attribute::id=\"" + id + "\"]");
 
+			while (form.Id != id && XmlRW.FastGetNode(world.pck.Root, "child::property[attribute::id=\"" + form.Id + "\"]") != null)
+			{
+				Utils.ShowMessageBox("The property " + form.Id + " already exists.  Prefixing with an underscore...");
+
+				form.Id = ("_" + form.Id);
+			}
+
 			// The id is written first, together with the other fields. After a rename, later
 			// lookups and the list row text use the new id.
 			XmlRW.SetAString(it, "id", form.Id);
@@ -248,6 +255,13 @@ namespace DXStudio.Instruments.Properties
 
             // Same re-lookup by the pre-dialog id as in the property edit.
             it = XmlRW.FastGetNode(world.pck.Root, "child::method[attribute::id=\"" + id + "\"]");
+
+			while (form.Id != id && XmlRW.FastGetNode(world.pck.Root, "child::method[attribute::id=\"" + form.Id + "\"]") != null)
+			{
+				Utils.ShowMessageBox("The method " + form.Id + " already exists.  Prefixing with an underscore...");
+
+				form.Id = ("_" + form.Id);
+			}
 
 			XmlRW.SetAString(it, "id", form.Id);
 			XmlRW.SetAString(it, "help", form.Help);
