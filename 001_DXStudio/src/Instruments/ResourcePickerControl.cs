@@ -552,6 +552,8 @@ namespace DXStudio.Instruments
 				currentresource = Utils.DXPathCombine(Utils.DXPathGetFolder(currentresource), comboResource.SelectedNode.Text, true);
 			}
 
+			buttonItemResourceEdit.Enabled = Utils.IsEditable(Resource);
+
 			if(be != null)
 				be(this,e);
 		}
