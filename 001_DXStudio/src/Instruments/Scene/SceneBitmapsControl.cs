@@ -454,7 +454,9 @@ namespace DXStudio.Instruments.Scene
 
 			ObjectDefInfo gi = (ObjectDefInfo)(listBoxDefinitions.SelectedItem);
 
-			string bitmapfilename = Utils.DXPathGetFilename(se.sceneworld.FindObjectDef(gi.id).FullSrc);
+			ObjectDef2D objectdef = se.sceneworld.FindObjectDef(gi.id);
+			if (objectdef == null) return;
+			string bitmapfilename = Utils.DXPathGetFilename(objectdef.FullSrc);
 
 			string newfilename = Path.Combine(DXStudioRootForm.PathToUserDXLibrary, bitmapfilename);
 			// Overwriting an existing library file needs the user's explicit Yes.
@@ -630,7 +632,7 @@ namespace DXStudio.Instruments.Scene
 						"Definition In Use",
 						MessageBoxButtons.YesNo,
 						MessageBoxIcon.Exclamation) != DialogResult.Yes)
-						return;
+						break;
 
 					se.sceneworld.RemoveDefUsage(defid);
 				}
@@ -692,6 +694,7 @@ namespace DXStudio.Instruments.Scene
 			if (gi == null) return;
 			ObjectDef2D objectdef = se.sceneworld.FindObjectDef(gi.id);
 
+			if (objectdef == null || DXStudioRootForm.Instance.sourceedit == null) return;
 			DXStudioRootForm.Instance.sourceedit.LinkObjectDef(se.SceneWorld, objectdef.Id);
 		}
 
