@@ -95,13 +95,15 @@ namespace DXStudio.Instruments.Scene
 
         public bool ControlAdd(bool createinstance)
         {
-            GenericAddForm frm = new GenericAddForm(se.MemPack, AddMode.AddControl);
-            frm.CreateInstance = createinstance;
-            // A cancelled dialog adds nothing and returns false.
-            if (frm.ShowDialog(this) != DialogResult.OK)
-                return false;
-            frm.DoAdd();
-            return true;
+            using (GenericAddForm frm = new GenericAddForm(se.MemPack, AddMode.AddControl))
+            {
+                frm.CreateInstance = createinstance;
+                // A cancelled dialog adds nothing and returns false.
+                if (frm.ShowDialog(this) != DialogResult.OK)
+                    return false;
+                frm.DoAdd();
+                return true;
+            }
         }
 
         /// <summary>
@@ -296,14 +298,14 @@ namespace DXStudio.Instruments.Scene
                 string defid = gi.id;
 
                 // Objects using the definition are removed before the definition node itself.
-                // Declining here returns at once, leaving the remaining selected definitions
+                // Declining here stops at once, leaving the remaining selected definitions
                 // untouched.
                 int usecount = se.SceneWorld.CountControlUsage(defid);
                 if (usecount > 0)
                 {
                     if (Utils.ShowMessageBox("The control '" + defid + "' is referred to by " + usecount + " object" + (usecount != 1 ? "s" : "") + " which will also be deleted.  Are you sure you want to do this?", "Definition In Use",
                         MessageBoxButtons.YesNo, MessageBoxIcon.Warning) != DialogResult.Yes)
-                        return;
+                        break;
                     se.SceneWorld.RemoveControlUsage(defid);
                 }
 
@@ -315,7 +317,7 @@ namespace DXStudio.Instruments.Scene
                     // unused, so a file still in use elsewhere stays.
                     if (!se.MemPack.IsMarkUsed(controlsrc))
                         se.MemPack.Remove(controlsrc);
-                    se.MemPack.Root.RemoveChild(controlnode);
+                    controlnode.ParentNode.RemoveChild(controlnode);
                     didanydelete = true;
                 }
             }
@@ -532,6 +534,7 @@ namespace DXStudio.Instruments.Scene
             this.buttonItemUpload.Image = global::DXStudio.Properties.Resources.upload_24;
             this.buttonItemUpload.Name = "buttonItemUpload";
             this.buttonItemUpload.Tooltip = "Upload to online library";
+            this.buttonItemUpload.Click += new System.EventHandler(this.buttonMenuUpload_Click);
             // 
             // listBoxDefinitions
             // 
