@@ -542,6 +542,7 @@ namespace DXStudio.Instruments.Scene {
             this.buttonItemUpload.Image = global::DXStudio.Properties.Resources.upload_24;
             this.buttonItemUpload.Name = "buttonItemUpload";
             this.buttonItemUpload.Tooltip = "Upload to online library";
+            this.buttonItemUpload.Click += new System.EventHandler(this.buttonMenuUpload_Click);
             // 
             // contextMenuBar1
             // 
