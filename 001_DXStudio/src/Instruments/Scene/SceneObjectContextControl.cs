@@ -989,9 +989,9 @@ namespace DXStudio.Instruments.Scene
                     // Display waypoint commands
                     if (waypoints_count > 0)
                     {
-                        // Linking needs exactly two waypoints. One waypoint or three or more leave
-                        // the link entries disabled, but Unlink stays enabled.
-                        bool waypoints_valid = waypoints_count == 2;
+                        // Linking needs exactly two waypoints and nothing else selected. Other cases
+                        // leave the link entries disabled, but Unlink stays enabled.
+                        bool waypoints_valid = waypoints_count == 2 && se.Som.Selection.Count == 2;
                         buttonItem3DStandardWaypointLinkFwd.Enabled = waypoints_valid;
                         buttonItem3DStandardWaypointLinkBack.Enabled = waypoints_valid;
                         buttonItem3DStandardWaypointLinkBoth.Enabled = waypoints_valid;
