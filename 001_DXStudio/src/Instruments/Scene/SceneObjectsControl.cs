@@ -193,7 +193,9 @@ namespace DXStudio.Instruments.Scene
             // A throwaway tree is built from the XML and compared with the visible one. When they
             // match, only the selection is resynced, so the visible tree is not cleared and
             // rebuilt.
-            if (AreSame(tv, newtv))
+            bool same = AreSame(tv, newtv);
+            newtv.Dispose();
+            if (same)
             {
                 UpdateSel(true);
                 return;
@@ -1161,6 +1163,7 @@ namespace DXStudio.Instruments.Scene
 				se.ChangedDoc("Show/Hide");
 				if ( se.ExcludeHidden )
 				{
+					systemchanging = false;
 					RefreshWorld();
 				}
 			}
