@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Data;
+using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml;
@@ -817,12 +818,12 @@ namespace DXStudio.Instruments.Scene
             filewr.WriteLine("<?xml version=\"1.0\" encoding=\"UTF-8\" standalone=\"yes\" ?>");
 
             filewr.WriteLine("<dxparticle version=\"1.0\" " +
-                "fps=\"" + particle.fps + "\" " +
-                "scale=\"" + particle.scale + "\" " +
-                "opacity=\"" + particle.opacity + "\" " +
-                "life=\"" + particle.life + "\" " +
-                "windfactor=\"" + particle.windfactor + "\" " +
-                "fadeoutperiod=\"" + particle.fadeoutperiod + "\" " +
+                "fps=\"" + Convert.ToString(particle.fps, CultureInfo.InvariantCulture) + "\" " +
+                "scale=\"" + Convert.ToString(particle.scale, CultureInfo.InvariantCulture) + "\" " +
+                "opacity=\"" + Convert.ToString(particle.opacity, CultureInfo.InvariantCulture) + "\" " +
+                "life=\"" + Convert.ToString(particle.life, CultureInfo.InvariantCulture) + "\" " +
+                "windfactor=\"" + Convert.ToString(particle.windfactor, CultureInfo.InvariantCulture) + "\" " +
+                "fadeoutperiod=\"" + Convert.ToString(particle.fadeoutperiod, CultureInfo.InvariantCulture) + "\" " +
                 "gravity=\"" + (particle.gravity ? "yes" : "no") + "\">");
             // This name must match the "thumbnail.jpg" entry added to the package below.
             filewr.WriteLine("  <thumbnail src=\"thumbnail.jpg\"/>");
@@ -859,7 +860,7 @@ namespace DXStudio.Instruments.Scene
                     XmlRW.GetColourProperty(node, "basecol", ref col);
 
                     filewr.WriteLine("  <colorkey>" +
-                        "<timeprop value=\"" + time + "\"/>" +
+                        "<timeprop value=\"" + Convert.ToString(time, CultureInfo.InvariantCulture) + "\"/>" +
                         "<basecol r=\"" + col.R + "\" g=\"" + col.G + "\" b=\"" + col.B + "\" a=\"" + col.A + "\" />" +
                         "</colorkey>");
                 }
