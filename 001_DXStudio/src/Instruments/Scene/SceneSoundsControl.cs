@@ -255,7 +255,10 @@ namespace DXStudio.Instruments.Scene
 			SoundInfo pi=(SoundInfo)listBoxSounds.SelectedItem;
 			string actualfiledata=pi.src;
 
-			string copytofilename=System.IO.Path.Combine(DXStudioRootForm.PathToUserDXLibrary, actualfiledata);
+			string librarypath=System.IO.Path.GetFullPath(DXStudioRootForm.PathToUserDXLibrary).TrimEnd(System.IO.Path.DirectorySeparatorChar, System.IO.Path.AltDirectorySeparatorChar)+System.IO.Path.DirectorySeparatorChar;
+			string copytofilename=System.IO.Path.GetFullPath(System.IO.Path.Combine(DXStudioRootForm.PathToUserDXLibrary, actualfiledata));
+			if(!copytofilename.StartsWith(librarypath, StringComparison.OrdinalIgnoreCase))
+				return;
 
 			if(System.IO.File.Exists(copytofilename))
 			{
