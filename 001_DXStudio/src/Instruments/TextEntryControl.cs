@@ -522,12 +522,15 @@ namespace DXStudio.Instruments
 				}
 			}
 
-			// Flags are cleared on both paths, so a later per-property save does not also rewrite
-			// font, colour, lighting or text.
-			flagsetfont = false;
-			flagsetcol = false;
-			flagsetlight = false;
-			flagsettext = false;
+			// Flags are cleared only after a full save, so a per-property save leaves a pending
+			// font, colour, lighting or text write for the next full save.
+			if (props == null)
+			{
+				flagsetfont = false;
+				flagsetcol = false;
+				flagsetlight = false;
+				flagsettext = false;
+			}
 
 			// Runs even when nothing was written, for example after the Actual Font toggle.
 			se.ChangedDoc("Edit Text");
