@@ -12,10 +12,9 @@ namespace DXStudio
     {
         private void checkBoxLightMapGenerate_CheckedChanged(object sender, EventArgs e)
         {
-			if (this.checkBoxLightMapGenerate.Checked)
-            {
+            // Unticking only commits when no other choice took over, as that choice commits.
+            if (this.checkBoxLightMapGenerate.Checked || (!this.checkBoxLightMapNone.Checked && !this.checkBoxLightMapImage.Checked))
                 this.Commit();
-            }
 		}
 
 		private void comboBoxLightMapResolution_SelectedIndexChanged(object sender, EventArgs e)
@@ -111,6 +110,7 @@ namespace DXStudio
 			form.Sway = sdm.Sway;
 			if (form.ShowDialog(this) != System.Windows.Forms.DialogResult.OK)
 			{
+				form.Dispose();
 				return;
 			}
 
@@ -120,6 +120,7 @@ namespace DXStudio
 			sdm.ColorValue = form.ColorIndex;
 			sdm.Physics = form.Physics;
 			sdm.Sway = form.Sway;
+			form.Dispose();
 			this.Commit();
 		}
 
