@@ -532,6 +532,7 @@ namespace DXStudio
                 this.RefreshResources();
                 this.Commit();
             }
+            gaf.Dispose();
             // Focus is returned to the root form whether or not the dialog was accepted.
             DXStudioRootForm.Instance.Activate();
         }
@@ -650,6 +651,7 @@ namespace DXStudio
                     this.selmat.Name = rf.EntityName;
                     this.Commit();
                 }
+                rf.Dispose();
                 DXStudioRootForm.Instance.Activate();
             }
         }
