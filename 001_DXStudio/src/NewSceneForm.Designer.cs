@@ -74,19 +74,28 @@ namespace DXStudio
                 {
                     if (FileUtils.MatchExtension(info.Name, "dxscene"))
                     {
-                        ExampleFile file = new ExampleFile();
-                        file.filename = info.FullName;
-                        file.lastwrite = info.LastWriteTime;
+                        try
+                        {
+                            ExampleFile file = new ExampleFile();
+                            file.filename = info.FullName;
+                            file.lastwrite = info.LastWriteTime;
 
-                        // get size
-                        FileStream fs = info.OpenRead();
-                        file.size = fs.Length;
-                        fs.Close();
+                            // get size
+                            using (FileStream fs = info.OpenRead())
+                            {
+                                file.size = fs.Length;
+                            }
 
-                        // find the desc and examples
-                        DXStudioRootForm.Instance.ScanFile(file.filename, out file.desc, out file.thumbnail);
+                            // find the desc and examples
+                            DXStudioRootForm.Instance.ScanFile(file.filename, out file.desc, out file.thumbnail);
 
-                        examples.Add(file);
+                            examples.Add(file);
+                        }
+                        catch (Exception ex)
+                        {
+                            // skip this file and carry on with the rest of the library
+                            System.Diagnostics.Debug.WriteLine(info.FullName + ": " + ex.Message);
+                        }
                     }
                 }
             }
