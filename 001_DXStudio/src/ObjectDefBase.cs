@@ -91,7 +91,7 @@ namespace DXStudio
 			}
 			// Material textures are compared by filename only, and case-insensitively, so every
 			// material slot naming the old file is pointed at the new one.
-			if (changed && this is ObjectDef3D)
+			if (this is ObjectDef3D)
 			{
 				string oldpath=Utils.DXPathGetFilename(oldfullsrc);
 				string newpath=Utils.DXPathGetFilename(newfullsrc);
@@ -123,9 +123,11 @@ namespace DXStudio
 						changed=true;
 					}
 				}
-				// Reached only when the source path itself matched; a texture-only match with an
-				// unchanged source path never marks the definition changed.
-				Changed(); // notify asset has changed in world...
+				// Marked changed when the source path or any material texture matched.
+				if (changed)
+				{
+					Changed(); // notify asset has changed in world...
+				}
 			}
 		}
 
