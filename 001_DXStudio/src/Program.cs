@@ -211,6 +211,7 @@ namespace DXStudio
 					catch
 					{
 						Utils.ShowMessageBox("Could not find the player setup program.  Please download the player from http://www.player-downloads.example/", "System File Not Found", MessageBoxButtons.OK, MessageBoxIcon.Error);
+						return;
 					}
 					
 					// re-run the configure to try and read the install from the registry
