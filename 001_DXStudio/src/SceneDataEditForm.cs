@@ -127,20 +127,22 @@ namespace DXStudio
 
 			// On cancel defaultdata is left as is, but schema has already been rebuilt by
 			// CommitData.
-			if(f.ShowDialog(this) != DialogResult.OK)
+			DialogResult result = f.ShowDialog(this);
+			f.Dispose();
+			if(result != DialogResult.OK)
 			{
 				return;
 			}
 
 			System.IO.MemoryStream stream = new System.IO.MemoryStream();
-			System.Xml.XmlTextWriter writer = new System.Xml.XmlTextWriter(stream,Encoding.ASCII);
+			System.Xml.XmlTextWriter writer = new System.Xml.XmlTextWriter(stream,new UTF8Encoding(false));
 			
 			ds.WriteXml(writer);
 		
 			byte[] datastring = stream.ToArray();
 
-			// Decoded with the same ASCII encoding the writer used, so bytes and string agree.
-			System.Text.ASCIIEncoding encoding = new System.Text.ASCIIEncoding();
+			// Decoded with the same UTF-8 encoding the writer used, so bytes and string agree.
+			System.Text.UTF8Encoding encoding = new System.Text.UTF8Encoding(false);
 			defaultdata = encoding.GetString(datastring);
 			stream.Close();
 		}
@@ -207,6 +209,7 @@ namespace DXStudio
 						
 				}
 			}	
+			f.Dispose();
 		}
 
 		void Rename(string oldname, string newname)
@@ -288,6 +291,7 @@ namespace DXStudio
 					}
 				}
 			} 
+			f.Dispose();
 			UpdateMenus();
 		}
 
