@@ -38,7 +38,7 @@ namespace DXStudio
 				// get the object that is being edited
 				XmlNode on = XmlRW.FastGetNode(MemPack.Root, "descendant::object[attribute::id=\"" + oi.id + "\"]");
 				string oname = string.Empty;
-				XmlNode objid = on.Attributes.GetNamedItem("id", "");
+				XmlNode objid = (on != null) ? on.Attributes.GetNamedItem("id", "") : null;
 				if (objid != null) oname = objid.Value;
 				string otype = oi.type.ToLower();
 
@@ -47,7 +47,7 @@ namespace DXStudio
 				// Position, rotation and scale default to the identity values (origin, scale 1,
 				// unit quaternion), so a keyframe that lacks a property still yields a usable
 				// transform.
-				XmlNode k0 = sceneworld.EditKeyframeNode(on, false);
+				XmlNode k0 = (on != null) ? sceneworld.EditKeyframeNode(on, false) : null;
 				if (k0 != null)
 				{
 					Vector3 filterpos = new Vector3();
@@ -161,7 +161,7 @@ namespace DXStudio
 			// Windows would move focus to the window menu and the player would lose keyboard
 			// input.
 			if (msg.Msg == SceneEdit3DForm.WM_SYSKEYDOWN)
-			if ((thiskey == Keys.LMenu) || (thiskey == Keys.RMenu) || (thiskey == Keys.Alt))
+			if ((thiskey == Keys.LMenu) || (thiskey == Keys.RMenu) || (thiskey == Keys.Menu))
 			{
 				return true;
 			}
@@ -210,11 +210,11 @@ namespace DXStudio
 
 					if ((Control.ModifierKeys & Keys.Control) == Keys.Control)
 					{
-						if (thiskey == Keys.X) DoCut();
+						if ((thiskey & Keys.KeyCode) == Keys.X) DoCut();
 						else
-							if (thiskey == Keys.C) DoCopy();
+							if ((thiskey & Keys.KeyCode) == Keys.C) DoCopy();
 						else
-							if (thiskey == Keys.V) DoPaste(0);
+							if ((thiskey & Keys.KeyCode) == Keys.V) DoPaste(0);
 					}
 				}
 			}
