@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using System.Xml;
+using System.Text.RegularExpressions;
 using System.ComponentModel;
 using Microsoft.Win32;
 using DXStudio.Own3D;
@@ -101,12 +102,13 @@ namespace DXStudio
 			
 			FrameInfo dxrf = od.RootFrame;
 
-			BurnPRSForm bf = new BurnPRSForm();
+			using (BurnPRSForm bf = new BurnPRSForm())
+			{
+				if (bf.ShowDialog(this) != DialogResult.OK)
+					return;
 
-			if (bf.ShowDialog(this) != DialogResult.OK)
-				return;
-
-			string burnParam = bf.BurnPos;
+				string burnParam = bf.BurnPos;
+			}
 
 			od.Changed();
 			ChangedDoc("Burn PRS into Mesh");
@@ -712,7 +714,7 @@ namespace DXStudio
 		/// <summary>
 		/// Drains the queue built by axDXStudioPlayer1_Receive. The processing flag stops a nested
 		/// call on the same thread (the lock is re-entrant) from running the queue twice; commands
-		/// run in arrival order and the queue is cleared only after all of them have run.
+		/// run in arrival order and those run are removed from the queue afterwards, even if one throws.
 		/// </summary>
 		public void ProcessCommands()
 		{
@@ -726,16 +728,21 @@ namespace DXStudio
 				// the list being enumerated.
 				string[] cmdsc = cmds.ToArray();
 
-				foreach (string cmd in cmdsc)
+				try
 				{
-					ProcessCommand(cmd);
+					foreach (string cmd in cmdsc)
+					{
+						ProcessCommand(cmd);
+					}
 				}
+				finally
+				{
+					// Only the snapshot is removed, so a command added after the snapshot was
+					// taken is kept for the next call.
+					cmds.RemoveRange(0, cmdsc.Length);
 
-				// Clear also drops anything added after the snapshot was taken, so such a command
-				// is never processed.
-				cmds.Clear();
-
-				processing = false;
+					processing = false;
+				}
 			}
 		}
 
@@ -768,11 +775,12 @@ namespace DXStudio
 			// strip all script data first - we don't want it to run/submit nested scripts
 			String p = properties;
 
-			// Script tags are renamed before sending so the player does not run scripts embedded
-			// in the properties. The text is put inside single quotes unescaped, so a quote in the
-			// properties ends the string early.
-			p = p.Replace("<script", "<dummyscript");
-			p = p.Replace("</script>", "</dummyscript>");
+			// Script tags, in any letter case, are renamed before sending so the player does not run
+			// scripts embedded in the properties. Backslashes and single quotes are escaped so the
+			// text stays inside the single-quoted string.
+			p = Regex.Replace(p, "<script", "<dummyscript", RegexOptions.IgnoreCase);
+			p = Regex.Replace(p, "</script>", "</dummyscript>", RegexOptions.IgnoreCase);
+			p = p.Replace("\\", "\\\\").Replace("'", "\\'");
 
 			axDXStudioPlayer1.Send("system.script.readObjectProps='" + p + "';");
 			axDXStudioPlayer1.Send("system.script.readObjectInfo='" + objectid + "';");
@@ -1088,14 +1096,16 @@ namespace DXStudio
 
 		private void DoModuleManager()
 		{
-			ModuleManagerForm mmf = new ModuleManagerForm();
-			mmf.Link(this.SceneWorld as World3D);
-
-			// The reset is sent only when the dialog is confirmed, so that playback reloads the
-			// module setup.
-			if (mmf.ShowDialog() != DialogResult.OK)
+			using (ModuleManagerForm mmf = new ModuleManagerForm())
 			{
-				return;
+				mmf.Link(this.SceneWorld as World3D);
+
+				// The reset is sent only when the dialog is confirmed, so that playback reloads the
+				// module setup.
+				if (mmf.ShowDialog() != DialogResult.OK)
+				{
+					return;
+				}
 			}
 
 			// force a pre-playback refresh
