@@ -492,7 +492,12 @@ namespace DXStudio
 			// work out where to store the new property (transforms go in init) 
 			ObjectInfo info = SceneWorld.SelectionInfo(0);
 			XmlNode objectnode = XmlRW.FastGetNode(MemPack.Root, "descendant::object[attribute::id=\""+info.id+"\"]");
-			XmlNode keyinit = SceneWorld.EditKeyframeNode(objectnode, true, propertyid);
+			XmlNode keyinit = SceneWorld.EditKeyframeNode(objectnode, false);
+			if (keyinit == null)
+			{
+				return;
+			}
+			keyinit = SceneWorld.EditKeyframeNode(objectnode, true, propertyid);
 			if (keyinit == null)
 			{
 				return;
