@@ -364,7 +364,7 @@ namespace DXStudio
                     int newlinepos = s.IndexOf("\n", leadpos + leading.Length);
                     
                     // ignore the replace if the first ( follows a \n after the keyword found
-                    if (trailpos >= 0 && newlinepos >= trailpos)
+                    if (trailpos >= 0 && (newlinepos < 0 || newlinepos >= trailpos))
                     {
                         s = s.Substring(0, leadpos) + replaceleading + s.Substring(leadpos + leading.Length, trailpos - (leadpos + leading.Length)) + replacetrailing + s.Substring(trailpos + trailing.Length);
                     }
@@ -629,7 +629,7 @@ namespace DXStudio
                 }
                 else
                 {
-                    if (src == "#")
+                    if (src == "#?xml")
                         return true;
                 }
             }
@@ -839,8 +839,8 @@ namespace DXStudio
             // Perform Validation, and return error list in form: line,pos,length,description\nline,pos,length,description\n...
             string errlist = DXStudioRootForm.Instance.JSValidate(script);
 
-            script = script.Replace("\\", "\\\\");
             scriptcol = script;
+            scriptcol = scriptcol.Replace("\\", "\\\\");
 
             if (errlist.Length > 0)
             {
