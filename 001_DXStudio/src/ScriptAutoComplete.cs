@@ -86,6 +86,10 @@ namespace DXStudio
                             // for an info file, which may be left over from an earlier run.
                             Utils.ShowMessageBox("Could not load '" + playerexe + "'", "System File Not Found", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                         }
+                        finally
+                        {
+                            rungetinfo.Dispose();
+                        }
 
                         if (File.Exists(filepath + ".dxeffectinfo"))
                         {
@@ -929,19 +933,22 @@ namespace DXStudio
                     string dataparentid = string.Empty;
                     string datadefaultxml = string.Empty;
                     XmlRW.GetDataDef(node, "userdata", ref data, ref dataparentid, ref datadefaultxml);
-                    var xmldoc = new XmlDocument();
-                    xmldoc.XmlResolver = null;
-                    // With XmlResolver set to null, the stored XML cannot pull in external
-                    // resources while it is parsed.
-                    xmldoc.LoadXml(data);
-                    XmlNodeReader reader = new XmlNodeReader(xmldoc);
-                    System.Data.DataSet dataset = new System.Data.DataSet();
-                    dataset.ReadXmlSchema(reader);
-                    // Only the first table's columns are listed; a schema with no tables throws
-                    // here.
-                    for (int ii = 0; ii < dataset.Tables[0].Columns.Count; ii++)
+                    if (!string.IsNullOrEmpty(data))
                     {
-                        outstrings.Add(dataset.Tables[0].Columns[ii].ColumnName + "//Direct access to the first row in the table.  Use 'rows' property for wider access.");
+                        var xmldoc = new XmlDocument();
+                        xmldoc.XmlResolver = null;
+                        // With XmlResolver set to null, the stored XML cannot pull in external
+                        // resources while it is parsed.
+                        xmldoc.LoadXml(data);
+                        XmlNodeReader reader = new XmlNodeReader(xmldoc);
+                        System.Data.DataSet dataset = new System.Data.DataSet();
+                        dataset.ReadXmlSchema(reader);
+                        // Only the first table's columns are listed; a schema with no tables gives
+                        // no column entries.
+                        for (int ii = 0; dataset.Tables.Count > 0 && ii < dataset.Tables[0].Columns.Count; ii++)
+                        {
+                            outstrings.Add(dataset.Tables[0].Columns[ii].ColumnName + "//Direct access to the first row in the table.  Use 'rows' property for wider access.");
+                        }
                     }
                 }
 
