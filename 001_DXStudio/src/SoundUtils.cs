@@ -46,6 +46,10 @@ namespace DXStudio
                         "System File Not Found", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
+            finally
+            {
+                runplayer.Dispose();
+            }
 
             return true;
 
