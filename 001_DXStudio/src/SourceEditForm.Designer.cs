@@ -547,7 +547,7 @@ namespace DXStudio
             this.UseContextSensitivePopup.Checked = true;
             this.UseContextSensitivePopup.GlobalName = "Use Context Sensitive Popup";
             this.UseContextSensitivePopup.Name = "UseContextSensitivePopup";
-            this.UseContextSensitivePopup.Shortcuts.Add(DevComponents.DotNetBar.eShortcut.CtrlP);
+            this.UseContextSensitivePopup.Shortcuts.Add(DevComponents.DotNetBar.eShortcut.CtrlShiftP);
             this.UseContextSensitivePopup.Text = "&Use Context Sensitive Popup";
             // 
             // Preferences

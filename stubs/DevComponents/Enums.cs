@@ -44,6 +44,7 @@ namespace DevComponents.DotNetBar
         CtrlS = (int)(Keys.Control | Keys.S),
         CtrlShiftB = (int)(Keys.Control | Keys.Shift | Keys.B),
         CtrlShiftO = (int)(Keys.Control | Keys.Shift | Keys.O),
+        CtrlShiftP = (int)(Keys.Control | Keys.Shift | Keys.P),
         CtrlShiftS = (int)(Keys.Control | Keys.Shift | Keys.S),
         CtrlV = (int)(Keys.Control | Keys.V),
         CtrlX = (int)(Keys.Control | Keys.X),
