@@ -111,7 +111,7 @@ namespace DXStudio
             i -= listBoxContext.Height / listBoxContext.ItemHeight;
             if (i < 0)
             {
-                i = 0;
+                i = listBoxContext.Items.Count > 0 ? 0 : -1;
             }
             listBoxContext.SelectedIndex = i;
 
