@@ -746,7 +746,7 @@ namespace DXStudio
 			int charsToIndent = CountCharacters(source, '{', 0, position) - CountCharacters(source, '}', 0, position);
 
 			// Ignore existing indent.
-			string currentLine = textSource.Lines[textSource.GetLineFromCharIndex(textSource.GetFirstCharIndexOfCurrentLine())];
+			string currentLine = textSource.Lines.Length > 0 ? textSource.Lines[textSource.GetLineFromCharIndex(textSource.GetFirstCharIndexOfCurrentLine())] : string.Empty;
 			// Subtracts the tabs already leading the current line. At depth 2 on a line starting
 			// with one tab, one tab is inserted.
 			charsToIndent -= (currentLine.Length - currentLine.TrimStart('\t').Length);
@@ -774,7 +774,7 @@ namespace DXStudio
 				// Only re-indents when the current line is empty or whitespace only.
 				if (textSource.Lines[line].Trim().Length == 0)
 				{
-					for (; line > 0; line--)
+					for (; line >= 0; line--)
 					{
 						if (textSource.Lines[line].Length > 0 && textSource.Lines[line][0] == '{')
 						{
@@ -797,7 +797,7 @@ namespace DXStudio
 							SetSource(source);
 							// Places the caret just after the new tabs; SetSource left it at the
 							// old offset.
-							textSource.SelectionStart = s1.Length + charsToIndent;
+							textSource.SelectionStart = s1.Length + Math.Max(0, charsToIndent);
 
 							return;
 						}
