@@ -129,9 +129,11 @@ namespace DXStudio
                     XmlNode frame = ((IHasXmlNode)images.Current).GetNode();
                     int imageindex = XmlRW.GetAInt(frame, "imageindex");
                     float duration = XmlRW.GetAFloat(frame, "duration");
-                    // Frames whose imageindex is outside the image list are not listed.
+                    // Frames whose imageindex is outside the image list are listed by index.
                     if (imageindex >= 0 && imageindex < listBoxImages.Items.Count)
                         listBoxFrames.Items.Add("Show "+(string)listBoxImages.Items[imageindex]+" for "+duration+"s");
+                    else
+                        listBoxFrames.Items.Add("Show image "+imageindex+" for "+duration+"s");
                 }
                 if (editframe < listBoxFrames.Items.Count)
                     listBoxFrames.SelectedIndex = editframe;
@@ -210,9 +212,11 @@ namespace DXStudio
                     else if (bitmap.Width != width || bitmap.Height != height)
                     {
                         Utils.ShowMessageBox("All images must have the same width and height to make a sprite.", "Images Not Same Size", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        bitmap.Dispose();
                         // Returning here leaves the dialog open and writes no size.
                         return;
                     }
+                    bitmap.Dispose();
                 }
             }
             XmlRW.SetAInt(spritepack.Root, "width", width);
@@ -308,13 +312,18 @@ namespace DXStudio
             {
                 MemoryStream datastream = new MemoryStream(imagedata);
                 System.Drawing.Bitmap bitmap = (System.Drawing.Bitmap)System.Drawing.Image.FromStream(datastream);
+                System.Drawing.Image previous = pictureBox1.Image;
                 pictureBox1.Image = bitmap;
+                if (previous != null)
+                    previous.Dispose();
             }
             UpdateMenus();
         }
 
         private void checkBoxAutoPlay_CheckedChanged(object sender, System.EventArgs e)
         {
+            if (systemchanging)
+                return;
             XmlNode anim = XmlRW.FastGetNode(spritepack.Root, "child::animation[attribute::id=\"" + editanim + "\"]");
             if (anim == null)
                 return;
@@ -325,6 +334,8 @@ namespace DXStudio
 
         private void checkBoxLoop_CheckedChanged(object sender, System.EventArgs e)
         {
+            if (systemchanging)
+                return;
             XmlNode anim = XmlRW.FastGetNode(spritepack.Root, "child::animation[attribute::id=\"" + editanim + "\"]");
             if (anim == null)
                 return;
