@@ -85,9 +85,11 @@ namespace DXStudio {
 				}
 			}
 
-			// Rotating 180 degrees and flipping X amounts to a vertical flip. The first row read
-			// ends up at the bottom.
-			bitmap.RotateFlip( RotateFlipType.Rotate180FlipX );
+			// Rotating 180 degrees and flipping X amounts to a vertical flip. With a bottom-left
+			// origin (bit 5 clear) the first row read ends up at the bottom.
+			if( imageScreenOrigin == 0 ) {
+				bitmap.RotateFlip( RotateFlipType.Rotate180FlipX );
+			}
 
 			return bitmap;
 		}
