@@ -485,11 +485,10 @@ namespace DXStudio
                 string[] titles = syms.WikiGetArticleTitles();
 
                 // Ids and titles come from two separate calls and are paired by position, so if
-                // their lengths differ the whole refresh runs again with fresh lists.
+                // their lengths differ the lists are left as they are.
                 if (ids.Length != titles.Length)
                 {
-                    this.RefreshArticles();
-                    return;
+                    throw new InvalidOperationException("The article ids and titles do not match.");
                 }
 
                 this.comboBoxArticles.Items.Clear();
@@ -550,6 +549,7 @@ namespace DXStudio
             }
             catch
             {
+                MessageBox.Show(@"Unable to fetch the wiki articles at this time.");
             }
             // The flag is cleared before SelectedIndex is set, so that assignment loads the chosen
             // article. When nothing matched, selected stays 0 and "[New Article]" is shown.
@@ -628,9 +628,12 @@ namespace DXStudio
                     this.comboBoxParentArticle.SelectedIndex = selected;
 
                     this.editguid = a.id;
+                    this.buttonItemSave.Enabled = true;
                 }
                 catch
                 {
+                    this.buttonItemSave.Enabled = false;
+                    MessageBox.Show(@"Unable to load the selected article at this time.");
                 }
             }
             else
@@ -644,13 +647,13 @@ namespace DXStudio
                 this.richTextBox1.Text = "This is my introduction.\r\n\r\n== First Chapter ==\r\nMore details\r\n*Bullet point\r\n*Another point";
 
                 this.editguid = Guid.Empty;
+                this.buttonItemSave.Enabled = true;
             }
         }
 
         /// <summary>
         /// The body is cached on the Article and fetched only while it is null. A failed fetch
-        /// stores an empty string, so that article shows no text until RefreshArticles builds new
-        /// Article objects.
+        /// stores nothing and passes the error to the caller, so a later selection fetches again.
         /// </summary>
         string FetchBody(Article art)
         {
@@ -668,6 +671,7 @@ namespace DXStudio
             }
             catch
             {
+                throw;
             }
 
             art.body = body;
