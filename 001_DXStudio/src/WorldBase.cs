@@ -873,9 +873,9 @@ namespace DXStudio {
 		}
 
 		public bool FolderMake() {
-			// nfirstparent starts at the root and is never null, so only objects directly under
-			// the root pass the parent check.
-			XmlNode nfirstparent = se.pck.Root;
+			// nfirstparent starts as null and is set from the first selected object; with no
+			// selection the folder goes under the root.
+			XmlNode nfirstparent = null;
 			if (SelectionManager == null || SelectionManager.Selection == null) {
 				return false;
 			}
@@ -938,7 +938,7 @@ namespace DXStudio {
 				ngroup.AppendChild(n);
 			}
 
-			nfirstparent.AppendChild(ngroup);
+			(nfirstparent ?? pck.Root).AppendChild(ngroup);
 
 			SelectionManager.SelectionSet(id2);
 			SelectionManager.SelChanged();
@@ -1438,7 +1438,7 @@ namespace DXStudio {
 						XmlNode mysrc = XmlRW.FastGetNode(se.MemPack.Root, "child::fontdef[attribute::id=\"" + fontdefname + "\"]");
 						// A fontdef is copied only if this scene lacks one with that id. Its
 						// source file travels with it when one is named.
-						if (mysrc == null) {
+						if (mysrc == null && othersrc != null) {
 							XmlNode newfontdef = se.MemPack.Root.OwnerDocument.ImportNode(othersrc, true);
 
 							string filesrc = XmlRW.GetAString(othersrc, "src");
@@ -1629,6 +1629,7 @@ namespace DXStudio {
 			while (ni.MoveNext()) {
 				n = ni.Current.UnderlyingObject as XmlNode;
 				toremove.Add(n);
+				count++;
 			}
 
 			//delete all the nodes
@@ -1953,7 +1954,7 @@ namespace DXStudio {
 
 			XmlNode nvalue = objnode.SelectSingleNode("child::text");
 
-			XmlNode eparm = ninit.SelectSingleNode("child::prop[attribute::id=\"text\"]");
+			XmlNode eparm = ninit != null ? ninit.SelectSingleNode("child::prop[attribute::id=\"text\"]") : null;
 			if (eparm != null) {
 				nvalue = eparm;
 			}
