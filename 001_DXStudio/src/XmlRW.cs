@@ -925,7 +925,7 @@ namespace DXStudio
       // environment reflection is switched off by zeroing the opacity.
       if (XmlRW.FastGetNode(node, "attribute::environmentid") != null)
       {
-        XmlRW.GetStringProperty(node, "environmentid", ref strenvironmentid);
+        strenvironmentid = XmlRW.GetAString(node, "environmentid");
         if (strenvironmentid.Length == 0)
           environmentopacity = 0.0f;
       }
