@@ -999,12 +999,15 @@ namespace DXStudio.Instruments
                 }
             }
 
-            // Flags are cleared after either path, so the next call writes only what changes after
-            // this one. ChangedDoc runs even when nothing was written.
-            flagsetfont = false;
-            flagsetcol = false;
-            flagsetlight = false;
-            flagsettext = false;
+            // Flags are cleared after a flagged write, so the next call writes only what changes
+            // after this one. ChangedDoc runs even when nothing was written.
+            if (props == null)
+            {
+                flagsetfont = false;
+                flagsetcol = false;
+                flagsetlight = false;
+                flagsettext = false;
+            }
             se.ChangedDoc("Edit Text");
         }
 
