@@ -1038,7 +1038,7 @@ namespace DXStudio
 
         private void checkBoxLightMapImage_CheckedChanged(object sender, EventArgs e)
         {
-            if (checkBoxLightMapImage.Checked)
+            if (checkBoxLightMapImage.Checked || (!checkBoxLightMapNone.Checked && !checkBoxLightMapGenerate.Checked))
                 Commit();
         }
 
