@@ -363,10 +363,10 @@ namespace DXStudio
                 MemoryStream w = new MemoryStream();
                 // Encode and decode must use the same encoding so the saved text matches the bytes
                 // written.
-                XmlTextWriter writer = new XmlTextWriter(w, Encoding.ASCII);
+                XmlTextWriter writer = new XmlTextWriter(w, new UTF8Encoding(false));
                 set.WriteXml(writer);
                 byte[] buffer = w.ToArray();
-                ASCIIEncoding encoding = new ASCIIEncoding();
+                UTF8Encoding encoding = new UTF8Encoding(false);
                 // On Cancel, datavalue keeps its old text and the grid edits are dropped.
                 this.datavalue = encoding.GetString(buffer);
                 w.Close();
