@@ -1983,14 +1983,21 @@ namespace DXStudio
                 // cmds while the loop runs.
                 cmdlist = cmds.ToArray();
 
-                foreach (string cmd in cmdlist)
+                try
                 {
-                    ProcessCommand(cmd);
+                    foreach (string cmd in cmdlist)
+                    {
+                        ProcessCommand(cmd);
+                    }
                 }
+                finally
+                {
+                    // Only the snapshot is removed, so a command added after the snapshot was
+                    // taken is kept for the next call.
+                    cmds.RemoveRange(0, cmdlist.Length);
 
-                cmds.Clear();
-
-                processing = false;
+                    processing = false;
+                }
 
             }
         }
