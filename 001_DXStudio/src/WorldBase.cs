@@ -1664,6 +1664,7 @@ namespace DXStudio {
 			while (ni.MoveNext()) {
 				n = ni.Current.UnderlyingObject as XmlNode;
 				toremove.Add(n);
+				count++;
 			}
 
 			//delete all the nodes
@@ -1699,6 +1700,7 @@ namespace DXStudio {
 			while (ni.MoveNext()) {
 				n = ni.Current.UnderlyingObject as XmlNode;
 				toremove.Add(n);
+				count++;
 			}
 
 			//delete all the nodes
