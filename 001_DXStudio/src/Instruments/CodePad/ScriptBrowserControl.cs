@@ -657,8 +657,10 @@ namespace DXStudio.Instruments.CodePad
 			}
 			else
 			{
+				if (DXStudioRootForm.Instance.rooteditorinfo == null) return;
                 mp = DXStudioRootForm.Instance.rooteditorinfo.MemPack;
 			}
+			if (mp == null) return;
 			if (mp.Exists(filename))
 			{
 				Utils.ShowMessageBox("That file already exists in the resources.", "File Exists", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
