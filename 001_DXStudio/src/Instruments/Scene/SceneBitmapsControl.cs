@@ -716,6 +716,7 @@ namespace DXStudio.Instruments.Scene
 			if (gi == null) return;
 
 			ObjectDef2D objectdef = se.sceneworld.FindObjectDef(gi.id);
+			if (objectdef == null) return;
 
 			string tempfile = Path.Combine(Path.GetTempPath(), Utils.DXPathGetFilename(objectdef.FullSrc));
 
