@@ -685,11 +685,11 @@ namespace DXStudio
 				XmlRW.SetFloatProperty(kn,"timeprop",k.timeprop);
 				XmlRW.SetColourProperty(kn,"basecol",k.col);	
 			}
-			XmlRW.SetAString(node,"scale", valueSpinnerScale.Value.ToString());
-			XmlRW.SetAString(node,"opacity", valueSpinnerOpacity.Value.ToString());
-			XmlRW.SetAString(node,"life", valueSpinnerLife.Value.ToString());
-			XmlRW.SetAString(node,"windfactor", valueSpinnerWindFactor.Value.ToString());	
-			XmlRW.SetAString(node,"fadeoutperiod", valueSpinnerFadeOutPeriod.Value.ToString());	
+			XmlRW.SetAString(node,"scale", valueSpinnerScale.Value.ToString(System.Globalization.CultureInfo.InvariantCulture));
+			XmlRW.SetAString(node,"opacity", valueSpinnerOpacity.Value.ToString(System.Globalization.CultureInfo.InvariantCulture));
+			XmlRW.SetAString(node,"life", valueSpinnerLife.Value.ToString(System.Globalization.CultureInfo.InvariantCulture));
+			XmlRW.SetAString(node,"windfactor", valueSpinnerWindFactor.Value.ToString(System.Globalization.CultureInfo.InvariantCulture));	
+			XmlRW.SetAString(node,"fadeoutperiod", valueSpinnerFadeOutPeriod.Value.ToString(System.Globalization.CultureInfo.InvariantCulture));	
             XmlRW.SetAString(node, "gravity", checkBoxGravity.Checked?"yes":"no");
 			XmlRW.SetAString(node, "lighting", checkBoxLighting.Checked ? "yes" : "no");
             // This writes the item text, "Normal" or "Lighten", which the reader matches without
