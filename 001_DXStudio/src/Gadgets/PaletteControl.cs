@@ -227,6 +227,7 @@ namespace DXStudio.Gadgets
 			r.col = xpe.col;
 			r.oldname = xpe.name;
 			DialogResult dr = r.ShowDialog(this);
+			r.Dispose();
 			if( dr != DialogResult.OK ) return;
 
 			xpe.name = r.newname;
