@@ -406,7 +406,10 @@ namespace DXStudio.Instruments.Director
 			XmlNode datasourceattr = director.pck.Root.OwnerDocument.CreateNode( XmlNodeType.Attribute, "datasourceid", "" );
 			XmlNode datasqlattr = director.pck.Root.OwnerDocument.CreateNode( XmlNodeType.Attribute, "sql", "" );
             XmlNode refreshintervalattr = director.pck.Root.OwnerDocument.CreateNode(XmlNodeType.Attribute, "refreshinterval", "");
-			nodeattr.Value = dsform.DataSetName;
+			string newid = dsform.DataSetName;
+			if (!string.Equals(newid, XmlRW.GetAString(snode, "id"), StringComparison.OrdinalIgnoreCase))
+				Utils.MakeNameUnique( director.pck, NameType.DataSet, ref newid );
+			nodeattr.Value = newid;
 			datasourceattr.Value = dsform.DataConnectionName;
 			datasqlattr.Value = dsform.DataSQL;
             refreshintervalattr.Value = dsform.RefreshInterval;
