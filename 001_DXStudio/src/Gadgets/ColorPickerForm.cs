@@ -1022,7 +1022,7 @@ namespace DXStudio.Gadgets {
 		private void panelCol_Paint(object sender, PaintEventArgs e) {
 			// The background is painted before the colour, so a partly transparent col is drawn
 			// over it.
-			DXStudioRootForm.Instance.FillTransparent(e.Graphics, 0, 0, e.ClipRectangle.Width, e.ClipRectangle.Height);
+			DXStudioRootForm.Instance.FillTransparent(e.Graphics, 0, 0, panelCol.ClientSize.Width, panelCol.ClientSize.Height);
 			Brush brush = new SolidBrush(col);
 			ImageUtils.PrepareGraphics(e.Graphics, false);
 			e.Graphics.FillRectangle(brush, e.ClipRectangle);
