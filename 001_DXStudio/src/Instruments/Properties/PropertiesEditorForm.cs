@@ -454,7 +454,7 @@ namespace DXStudio.Instruments.Properties
                 treeView1.SelectedNode.EnsureVisible();
             else
                 // Leegmaken
-                xpPanel1.Controls.Clear();
+                while (xpPanel1.Controls.Count > 0) xpPanel1.Controls[0].Dispose();
         }
 
         /// <summary>
@@ -483,7 +483,7 @@ namespace DXStudio.Instruments.Properties
                 treeView1.SelectedNode.EnsureVisible();
             else
                 // Leegmaken
-                xpPanel1.Controls.Clear();
+                while (xpPanel1.Controls.Count > 0) xpPanel1.Controls[0].Dispose();
         }
         #endregion
 
