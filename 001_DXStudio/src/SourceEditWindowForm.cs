@@ -583,7 +583,7 @@ namespace DXStudio
 				}
 				else
 				{
-					//This fixes the bug #73,'String literals in JS breaks the formatting'.
+					// Backslashes are doubled so string literals in JS do not break the formatting.
 					script.script = script.script.Replace("\\", "\\\\");
 
 					// Enable syntax highlighting as appropriate.
