@@ -588,14 +588,14 @@ namespace DXStudio
 
 				pack.CommitChanges("Init",false);
 
-				byte[] junk;
-				pack.SaveToFile(out junk);
+				byte[] spritedata;
+				pack.SaveToFile(out spritedata);
 
 				
 				// The old file is removed first so that a sprite generated earlier under the same
 				// name is replaced.
 				se.MemPack.Remove(str);
-				se.MemPack.AddFile(str,junk);
+				se.MemPack.AddFile(str,spritedata);
 				Utils.MarkUsed(se.MemPack,str);
 				bool onemore=true;
 				// Each pass repoints one settings node from the particle definition to the

@@ -445,11 +445,11 @@ namespace DXStudio
 		private void SceneEdit_Load(object sender, EventArgs e)
 		{
 			// apply theme colors
-			Office2007Renderer _ornderer = GlobalManager.Renderer as Office2007Renderer;
-			if (_ornderer != null)
+			Office2007Renderer renderer = GlobalManager.Renderer as Office2007Renderer;
+			if (renderer != null)
 			{
 				Office2007ColorTable ct = new Office2007ColorTable(eOffice2007ColorScheme.Black);
-				_ornderer.ColorTable = ct;
+				renderer.ColorTable = ct;
 				RibbonPredefinedColorSchemes.ApplyOffice2007ColorTable(this);
 			}
 

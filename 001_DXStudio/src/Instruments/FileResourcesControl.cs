@@ -899,8 +899,8 @@ namespace DXStudio.Instruments
 		private void menuItemUnmark_Click(object sender, System.EventArgs e)
 		{
 			// Only markused elements that are direct children of the pack's root are matched.
-			XPathNavigator tmppwee					= pck.Root.CreateNavigator();
-			XPathNodeIterator ii					= tmppwee.Select("child::markused");
+			XPathNavigator navigator					= pck.Root.CreateNavigator();
+			XPathNodeIterator ii					= navigator.Select("child::markused");
 
 			// Nodes are collected first and removed afterwards, so the XPath iteration does not
 			// run over a tree that is being changed.

@@ -311,18 +311,18 @@ namespace DXStudio.Instruments
                         node.RemoveChild(lightdata);
 
                     // Any type other than point, spot or directional is stored as "none".
-                    string actualjesus = "none";
+                    string lighttypename = "none";
                     if (lighttype == LightTypeEnum.Point)
-                        actualjesus = "point";
+                        lighttypename = "point";
                     else if (lighttype == LightTypeEnum.Spot)
-                        actualjesus = "spot";
+                        lighttypename = "spot";
                     else if (lighttype == LightTypeEnum.Directional)
-                        actualjesus = "directional";
+                        lighttypename = "directional";
 
                     // The node is fetched again for every property, passing that property's name,
                     // rather than reusing one node. Keep each fetch paired with its write.
                     node = se.SceneWorld.EditKeyframeNode(node1, true, "light.type"); 
-                    XmlRW.SetPropString(node, "light.type", actualjesus);
+                    XmlRW.SetPropString(node, "light.type", lighttypename);
                     node = se.SceneWorld.EditKeyframeNode(node1, true, "light.range"); 
                     XmlRW.SetPropFloat(node, "light.range", range);
                     node = se.SceneWorld.EditKeyframeNode(node1, true, "light.attenuation0"); 

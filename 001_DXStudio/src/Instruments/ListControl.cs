@@ -830,11 +830,11 @@ namespace DXStudio.Instruments
 				case TextAlignValue.Right: radioButtonAlignRight.Checked = true; break;
 			}
 			
-			bool iserable = true;
-			XmlRW.GetBooleanProperty(keyframeNode, "lighting", ref iserable);
+			bool islit = true;
+			XmlRW.GetBooleanProperty(keyframeNode, "lighting", ref islit);
 			// The scene stores "lighting", and the checkbox shows the inverse. With no property,
 			// lighting defaults to true and Self Lit is unchecked.
-			checkBoxSelfLit.Checked = !iserable;
+			checkBoxSelfLit.Checked = !islit;
 
 			systemchanging = false;
 		}

@@ -292,15 +292,15 @@ namespace DXStudio.Instruments
 			XmlNode n = XmlRW.FastGetNode(se.MemPack.Root, "descendant::object[attribute::id=\"" + ob.id + "\"]");
 			XmlNode n2 = se.SceneWorld.EditKeyframeNode(n, false);
 
-			float thefront = 0.0f;
+			float fontres = 0.0f;
 
-			XmlRW.GetFontProperty(n2, "font", ref fontid, ref textalign, ref thefront, ref wrapwidth, ref linespacing);
+			XmlRW.GetFontProperty(n2, "font", ref fontid, ref textalign, ref fontres, ref wrapwidth, ref linespacing);
 
 			XmlNode fnode = XmlRW.FastGetNode(se.MemPack.Root, "descendant::fontdef[attribute::id=\"" + fontid + "\"]");
 
 			// With no fontdef the ratio below is 1, so scale and bounds stay the same and only the
 			// font's size slot is cleared.
-			float tresolution = thefront;
+			float tresolution = fontres;
 
 			if (fnode != null)
 			{
@@ -314,20 +314,20 @@ namespace DXStudio.Instruments
 			// stored as 0. The bounds are scaled the other way, so the drawn size stays the same.
 			// For example 24 against resolution 48 halves the scale and doubles both bounds. This
 			// writes to the scene node during loading.
-			if (thefront > 0)
+			if (fontres > 0)
 			{
 				Own3D.Vector2 scale = new Own3D.Vector2(1, 1);
 
 				XmlRW.GetVector2Property(n2, "scale", ref scale);
 
-				scale.X *= thefront / tresolution;
-				scale.Y *= thefront / tresolution;
+				scale.X *= fontres / tresolution;
+				scale.Y *= fontres / tresolution;
 
 				XmlRW.SetVector2Property(n2, "scale", scale);
 				XmlRW.SetFontProperty(n2, "font", fontid, textalign, 0, wrapwidth, linespacing);
 
-				textboundwidth = XmlRW.GetPropFloat(n2, "ui.textBoundWidth", 0.0f) * tresolution / thefront;
-				textboundheight = XmlRW.GetPropFloat(n2, "ui.textBoundHeight", 0.0f) * tresolution / thefront;
+				textboundwidth = XmlRW.GetPropFloat(n2, "ui.textBoundWidth", 0.0f) * tresolution / fontres;
+				textboundheight = XmlRW.GetPropFloat(n2, "ui.textBoundHeight", 0.0f) * tresolution / fontres;
 
 				XmlRW.SetPropFloat(n2, "ui.textBoundWidth", textboundwidth);
 				XmlRW.SetPropFloat(n2, "ui.textBoundHeight", textboundheight);
