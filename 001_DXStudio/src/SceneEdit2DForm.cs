@@ -1760,7 +1760,7 @@ namespace DXStudio
                         if (newnode != null)
                         {
                             XmlRW.SetVector2Property(newnode, "pos", new Vector2((float)Math.Round(XmlRW.ParseFloat(pieces[i + 1])), (float)Math.Round(XmlRW.ParseFloat(pieces[i + 2]))));
-                            XmlRW.SetVector2Property(newnode, "scale", new Vector2((float)XmlRW.ParseFloat(pieces[i + 3]), (float)XmlRW.ParseFloat(pieces[i + 4])));
+                            XmlRW.SetVector2Property(newnode, "scale", new Vector2(XmlRW.ParseFloat(pieces[i + 3]), XmlRW.ParseFloat(pieces[i + 4])));
                         }
                     }
 
@@ -1784,7 +1784,7 @@ namespace DXStudio
                         XmlNode newnode = sceneworld.EditKeyframeNode(objnode, true);
                         if (newnode != null)
                         {
-                            XmlRW.SetVector2Property(newnode, "scale", new Vector2((float)XmlRW.ParseFloat(pieces[i + 1]), (float)XmlRW.ParseFloat(pieces[i + 2])));
+                            XmlRW.SetVector2Property(newnode, "scale", new Vector2(XmlRW.ParseFloat(pieces[i + 1]), XmlRW.ParseFloat(pieces[i + 2])));
                         }
                     }
 

@@ -364,9 +364,9 @@ namespace DXStudio.Gadgets
                         // Plain Tab indents and Shift-Tab unindents. A false result from
                         // TabSelection lets the base control handle the key as usual.
                         return TabSelection(!((Control.ModifierKeys & Keys.Shift) == Keys.Shift));
-                    case (Keys)(Keys.C | Keys.Control):
-                    case (Keys)(Keys.X | Keys.Control):
-                    case (Keys)(Keys.V | Keys.Control):
+                    case Keys.C | Keys.Control:
+                    case Keys.X | Keys.Control:
+                    case Keys.V | Keys.Control:
                         // Returning true marks Ctrl-C, Ctrl-X and Ctrl-V as handled, so the base
                         // control never receives them.
                         return true;

@@ -438,7 +438,7 @@ namespace DXStudio.Gadgets
                 }
                 // The step per unit is 10^IgnoreDecimalPlaces / 10^DecimalPlaces. With 2 decimals
                 // and 0 ignored, a dif of 2 adds 0.02. Shift makes it 0.2.
-                double v = this.Value + dif * ((double)Math.Pow(10, this.ignoredecimalplaces) / (double)Math.Pow(10, this.decimalplaces));
+                double v = this.Value + dif * (Math.Pow(10, this.ignoredecimalplaces) / Math.Pow(10, this.decimalplaces));
                 if (v < this.Min)
                 {
                     v = this.Min;
@@ -463,7 +463,7 @@ namespace DXStudio.Gadgets
 
             // For example, 2 decimals and 1 ignored give an increment of 0.1 and a format of
             // "0.00".
-            this.increment = (float)((double)Math.Pow(10, this.ignoredecimalplaces) / (double)Math.Pow(10, this.decimalplaces));
+            this.increment = (float)(Math.Pow(10, this.ignoredecimalplaces) / Math.Pow(10, this.decimalplaces));
             string z = string.Empty;
             for(int i = 0; i < this.decimalplaces; i++)
             {

@@ -83,11 +83,11 @@ namespace DXStudio.Instruments
             }
 
             valueSpinnerControlMaxRange.Value = range;
-            valueSpinnerAttenuation0.Value = (float)attenuation0;
-            valueSpinnerAttenuation1.Value = (float)attenuation1;
-            valueSpinnerAttenuation2.Value = (float)attenuation2;
-            valueSpinnerInnerCone.Value = (float)theta;
-            valueSpinnerOuterCone.Value = (float)phi;
+            valueSpinnerAttenuation0.Value = attenuation0;
+            valueSpinnerAttenuation1.Value = attenuation1;
+            valueSpinnerAttenuation2.Value = attenuation2;
+            valueSpinnerInnerCone.Value = theta;
+            valueSpinnerOuterCone.Value = phi;
 
             // Get brightness info
             float brightness = 1.0f;
@@ -172,15 +172,15 @@ namespace DXStudio.Instruments
             // of a light type that hides them keep what Link read. Commit then writes those values
             // back unchanged. Range has no such check and is always read.
             if (valueSpinnerAttenuation0.Enabled)
-                attenuation0 = (float)valueSpinnerAttenuation0.Value;
+                attenuation0 = valueSpinnerAttenuation0.Value;
             if (valueSpinnerAttenuation1.Enabled)
-                attenuation1 = (float)valueSpinnerAttenuation1.Value;
+                attenuation1 = valueSpinnerAttenuation1.Value;
             if (valueSpinnerAttenuation2.Enabled)
-                attenuation2 = (float)valueSpinnerAttenuation2.Value;
+                attenuation2 = valueSpinnerAttenuation2.Value;
             if (valueSpinnerInnerCone.Enabled)
-                theta = (float)valueSpinnerInnerCone.Value;
+                theta = valueSpinnerInnerCone.Value;
             if (valueSpinnerOuterCone.Enabled)
-                phi = (float)valueSpinnerOuterCone.Value;
+                phi = valueSpinnerOuterCone.Value;
 
             string stype;
             if (comboBoxType.SelectedItem != null)
@@ -239,7 +239,7 @@ namespace DXStudio.Instruments
                     break;
             }
 
-            mapdirectionalrange = (float)valueSpinnerDirectionalRange.Value;
+            mapdirectionalrange = valueSpinnerDirectionalRange.Value;
         }
 
         private void UpdateMenus()
