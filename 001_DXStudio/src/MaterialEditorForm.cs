@@ -790,9 +790,7 @@ namespace DXStudio
 		{
 			get 
 			{ 
-				MemoryPack mp = DXStudioRootForm.Instance.FindMemoryPack(this.src);
-			
-				return mp;
+				return DXStudioRootForm.Instance.FindMemoryPack(this.src);
 			}
 		}
 

@@ -149,8 +149,7 @@ namespace DXStudio
 		{
 			get
 			{
-				EditorInfo ei = DXStudioRootForm.Instance.FindEditor(pck);
-				return ei;
+				return DXStudioRootForm.Instance.FindEditor(pck);
 			}
 		}
 

@@ -999,8 +999,7 @@ namespace DXStudio.Instruments
                 }
             }
 
-            Color fmElem = Color.FromArgb(r, g, b);
-            return fmElem;
+            return Color.FromArgb(r, g, b);
         }
 
         //Save XML

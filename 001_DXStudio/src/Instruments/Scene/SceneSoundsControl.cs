@@ -275,8 +275,7 @@ namespace DXStudio.Instruments.Scene
 		{
 			SoundInfo ci=(SoundInfo)listBoxSounds.SelectedItem;
 
-			bool bret=this.se.MemPack.UnpackFile(ci.src, filename);
-			return bret;
+			return this.se.MemPack.UnpackFile(ci.src, filename);
 		}
 
 		private void menuItemRename_Click(object sender, System.EventArgs e)
