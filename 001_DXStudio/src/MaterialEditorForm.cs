@@ -571,7 +571,7 @@ namespace DXStudio
         {
             System.Windows.Forms.Keys keyCode =
                (System.Windows.Forms.Keys)(int)m.WParam & System.Windows.Forms.Keys.KeyCode;
-            if (m.Msg == 0x100 /* WM_KEYDOWN */)
+            if (m.Msg == NativeMethods.WM_KEYDOWN)
             {
                 switch (keyCode)
                 {

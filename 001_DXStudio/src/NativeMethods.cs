@@ -58,10 +58,10 @@ namespace DXStudio
 
         internal static void SetFormattingRectangle(Control ctl, Point pnt, Size sz)
         {
-            // 180 is EM_SETRECTNP, which sets the formatting rectangle without redrawing. Right
+            // EM_SETRECTNP sets the formatting rectangle without redrawing. Right
             // and Bottom take the size values directly rather than left plus width.
             NativeMethods.RECT lParam = new NativeMethods.RECT(pnt.X, 0, sz);
-            NativeMethods.SendMessage(ctl.Handle, 180, IntPtr.Zero, ref lParam);
+            NativeMethods.SendMessage(ctl.Handle, EM_SETRECTNP, IntPtr.Zero, ref lParam);
         }
 
         internal static void SetScrollPos(Control ctl, Point pnt)

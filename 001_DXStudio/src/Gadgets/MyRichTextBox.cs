@@ -353,10 +353,9 @@ namespace DXStudio.Gadgets
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
             // process keyboard shortcuts first
-            if (msg.Msg == 0x100 || msg.Msg == 0x104)
+            if (msg.Msg == NativeMethods.WM_KEYDOWN || msg.Msg == NativeMethods.WM_SYSKEYDOWN)
             {
-                // 0x100 is WM_KEYDOWN and 0x104 is WM_SYSKEYDOWN. Key-up messages never reach the
-                // switch.
+                // Key-up messages never reach the switch.
                 switch (keyData)
                 {
                     case Keys.Tab | Keys.Shift:
@@ -385,9 +384,8 @@ namespace DXStudio.Gadgets
         protected override void WndProc(ref System.Windows.Forms.Message m)
         {
             // handle WM_PAINT
-            if (m.Msg == 0x000F)
+            if (m.Msg == NativeMethods.WM_PAINT)
             {
-                // WM_PAINT is 0x000F.
                 if (handlePaint)
                 {
                     // send the base a paint message
