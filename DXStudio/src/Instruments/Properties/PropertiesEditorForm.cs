@@ -454,7 +454,7 @@ namespace DXStudio.Instruments.Properties
                 treeView1.SelectedNode.EnsureVisible();
             else
                 // Leegmaken
-                while (xpPanel1.Controls.Count > 0) xpPanel1.Controls[0].Dispose();
+                DisposePage();
         }
 
         /// <summary>
@@ -483,7 +483,7 @@ namespace DXStudio.Instruments.Properties
                 treeView1.SelectedNode.EnsureVisible();
             else
                 // Leegmaken
-                while (xpPanel1.Controls.Count > 0) xpPanel1.Controls[0].Dispose();
+                DisposePage();
         }
         #endregion
 
@@ -529,7 +529,7 @@ namespace DXStudio.Instruments.Properties
                 // Oude commiten
                 this.CommitCurrentPage(false);
                 // Leegmaken
-                while (xpPanel1.Controls.Count > 0) xpPanel1.Controls[0].Dispose();
+                DisposePage();
                 // CreateInstance with a null assembly name looks in the executing assembly. The
                 // old page is committed and removed before the new one is built, so a failure here
                 // is reported and leaves the panel empty.
@@ -549,11 +549,17 @@ namespace DXStudio.Instruments.Properties
                 }
                 catch (Exception ex)
                 {
-                    while (xpPanel1.Controls.Count > 0) xpPanel1.Controls[0].Dispose();
+                    DisposePage();
                     MessageBox.Show(this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
             }
+        }
+
+        // The page (and anything else in the panel) is disposed, not only removed.
+        private void DisposePage()
+        {
+            while (xpPanel1.Controls.Count > 0) xpPanel1.Controls[0].Dispose();
         }
 
         // Commit de huidige pagina
@@ -685,7 +691,7 @@ namespace DXStudio.Instruments.Properties
         {
             // Runs on both show and hide. The page is dropped, the tree rebuilt when visible, and
             // the remembered source and type selected again through SetSel.
-            while (xpPanel1.Controls.Count > 0) xpPanel1.Controls[0].Dispose();
+            DisposePage();
             RefreshData();
             RefreshCurrentPage();
             SetSel(selsource, seltype);
