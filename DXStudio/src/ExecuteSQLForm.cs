@@ -295,10 +295,11 @@ namespace DXStudio
 
 			// The file name is the first word after "from". The +5 skips the four letters and one
 			// separator, so "select * from data.csv order by name" gives "data.csv".
-			if ((SQL.Length < 4) || (SQL.ToLower().IndexOf("from") == -1) || (SQL.ToLower().IndexOf("from") + 5 > SQL.Length))
+			int from = SQL.ToLower().IndexOf("from");
+			if ((SQL.Length < 4) || (from == -1) || (from + 5 > SQL.Length))
 				return;
 
-			string file = SQL.Substring(SQL.ToLower().IndexOf("from")+5);
+			string file = SQL.Substring(from+5);
 
 			if (file.IndexOf(" ") >= 0)
 				file = file.Substring(0, file.IndexOf(" "));
