@@ -58,8 +58,8 @@ namespace DXStudio
 
         internal static void SetFormattingRectangle(Control ctl, Point pnt, Size sz)
         {
-            // EM_SETRECTNP sets the formatting rectangle without redrawing. Right
-            // and Bottom take the size values directly rather than left plus width.
+            // EM_SETRECTNP sets the formatting rectangle without redrawing. Right and Bottom take the
+            // size values directly rather than left plus width.
             NativeMethods.RECT lParam = new NativeMethods.RECT(pnt.X, 0, sz);
             NativeMethods.SendMessage(ctl.Handle, EM_SETRECTNP, IntPtr.Zero, ref lParam);
         }

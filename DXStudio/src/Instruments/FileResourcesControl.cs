@@ -899,7 +899,7 @@ namespace DXStudio.Instruments
 		private void menuItemUnmark_Click(object sender, System.EventArgs e)
 		{
 			// Only markused elements that are direct children of the pack's root are matched.
-			XPathNavigator navigator					= pck.Root.CreateNavigator();
+			XPathNavigator navigator				= pck.Root.CreateNavigator();
 			XPathNodeIterator ii					= navigator.Select("child::markused");
 
 			// Nodes are collected first and removed afterwards, so the XPath iteration does not
