@@ -833,9 +833,9 @@ namespace DXStudio
 			}
 			else
 			{
-				// The path is converted to ASCII, so non-ASCII characters become '?'. No
-				// terminating zero byte is appended here.
-				p = AE.GetBytes(this.inName);
+				// The path is converted to ASCII, so non-ASCII characters become '?'. The engine
+				// reads it up to a terminating zero byte.
+				p = AE.GetBytes(this.inName + "\0");
 				this.fileLoaded = AT.At3d_Read((int)this.readType, ref p[0], scale);
 			}
 			
@@ -915,7 +915,7 @@ namespace DXStudio
 			AT.At3d_WriteFlag(117, this.savePointCloudFlag);
 			AT.At3d_WriteFlag(12, this.save2DFlag);
 
-			byte[] p = AE.GetBytes(this.outName);
+			byte[] p = AE.GetBytes(this.outName + "\0");
 			AT.At3d_Write((int)this.writeType, ref p[0], scale);
 
 		}

@@ -532,12 +532,12 @@ namespace DXStudio
 					}
 					else
 					{
-						// 9 is the length of "ORDER BY " including the trailing space. For
-						// example, "SELECT * FROM T ORDER BY Name DESC" becomes "SELECT * FROM T
-						// ORDER BY Id ASC". Offsets taken from usql are applied to sql, so both
-						// must have the same length.
-						int n = usql.IndexOf("ORDER BY") + 9;
-						sql = sql.Substring(0, n) + sortcol + " ASC";
+						// 8 is the length of "ORDER BY", so a statement that ends with it keeps
+						// working. For example, "SELECT * FROM T ORDER BY Name DESC" becomes
+						// "SELECT * FROM T ORDER BY Id ASC". Offsets taken from usql are applied to
+						// sql, so both must have the same length.
+						int n = usql.IndexOf("ORDER BY") + 8;
+						sql = sql.Substring(0, n) + " " + sortcol + " ASC";
 					}
 				}
 			}

@@ -401,11 +401,12 @@ namespace DXStudio
 
 		private void KeyframeOrbit_Load(object sender, EventArgs e)
 		{
-			// Order matters: the duration limit depends on the start time set here. For a sequence
-			// duration of 10 and an edit time of 4, the start limit becomes 10, and the duration
-			// limit and default both become 6.
-			this.valueSpinnerStartTime.Value = this.ek.edittime;
+			// Order matters: the start limit is raised before the start time is set, and the
+			// duration limit depends on that start time. For a sequence duration of 10 and an edit
+			// time of 4, the start limit becomes 10, and the duration limit and default both
+			// become 6.
 			this.valueSpinnerStartTime.Max = this.ek.duration;
+			this.valueSpinnerStartTime.Value = this.ek.edittime;
 			this.valueSpinnerDuration.Max = this.ek.duration - this.valueSpinnerStartTime.Value;
 			this.valueSpinnerDuration.Value = this.valueSpinnerDuration.Max;
 

@@ -94,8 +94,8 @@ namespace DXStudio
 
         private void KeyframeSpin_Load(object sender, System.EventArgs e)
         {
-            valueSpinnerStartTime.Value = ek.edittime;
             valueSpinnerStartTime.Max = ek.duration;
+            valueSpinnerStartTime.Value = ek.edittime;
             // Duration's limit is derived from the start value, so the start must be set first.
             // For example, a sequence of 10 with an edit time of 4 gives a limit of 6, and the
             // duration defaults to that full 6.

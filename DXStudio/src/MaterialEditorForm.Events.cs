@@ -615,7 +615,7 @@ namespace DXStudio
                 axDXStudioPlayer1.Send("scenes.scene_1.script.setEmissive('" + Utils.ColorToString(mat.EmissiveColor, true) + "')");
 
                 // Specular Sharpness
-                axDXStudioPlayer1.Send("scenes.scene_1.script.setSpecularSharpness(" + mat.SpecularSharpness + ")");
+                axDXStudioPlayer1.Send("scenes.scene_1.script.setSpecularSharpness(" + XmlRW.MakeDecimal(mat.SpecularSharpness) + ")");
 
                 // Diffuse channel...
                 if (checkBoxShowMaps.Checked)
@@ -770,7 +770,7 @@ namespace DXStudio
                         axDXStudioPlayer1.Send("scenes.scene_1.script.setTextureMap" + (i + 2).ToString() + "('" + filename + "')");
                         axDXStudioPlayer1.Send("scenes.scene_1.script.setTextureMap" + (i + 2).ToString() + "TargetCombineChannelOpacity('texture','" +
                         mat.MultiTextures[i].GetCombineAsPropertyString() + "'," +
-                            mat.MultiTextures[i].channel + "," + mat.MultiTextures[i].opacity + ");");
+                            mat.MultiTextures[i].channel + "," + XmlRW.MakeDecimal(mat.MultiTextures[i].opacity) + ");");
                     }
 
                     // Just so that there's no doubt that they're gone.
@@ -811,8 +811,8 @@ namespace DXStudio
                 else axDXStudioPlayer1.Send("scenes.scene_1.script.setFXFile('');");
 
                 // Environment effects
-                axDXStudioPlayer1.Send("scenes.scene_1.script.setEnvironmentOpacity(" + mat.EnvironmentOpacity / 100f + ");");
-                axDXStudioPlayer1.Send("scenes.scene_1.script.setEnvironmentGradient(" + mat.EnvironmentGradient / 100f + ");");
+                axDXStudioPlayer1.Send("scenes.scene_1.script.setEnvironmentOpacity(" + XmlRW.MakeDecimal(mat.EnvironmentOpacity / 100f) + ");");
+                axDXStudioPlayer1.Send("scenes.scene_1.script.setEnvironmentGradient(" + XmlRW.MakeDecimal(mat.EnvironmentGradient / 100f) + ");");
                 axDXStudioPlayer1.Send("scenes.scene_1.script.setReflectionType('" + mat.ReflectionType + "');");
             }
         }

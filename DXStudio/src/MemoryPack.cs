@@ -558,7 +558,7 @@ namespace DXStudio
             {
                 return false;
             }
-            if (Find(name) != null)
+            if (Find(Path.GetFileName(name)) != null)
             {
                 Remove(name);
             }

@@ -970,7 +970,7 @@ namespace DXStudio
             this.vsTerrainSize.Location = new System.Drawing.Point(334, 20);
             this.vsTerrainSize.Margin = new System.Windows.Forms.Padding(0);
             this.vsTerrainSize.Max = 100000;
-            this.vsTerrainSize.Min = 1;
+            this.vsTerrainSize.Min = 2;
             this.vsTerrainSize.Name = "vsTerrainSize";
             this.vsTerrainSize.Size = new System.Drawing.Size(128, 20);
             this.vsTerrainSize.TabIndex = 20;

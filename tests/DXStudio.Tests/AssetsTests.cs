@@ -116,6 +116,10 @@ namespace DXStudio.Tests
 			TerrainGeneratorForm tg = new TerrainGeneratorForm();
 			tg.Link(se);
 			SetField(tg, "random", new Random(11));
+			// one cell has no second point for a fault line
+			((Gadgets.ValueSpinnerControl)Field(tg, "vsTerrainSize")).Value = 1;
+			Call(tg, "vsTerrainSize_ValueChanged");
+			Assert.Equal(2, (int)Field(tg, "terrainSize"));
 			// not a power of two
 			((Gadgets.ValueSpinnerControl)Field(tg, "vsTerrainSize")).Value = 100;
 			Call(tg, "vsTerrainSize_ValueChanged");
@@ -148,6 +152,22 @@ namespace DXStudio.Tests
 			se.DoEditMaterials("box");
 			Form me = (Form)Editor(se, "editmaterials");
 			Application.DoEvents();
+
+			// the preview, under a culture that writes a decimal comma
+			System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+			System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+			try
+			{
+				((DXMaterial)me.GetType().GetProperty("selmat", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(me)).SpecularSharpness = 0.5f;
+				SetField(me, "previewready", true);
+				SetField(me, "wantpreviewupdate", true);
+				Call(me, "timer1_Tick");
+			}
+			finally
+			{
+				System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+			}
+			Assert.Contains("scenes.scene_1.script.setSpecularSharpness(0.5)", (System.Collections.Generic.List<string>)Field(Field(me, "axDXStudioPlayer1"), "sent"));
 
 			((Gadgets.ColorSwatchControl)Field(me, "colorSwatchControlDiffuse")).Color = Color.FromArgb(200, 40, 10);
 			Call(me, "anyControlChanged");
@@ -278,6 +298,24 @@ namespace DXStudio.Tests
 			foreach (XmlNode k in seq.SelectNodes("child::keyframe"))
 				times.Add(XmlRW.GetAFloat(k, "time"));
 			Assert.Equal(new float[] { 0f, 0.25f, 0.5f, 0.75f, 1f, 1.25f, 1.5f, 2f }, times);
+		}
+
+		[Fact]
+		public void OrbitAndSpinStartAtAnEditTimePastTheirDesignedLimit()
+		{
+			SceneEdit3DForm se = OpenScene();
+			EditSequencesForm es = EditBoxSequences(se);
+			es.duration = 200f;
+			es.edittime = 150f;
+
+			KeyframeOrbitForm orbit = new KeyframeOrbitForm(es);
+			Call(orbit, "KeyframeOrbit_Load");
+			Assert.Equal(150f, orbit.StartTime);
+			Assert.Equal(50f, orbit.Duration);
+			KeyframeSpinForm spin = new KeyframeSpinForm(es);
+			Call(spin, "KeyframeSpin_Load");
+			Assert.Equal(150f, spin.StartTime);
+			Assert.Equal(50f, spin.Duration);
 		}
 
 		[Fact]

@@ -95,11 +95,18 @@ namespace DXStudio.Tests
 				rows = ((DataSet)x.dataGridResults.DataSource).Tables["Table"];
 				x.Close();
 			});
+
+			// sorting ticked for a statement that ends with the sort keywords
+			TextBox statement = Find<TextBox>(form, "textBoxStatement");
+			statement.Text = "SELECT name FROM staff ORDER BY";
+			Find<CheckBox>(form, "checkBoxSort").Checked = true;
 			form.Close();
 			File.Delete(database);
 
 			Assert.Single(rows.Rows);
 			Assert.Equal("ann", rows.Rows[0]["name"]);
+			Assert.StartsWith("SELECT name FROM staff ORDER BY ", statement.Text);
+			Assert.EndsWith(" ASC", statement.Text);
 		}
 
 		[Fact]

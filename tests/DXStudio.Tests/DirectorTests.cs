@@ -73,6 +73,10 @@ namespace DXStudio.Tests
 			DXStudioRootForm.Instance.MenuClick("Undo");
 			Assert.Equal(before, director.pck.Root.SelectNodes("child::layer").Count);
 			Assert.Equal(1, director.pck.Root.SelectNodes("child::scene").Count);
+
+			// the layer still named as selected is gone: moving it does nothing
+			director.directorLayers1.LayerMove(true);
+			Assert.Equal(before, director.pck.Root.SelectNodes("child::layer").Count);
 		}
 
 		[Fact]

@@ -38,6 +38,10 @@ namespace DXStudio.Tests
                 Assert.Equal(1, changed);
                 Assert.Equal(10f, reported);
                 Assert.Equal("10", box.Text);
+
+                // the sharing suffix alone leaves nothing to read
+                box.Text = "...";
+                Assert.Equal(0f, spinner.Value);
             }
         }
     }

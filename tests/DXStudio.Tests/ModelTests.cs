@@ -47,6 +47,15 @@ namespace DXStudio.Tests
             Assert.Equal(scene.Header, nested.Header);
             Assert.Equal(picture, nested.ReadFile("picture.png"));
             Assert.Same(loaded, loaded.Find("scene_1.dxscene").MemoryPack);
+
+            // a file from disk of a name the pack holds replaces that entry
+            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "notes.txt"), "new notes");
+            Assert.True(loaded.Add(Path.Combine(folder, "notes.txt")));
+            Directory.Delete(folder, true);
+            Assert.Equal(saved.Count, loaded.Contents.Count);
+            Assert.Equal(Encoding.UTF8.GetBytes("new notes"), loaded.ReadFile("notes.txt"));
         }
 
         [Fact]

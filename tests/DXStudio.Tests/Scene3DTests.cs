@@ -166,8 +166,23 @@ namespace DXStudio.Tests
             XmlNode terrain = ObjectOfType(se, "hbterrain");
 
             // a new terrain has no terrain resource yet; the panel gives it the generator's name
-            new TerrainPropertiesControl().Link(se);
+            TerrainPropertiesControl panel = new TerrainPropertiesControl();
+            panel.Link(se);
             Assert.Equal(XmlRW.GetAString(terrain, "id") + ".dxterrain", XmlRW.GetAString(terrain, "terraindef"));
+
+            // layer 3 starts at 50 of 100: moved up to 70, it stays there
+            ((DXStudio.Gadgets.ValueSliderControl)Field(panel, "vsLayer3Start")).Value = 70;
+            Call(panel, "vsLayer3Start_ValueChanged");
+            Assert.Equal(0.7f, (float)Field(panel, "layer3Start"), 3);
+
+            // the same mesh three times as a feature, then one of them removed
+            for (int i = 0; i < 3; i++)
+                Call(panel, "btAddFeature_Click");
+            DevComponents.AdvTree.AdvTree features = (DevComponents.AdvTree.AdvTree)Field(panel, "advFeatureList");
+            features.SelectedNode = features.Nodes[1];
+            Call(panel, "btFeatureRemove_Click");
+            Assert.Equal(2, features.Nodes.Count);
+            Assert.Equal(2, ((System.Collections.ICollection)Field(panel, "features")).Count);
         }
 
         [Fact]

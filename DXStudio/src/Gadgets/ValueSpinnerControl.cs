@@ -81,7 +81,7 @@ namespace DXStudio.Gadgets
                     // A leading "*" or "/", or a leading "++" or "--", applies the rest of the
                     // text to the previous value. For example, with lastv 4, "*2.5" gives 10 and
                     // "--3" gives 1.
-                    if (s.Substring(0, 1) == "*" || s.Substring(0,1) == "/")
+                    if (s.StartsWith("*") || s.StartsWith("/"))
                     {
                         a = s.Substring(0, 1);
                         s = s.Substring(1);

@@ -1270,7 +1270,8 @@ namespace DXStudio.Instruments
         {
             if (advFeatureList.SelectedNode != null)
             {
-                RemoveFeature(advFeatureList.SelectedNode.Text);
+                // By position: the same mesh may stand in the list more than once.
+                features.RemoveAt(advFeatureList.SelectedNode.Index);
                 advFeatureList.Nodes.Remove(advFeatureList.SelectedNode);
             }
         }
@@ -1354,7 +1355,7 @@ namespace DXStudio.Instruments
         }
 
         /// <summary>
-        /// Layer 2's end is kept 2 above layer 3's start.
+        /// Layer 2's end is kept 2 above layer 3's start, and layer 3's start stays below its end.
         /// </summary>
         private void vsLayer3Start_ValueChanged(object sender, EventArgs e)
         {
@@ -1364,7 +1365,7 @@ namespace DXStudio.Instruments
                 vsLayer2End.Value = vsLayer3Start.Value + 2;
             }
 
-            if (vsLayer3Start.Value >= (layer3Start * 100))
+            if (vsLayer3Start.Value >= (layer3End * 100))
             {
                 vsLayer3Start.Value -= 2;
             }

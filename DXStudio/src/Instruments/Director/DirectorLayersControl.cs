@@ -96,6 +96,8 @@ namespace DXStudio.Instruments.Director
 			if (director.sellayerid == null) return;
 
 			XmlNode layer = director.GetSelectedLayer();
+			// The selected id may name a layer that was deleted or undone.
+			if (layer == null) return;
 			XmlNode parent = layer.ParentNode;
 			if (moveup)
 			{
