@@ -925,7 +925,7 @@ namespace DXStudio
 		{
 			// Buffer for the layer name returned by the engine. The engine writes into it through
 			// the first-element reference.
-			byte[] name = new byte[79];
+			byte[] name = new byte[80];
 
 			int layersWithPoints = AT.At3d_GetNextLayer(0, ref name[0]);
 			// UV coordinates are created only when the engine reports at least one layer with
@@ -943,7 +943,7 @@ namespace DXStudio
 		// Remove_UV_Coordinates.
 		public void Remove_UV_Coordinates()
 		{
-			byte[] name = new byte[79];
+			byte[] name = new byte[80];
 
 			// With no layers, nothing is removed.
 			int layersWithPoints = AT.At3d_GetNextLayer(0, ref name[0]);

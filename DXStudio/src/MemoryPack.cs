@@ -187,12 +187,18 @@ namespace DXStudio
 					{
 						using (MemoryStream m = new MemoryStream(mpe.Data,false))
 						{
-							using (Bitmap big = new Bitmap(m))
+							try
 							{
-								big.SetResolution(DXStudioRootForm.Instance.dpiX,DXStudioRootForm.Instance.dpiY);
-								m.Close();
-								smallthumb = ImageUtils.SexyThumb48(big);
-								big.Dispose();
+								using (Bitmap big = new Bitmap(m))
+								{
+									big.SetResolution(DXStudioRootForm.Instance.dpiX,DXStudioRootForm.Instance.dpiY);
+									m.Close();
+									smallthumb = ImageUtils.SexyThumb48(big);
+									big.Dispose();
+								}
+							}
+							catch
+							{
 							}
 						}
 					}
@@ -472,7 +478,7 @@ namespace DXStudio
                             {
                                 len = zipin.Read(data, total, data.Length - total);
                             }
-                            catch { }
+                            catch { zf.Close(); return false; }
                             total += len;
                         } while (len > 0 && total < data.Length);
                         //add the file into the memory pack
@@ -531,6 +537,8 @@ namespace DXStudio
 						}
 						catch
 						{
+							zf.Close();
+							return false;
 						}
 						total+=len;
 					}

@@ -33,8 +33,8 @@ namespace DXStudio
         List<SelectedObjectInfo> lastHold;
         bool holdLockSelection;
         /// <summary>
-        /// Stays null until Selection is first read or set. Save and CommitState use this field
-        /// directly, so they see that null state.
+        /// Stays null until Selection is first read or set. CommitState uses this field directly,
+        /// so it sees that null state.
         /// </summary>
         List<SelectedObjectInfo> selectedObjects;
         /// <summary>
@@ -99,7 +99,7 @@ namespace DXStudio
                 new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
             using (System.IO.MemoryStream ms = new System.IO.MemoryStream())
             {
-                formatter.Serialize(ms, selectedObjects);
+                formatter.Serialize(ms, Selection);
                 ms.Seek(0, System.IO.SeekOrigin.Begin);
                 return ms.ToArray();
             }
@@ -433,13 +433,14 @@ namespace DXStudio
 
         public void ObjectRenamed(string oldid, string newid)
         {
-            // The renamed object stays selected under its new id. It is appended at the end of the
-            // list and passes the hidden and frozen check again.
+            // The renamed object stays selected under its new id, even while the selection is
+            // locked. It is appended at the end of the list and passes the hidden and frozen check
+            // again.
             SelectedObjectInfo soi = IsSelectedAny(oldid);
             if (soi != null)
             {                
                 SelectionRemove(soi.id);
-                SelectionAdd(newid);
+                CheckedSelectionAdd(new SelectedObjectInfo(newid));
             }
         }
 

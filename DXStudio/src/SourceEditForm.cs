@@ -2123,7 +2123,7 @@ namespace DXStudio
 
         private void buttonItemCommit_Click(object sender, EventArgs e)
         {
-            if (ValidateCode())
+            if (ValidateCode() && ActiveSEW != null)
                 ActiveSEW.Commit();
         }
 
@@ -2193,9 +2193,11 @@ namespace DXStudio
             List<SourceEditWindowForm> editors = Editors;
             foreach (SourceEditWindowForm sew in editors)
             {
-                // Windows whose fullsrc starts with the old name, ignoring case, keep their
-                // suffix. For a rename from S1 to S2, "S1?xml" becomes "S2?xml".
-                if (sew.fullsrc.IndexOf(oldfullsrc, StringComparison.InvariantCultureIgnoreCase) == 0)
+                // Windows whose fullsrc is the old name, ignoring case, or starts with it and a "?"
+                // or a "\", keep their suffix. For a rename from S1 to S2, "S1?xml" becomes
+                // "S2?xml" and "S10" stays.
+                if (sew.fullsrc.IndexOf(oldfullsrc, StringComparison.InvariantCultureIgnoreCase) == 0
+                    && (sew.fullsrc.Length == oldfullsrc.Length || sew.fullsrc[oldfullsrc.Length] == '?' || sew.fullsrc[oldfullsrc.Length] == '\\'))
                 {
                     sew.fullsrc = newfullsrc + sew.fullsrc.Substring(oldfullsrc.Length);
                     sew.UpdateTitle();

@@ -667,7 +667,7 @@ namespace DXStudio
             saveFileDialog.Filter = "Bitmap File (*.bmp)|*.bmp";
             saveFileDialog.FilterIndex = 1;
             saveFileDialog.RestoreDirectory = true;
-            if (saveFileDialog.ShowDialog() == DialogResult.OK)
+            if (this.pbPreview.Image != null && saveFileDialog.ShowDialog() == DialogResult.OK)
             {
                 Stream stream;
                 if ((stream = saveFileDialog.OpenFile()) != null)

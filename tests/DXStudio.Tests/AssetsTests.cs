@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
@@ -116,6 +117,15 @@ namespace DXStudio.Tests
 			TerrainGeneratorForm tg = new TerrainGeneratorForm();
 			tg.Link(se);
 			SetField(tg, "random", new Random(11));
+			// nothing to export before a map is made or imported
+			string bmp = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".bmp");
+			AnswerDialogs(delegate { Call(tg, "btExport_Click"); }, DialogResult.OK, delegate(Form f)
+			{
+				// the file name box and Save of the file dialog
+				f.Controls.OfType<ComboBox>().First(c => c.Text.Length == 0).Text = bmp;
+				f.Controls.OfType<Button>().First(c => c.Text == "Save").PerformClick();
+			});
+			Assert.False(File.Exists(bmp));
 			// one cell has no second point for a fault line
 			((Gadgets.ValueSpinnerControl)Field(tg, "vsTerrainSize")).Value = 1;
 			Call(tg, "vsTerrainSize_ValueChanged");

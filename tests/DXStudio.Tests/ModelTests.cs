@@ -59,6 +59,28 @@ namespace DXStudio.Tests
         }
 
         [Fact]
+        public void UnreadableDataInAPackIsNotTakenForGoodData()
+        {
+            // a 2D map whose image entry is no picture has no thumbnail
+            MemoryPack map = new MemoryPack();
+            map.Header = "<dxscene version=\"3.0\" type=\"2d\" width=\"640\" height=\"480\"><object id=\"map_1\" type=\"image\"><image src=\"map.png\"/></object></dxscene>";
+            map.AddFile("map.png", Encoding.UTF8.GetBytes("not a picture"));
+            Assert.Null(map.Thumbnail);
+
+            // an entry whose compressed data is broken fails the load
+            byte[] data = PackData("<dxstudio version=\"3.0\"/>", "notes.txt", Encoding.UTF8.GetBytes(new string('a', 500)));
+            int name = Encoding.ASCII.GetString(data).IndexOf("notes.txt");
+            Assert.Equal(8, data[name - 22]);
+            // a deflate block of the reserved type
+            data[name + 9 + data[name - 2]] = 7;
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".dxstudio");
+            File.WriteAllBytes(path, data);
+            Assert.False(new MemoryPack().LoadFromFile(path));
+            File.Delete(path);
+            Assert.False(new MemoryPack().LoadFromFile(data));
+        }
+
+        [Fact]
         public void ChangedDocUndoesAndRedoes()
         {
             MemoryPack pck = new MemoryPack();

@@ -183,6 +183,38 @@ namespace DXStudio.Tests
             Call(panel, "btFeatureRemove_Click");
             Assert.Equal(2, features.Nodes.Count);
             Assert.Equal(2, ((System.Collections.ICollection)Field(panel, "features")).Count);
+
+            // a preview made on this terrain is not what Generate saves into another one
+            Call(panel, "btPreview_Click");
+            Click(se, "Terrain");
+            panel.RefreshData();
+            se.MemPack.AddFile("grass.png", new byte[] { 1 });
+            for (int i = 0; i < 3; i++)
+                ((string[])Field(panel, "textTerrain"))[i] = "grass.png";
+            Call(panel, "btGenerate_Click");
+            XmlNodeList terrains = se.MemPack.Root.SelectNodes("descendant::object[attribute::type=\"hbterrain\"]");
+            MemoryPack first = new MemoryPack(), second = new MemoryPack();
+            Assert.True(first.LoadFromFile(se.MemPack.ReadFile(XmlRW.GetAString(terrains[0], "terraindef"))));
+            Assert.True(second.LoadFromFile(se.MemPack.ReadFile(XmlRW.GetAString(terrains[1], "terraindef"))));
+            Assert.NotEqual(first.ReadFile("hm.png"), second.ReadFile("hm.png"));
+        }
+
+        [Fact]
+        public void ARenamedObjectStaysInALockedSelection()
+        {
+            SceneEdit3DForm se = OpenScene();
+            Click(se, "Light");
+            se.Som.SelectionSet(XmlRW.GetAString(ObjectOfType(se, "light"), "id"));
+            se.Som.LockSelection = true;
+            se.op.RefreshData(true);
+            ((Control)Field(se.op, "textBoxWorldObjectName")).Text = "lamp";
+            Call(se.op, "textBoxWorldObjectName_Validated");
+            Assert.Equal("lamp", se.Som.Selection[0].id);
+
+            // a selection never read saves as an empty one
+            SelectedObjectManager fresh = new SelectedObjectManager(se.SceneWorld);
+            fresh.Load(fresh.Save());
+            Assert.Empty(fresh.Selection);
         }
 
         [Fact]

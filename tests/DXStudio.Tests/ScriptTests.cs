@@ -23,7 +23,7 @@ namespace DXStudio.Tests
         {
             MemoryPack scene = DXStudioRootForm.Instance.CreatePack(SceneSrc);
             scene.showprogress = false;
-            scene.Header = "<dxscene version=\"3.0\" type=\"2d\" width=\"640\" height=\"480\"><object id=\"button_1\" type=\"text\"/></dxscene>";
+            scene.Header = "<dxscene version=\"3.0\" type=\"2d\" width=\"640\" height=\"480\"><object id=\"button_1\" type=\"text\"/><object id=\"button_10\" type=\"text\"/></dxscene>";
             return scene.World;
         }
 
@@ -61,7 +61,16 @@ namespace DXStudio.Tests
             XmlRW.LoadScript(world.FindObjectNode("button_1"), ref script);
             Assert.Equal("function onClick()\n{\n\tscene.play();\n}\n", script.Replace("\r\n", "\n"));
             Assert.False(sew.Changed);
+
+            // a rename moves the window of that object and not one whose name it begins
+            sedit.LinkObject(world, "button_10");
+            sedit.NotifyRename(SceneSrc + "?object=button_1", SceneSrc + "?object=start");
+            Assert.Equal(SceneSrc + "?object=start", sew.fullsrc);
+            Assert.Equal(SceneSrc + "?object=button_10", sedit.ActiveSEW.fullsrc);
+
+            // Commit with every window closed does nothing
             sedit.RemoveAllWindows();
+            Call(sedit, "buttonItemCommit_Click");
             sedit.Dispose();
         }
 

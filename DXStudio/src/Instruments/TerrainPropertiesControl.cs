@@ -145,6 +145,9 @@ namespace DXStudio.Instruments
             MemoryPackEntry terrainres = se.MemPack.Find(resname);
             if (terrainres != null)
                 xp.LoadFromFile(terrainres.Data);
+            // A preview kept for Generate belongs to the terrain it was made on.
+            if (resname != oldDefName)
+                hmSaved = false;
             oldDefName = resname;
 
             XmlNode settingsNode = XmlRW.FastGetNode(xp.Root, "settings/generation");
